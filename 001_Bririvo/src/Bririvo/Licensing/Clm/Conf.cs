@@ -1,0 +1,815 @@
+using System;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace Bririvo.Licensing.Clm {
+  [XmlRoot(Namespace="urn:com.bririvo:clm/libclm")]
+  [Serializable()]
+  public sealed class Conf : ICloneable, IComparable<Conf> {
+
+    string appProduct = null;
+    [XmlElement(Order=0)]
+    public string AppProduct {
+      get { return appProduct; }
+      set {
+        appProduct = value;
+      }
+    }
+
+    string appVersion = null;
+    [XmlElement(Order=1)]
+    public string AppVersion {
+      get { return appVersion; }
+      set {
+        appVersion = value;
+      }
+    }
+
+    DateTime? appBuildDate = null;
+    [XmlElement(Order=2)]
+    public DateTime? AppBuildDate {
+      get { return appBuildDate; }
+      set {
+        appBuildDate = value;
+        if(appBuildDate != null && appBuildDate.Value.Kind == DateTimeKind.Unspecified) {
+          appBuildDate = appBuildDate.Value.ToLocalTime();
+        }
+      }
+    }
+
+    string appLanguage = null;
+    [XmlElement(Order=3)]
+    public string AppLanguage {
+      get { return appLanguage; }
+      set {
+        appLanguage = value;
+      }
+    }
+
+    string appSupportFeature = null;
+    [XmlElement(Order=4)]
+    public string AppSupportFeature {
+      get { return appSupportFeature; }
+      set {
+        appSupportFeature = value;
+      }
+    }
+
+    string urlFNOServices = null;
+    [XmlElement(Order=5)]
+    public string UrlFNOServices {
+      get { return urlFNOServices; }
+      set {
+        urlFNOServices = value;
+      }
+    }
+
+    string urlSAPServices = null;
+    [XmlElement(Order=6)]
+    public string UrlSAPServices {
+      get { return urlSAPServices; }
+      set {
+        urlSAPServices = value;
+      }
+    }
+
+    string urlSpecDongleMigration = null;
+    [XmlElement(Order=7)]
+    public string UrlSpecDongleMigration {
+      get { return urlSpecDongleMigration; }
+      set {
+        urlSpecDongleMigration = value;
+      }
+    }
+
+    string serviceCredential = null;
+    [XmlElement(Order=8)]
+    public string ServiceCredential {
+      get { return serviceCredential; }
+      set {
+        serviceCredential = value;
+      }
+    }
+
+    string serviceCredentialEncrypted = null;
+    [XmlElement(Order=9)]
+    public string ServiceCredentialEncrypted {
+      get { return serviceCredentialEncrypted; }
+      set {
+        serviceCredentialEncrypted = value;
+      }
+    }
+
+    int requestTimeout = default;
+    [XmlElement(Order=10)]
+    public int RequestTimeout {
+      get { return requestTimeout; }
+      set {
+        requestTimeout = value;
+      }
+    }
+
+    string proxy = null;
+    [XmlElement(Order=11)]
+    public string Proxy {
+      get { return proxy; }
+      set {
+        proxy = value;
+      }
+    }
+
+    string proxyEncrypted = null;
+    [XmlElement(Order=12)]
+    public string ProxyEncrypted {
+      get { return proxyEncrypted; }
+      set {
+        proxyEncrypted = value;
+      }
+    }
+
+    [XmlIgnore]
+    public bool ProxyAuthentication {
+      get {
+        string[] p = null;
+        string s = null;
+        p = null;
+        s = string.IsNullOrEmpty(proxy) ? proxyEncrypted : proxy;
+        return string.IsNullOrEmpty(s) ? false : (p = s.Split(new char[]{ ';' })) != null && p.Length >= 4;
+      }
+    }
+
+    ConfJob defaultJob = null;
+    [XmlElement(Order=13)]
+    public ConfJob DefaultJob {
+      get { return defaultJob; }
+      set {
+        defaultJob = value;
+      }
+    }
+
+    ushort defaultBorrowingNumberOfDays = default;
+    [XmlElement(Order=14)]
+    public ushort DefaultBorrowingNumberOfDays {
+      get { return defaultBorrowingNumberOfDays; }
+      set {
+        defaultBorrowingNumberOfDays = value;
+      }
+    }
+
+    ClmOperation vmPermittedOperations = default;
+    [XmlElement(Order=15)]
+    public ClmOperation VMPermittedOperations {
+      get { return vmPermittedOperations; }
+      set {
+        vmPermittedOperations = value;
+      }
+    }
+
+    string regKeyProductDescriptions = null;
+    [XmlElement(Order=16)]
+    public string RegKeyProductDescriptions {
+      get { return regKeyProductDescriptions; }
+      set {
+        regKeyProductDescriptions = value;
+      }
+    }
+
+    bool permitRehostUnregisteredEntitlements = default;
+    [XmlElement(Order=17)]
+    public bool PermitRehostUnregisteredEntitlements {
+      get { return permitRehostUnregisteredEntitlements; }
+      set {
+        permitRehostUnregisteredEntitlements = value;
+      }
+    }
+
+    ConfHeartbeat heartbeatVerifyActivations = null;
+    [XmlElement(Order=18)]
+    public ConfHeartbeat HeartbeatVerifyActivations {
+      get { return heartbeatVerifyActivations; }
+      set {
+        heartbeatVerifyActivations = value;
+      }
+    }
+
+    ConfHeartbeat heartbeatVerifyPendingFeatures = null;
+    [XmlElement(Order=19)]
+    public ConfHeartbeat HeartbeatVerifyPendingFeatures {
+      get { return heartbeatVerifyPendingFeatures; }
+      set {
+        heartbeatVerifyPendingFeatures = value;
+      }
+    }
+
+    ConfSystemTimeSynchronization systemTimeSynchronization = null;
+    [XmlElement(Order=20)]
+    public ConfSystemTimeSynchronization SystemTimeSynchronization {
+      get { return systemTimeSynchronization; }
+      set {
+        systemTimeSynchronization = value;
+      }
+    }
+
+    bool skipSupportFeatureVerificaton = default;
+    [XmlElement(Order=21)]
+    public bool SkipSupportFeatureVerificaton {
+      get { return skipSupportFeatureVerificaton; }
+      set {
+        skipSupportFeatureVerificaton = value;
+      }
+    }
+
+    ConfGracefulHandling gracefulHandling = null;
+    [XmlElement(Order=22)]
+    public ConfGracefulHandling GracefulHandling {
+      get { return gracefulHandling; }
+      set {
+        gracefulHandling = value;
+      }
+    }
+
+    ConfHeartbeat heartbeatVerifyGracePeriod = null;
+    [XmlElement(Order=23)]
+    public ConfHeartbeat HeartbeatVerifyGracePeriod {
+      get { return heartbeatVerifyGracePeriod; }
+      set {
+        heartbeatVerifyGracePeriod = value;
+      }
+    }
+
+    string loggingPath = null;
+    [XmlElement(Order=24)]
+    public string LoggingPath {
+      get { return loggingPath; }
+      set {
+        loggingPath = value;
+      }
+    }
+
+    public Conf() {
+      
+    }
+
+    public void DecryptServiceCredential() {
+      if(!string.IsNullOrEmpty(serviceCredentialEncrypted)) {
+        string s = Crypto.DecryptStringFromBytes_Aes(serviceCredentialEncrypted);
+        serviceCredential = s;
+      }
+    }
+
+    public void EncryptServiceCredential() {
+      if(!string.IsNullOrEmpty(serviceCredential)) {
+        string s = Crypto.EncryptStringToBase64String(serviceCredential);
+        serviceCredentialEncrypted = s;
+      }
+      else {
+        serviceCredentialEncrypted = null;
+      }
+    }
+
+    public void DecryptProxyCredential() {
+      string[] v = null;
+      StringBuilder sb = null;
+      if(!string.IsNullOrEmpty(proxyEncrypted)) {
+        if((v = proxyEncrypted.Split(new char[]{ ';' })) != null && v.Length >= 4) {
+          v[3] = Crypto.DecryptStringFromBytes_Aes(v[3]);
+          sb = new StringBuilder();
+          foreach(string s in v) {
+            sb.Append(s);
+            sb.Append(";");
+          }
+          sb.Remove(sb.Length - 1, 1);
+          proxy = sb.ToString();
+        }
+      }
+    }
+
+    public void EncryptProxyCredential() {
+      string[] v = null;
+      StringBuilder sb = null;
+      proxyEncrypted = null;
+      if(!string.IsNullOrEmpty(proxy)) {
+        if((v = proxy.Split(new char[]{ ';' })) != null && v.Length >= 4) {
+          v[3] = Crypto.EncryptStringToBase64String(v[3]);
+          sb = new StringBuilder();
+          foreach(string s in v) {
+            sb.Append(s);
+            sb.Append(";");
+          }
+          sb.Remove(sb.Length - 1, 1);
+          proxyEncrypted = sb.ToString();
+        }
+      }
+    }
+
+    public sealed override string ToString() {
+      StringBuilder sb = null;
+
+      sb = new StringBuilder();
+      string s1, s2, s4, s5, s7, s8, s9, s10, s11;
+      ConfHeartbeat h1, h2;
+      ConfSystemTimeSynchronization c2;
+      ConfHeartbeat h3;
+      string s12;
+      ushort n1;
+      ConfJob j;
+      string s6, s13;
+      int n2;
+      s1 = this.appProduct;
+      sb.Append("AppProduct=" + s1);
+      s2 = this.appVersion;
+      sb.Append(", AppVersion=" + s2);
+      {
+        DateTime? dt = this.appBuildDate;
+        sb.Append(", AppBuildDate=" + dt.ToString());
+      }
+      s4 = this.appLanguage;
+      sb.Append(", AppLanguage=" + s4);
+      {
+        bool b = this.skipSupportFeatureVerificaton;
+        sb.Append(", SkipSupportFeatureVerificaton=" + b);
+      }
+      s5 = this.appSupportFeature;
+      sb.Append(", AppSupportFeature=" + s5);
+      s7 = this.urlFNOServices;
+      sb.Append(", UrlFNOServices=" + s7);
+      s8 = this.urlSAPServices;
+      sb.Append(", UrlSAPServices=" + s8);
+      s9 = this.urlSpecDongleMigration;
+      sb.Append(", UrlSpecDongleMigration=" + s9);
+      s10 = this.serviceCredential;
+      sb.Append(", ServiceCredential=" + s10);
+      s11 = this.serviceCredentialEncrypted;
+      sb.Append(", ServiceCredentialEncrypted=" + s11);
+      n2 = this.requestTimeout;
+      sb.Append(", RequestTimeout=" + n2);
+      s6 = this.proxy;
+      sb.Append(", Proxy=" + s6);
+      s13 = this.proxyEncrypted;
+      sb.Append(", ProxyEncrypted=" + s13);
+      if(this.defaultJob != null) {
+        j = this.defaultJob;
+        sb.Append(", DefaultJob=" + j.ToString());
+      }
+      n1 = this.defaultBorrowingNumberOfDays;
+      sb.Append(", DefaultBorrowingNumberOfDays=" + n1);
+      sb.Append(", VMPermittedOperations=" + this.vmPermittedOperations);
+      s12 = this.regKeyProductDescriptions;
+      sb.Append(", RegKeyProductDescriptions=" + s12);
+      if(this.heartbeatVerifyActivations != null) {
+        h2 = this.heartbeatVerifyActivations;
+        sb.Append(", HeartbeatVerifyActivations=" + h2.ToString());
+      }
+      if(this.heartbeatVerifyPendingFeatures != null) {
+        h1 = this.heartbeatVerifyPendingFeatures;
+        sb.Append(", HeartbeatVerifyPendingFeatures=" + h1.ToString());
+      }
+      if(this.systemTimeSynchronization != null) {
+        c2 = this.systemTimeSynchronization;
+        sb.Append(", SystemTimeSynchronization=" + c2.ToString());
+      }
+      if(this.heartbeatVerifyGracePeriod != null) {
+        h3 = this.heartbeatVerifyGracePeriod;
+        sb.Append(", HeartbeatVerifyGracePeriod=" + h3.ToString());
+      }
+      string s = loggingPath;
+      sb.Append(", LoggingPath=" + s);
+      return sb.ToString();
+    }
+
+    public object Clone() {
+      Conf o = null;
+      o = new Conf();
+      {
+        string appProduct = this.appProduct;
+        o.appProduct = appProduct;
+      }
+      {
+        string appVersion = this.appVersion;
+        o.appVersion = appVersion;
+      }
+      {
+        DateTime? appBuildDate = this.appBuildDate;
+        o.AppBuildDate = appBuildDate;
+      }
+      {
+        string appLanguage = this.appLanguage;
+        o.appLanguage = appLanguage;
+      }
+      {
+        string appSupportFeature = this.appSupportFeature;
+        o.appSupportFeature = appSupportFeature;
+      }
+      {
+        bool skipSupportFeatureVerificaton = this.skipSupportFeatureVerificaton;
+        o.skipSupportFeatureVerificaton = skipSupportFeatureVerificaton;
+      }
+      {
+        string urlFNOServices = this.urlFNOServices;
+        o.urlFNOServices = urlFNOServices;
+      }
+      {
+        string urlSAPServices = this.urlSAPServices;
+        o.urlSAPServices = urlSAPServices;
+      }
+      {
+        string urlSpecDongleMigration = this.urlSpecDongleMigration;
+        o.urlSpecDongleMigration = urlSpecDongleMigration;
+      }
+      {
+        string serviceCredential = this.serviceCredential;
+        o.serviceCredential = serviceCredential;
+      }
+      {
+        string serviceCredentialEncrypted = this.serviceCredentialEncrypted;
+        o.serviceCredentialEncrypted = serviceCredentialEncrypted;
+      }
+      {
+        int requestTimeout = this.requestTimeout;
+        o.requestTimeout = requestTimeout;
+      }
+      {
+        string proxy = this.proxy;
+        o.proxy = proxy;
+      }
+      {
+        string proxyEncrypted = this.proxyEncrypted;
+        o.proxyEncrypted = proxyEncrypted;
+      }
+      if(this.defaultJob != null) {
+        ConfJob j = (ConfJob) this.defaultJob.Clone();
+        o.defaultJob = j;
+      }
+      if(this.gracefulHandling != null) {
+        ConfGracefulHandling g = (ConfGracefulHandling) this.gracefulHandling.Clone();
+        o.gracefulHandling = g;
+      }
+      {
+        ushort defaultBorrowingNumberOfDays = this.defaultBorrowingNumberOfDays;
+        o.defaultBorrowingNumberOfDays = defaultBorrowingNumberOfDays;
+      }
+      {
+        ClmOperation vmPermittedOperations = this.vmPermittedOperations;
+        o.vmPermittedOperations = vmPermittedOperations;
+      }
+      {
+        string regKeyProductDescriptions = this.regKeyProductDescriptions;
+        o.regKeyProductDescriptions = regKeyProductDescriptions;
+      }
+      if(this.heartbeatVerifyActivations != null) {
+        ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyActivations.Clone();
+        o.heartbeatVerifyActivations = h1;
+      }
+      if(this.heartbeatVerifyPendingFeatures != null) {
+        ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyPendingFeatures.Clone();
+        o.heartbeatVerifyPendingFeatures = h1;
+      }
+      if(this.systemTimeSynchronization != null) {
+        ConfSystemTimeSynchronization c2 = (ConfSystemTimeSynchronization) this.systemTimeSynchronization.Clone();
+        o.systemTimeSynchronization = c2;
+      }
+      if(this.heartbeatVerifyGracePeriod != null) {
+        ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyGracePeriod.Clone();
+        o.heartbeatVerifyGracePeriod = h1;
+      }
+      {
+        string loggingPath = this.loggingPath;
+        o.loggingPath = loggingPath;
+      }
+      return o;
+    }
+
+    public static int Compare(Conf objA, Conf objB) {
+      int i = 0;
+      if(object.ReferenceEquals(objA, null)) {
+        if(object.ReferenceEquals(objB, null)) {
+          i = 0;
+        }
+        else {
+          i = -1;
+        }
+      }
+      else {
+        if(object.ReferenceEquals(objB, null)) {
+          i = 1;
+        }
+        else {
+          i = objA.CompareTo(objB);
+        }
+      }
+      return i;
+    }
+
+    public int CompareTo(Conf other) {
+      int i = 0;
+      if(object.ReferenceEquals(other, null)) {
+        throw new ArgumentNullException("other");
+      }
+      {
+        string s1 = other.appProduct;
+        i = string.Compare(appProduct, s1, StringComparison.Ordinal);
+        if(i == 0) {
+          string s2 = other.appVersion;
+          i = string.Compare(appVersion, s2, StringComparison.Ordinal);
+          if(i == 0) {
+            {
+              if(!appBuildDate.HasValue && !other.appBuildDate.HasValue) {
+                i = 0;
+              }
+              else if(!appBuildDate.HasValue) {
+                i = -1;
+              }
+              else if(!other.appBuildDate.HasValue) {
+                i = 1;
+              }
+              else {
+                i = System.DateTime.Compare(appBuildDate.Value, other.appBuildDate.Value);
+              }
+            }
+            if(i == 0) {
+              string s5, s4;
+              bool b1, b2;
+              s4 = other.appLanguage;
+              i = string.Compare(appLanguage, s4, StringComparison.Ordinal);
+              if(i == 0) {
+                s5 = other.appSupportFeature;
+                i = string.Compare(appSupportFeature, s5, StringComparison.Ordinal);
+                if(i == 0) {
+                  b2 = this.skipSupportFeatureVerificaton;
+                  b1 = b2;
+                  b2 = other.skipSupportFeatureVerificaton;
+                  i = b1.CompareTo(b2);
+                  if(i == 0) {
+                    string s7, s8, s9, s10, s11, s6, s12;
+                    s7 = other.urlFNOServices;
+                    i = string.Compare(urlFNOServices, s7, StringComparison.Ordinal);
+                    if(i == 0) {
+                      s8 = other.urlSAPServices;
+                      i = string.Compare(urlSAPServices, s8, StringComparison.Ordinal);
+                      if(i == 0) {
+                        s9 = other.urlSpecDongleMigration;
+                        i = string.Compare(urlSpecDongleMigration, s9, StringComparison.Ordinal);
+                        if(i == 0) {
+                          s10 = other.serviceCredential;
+                          i = string.Compare(serviceCredential, s10, StringComparison.Ordinal);
+                          if(i == 0) {
+                            s11 = other.serviceCredentialEncrypted;
+                            i = string.Compare(serviceCredentialEncrypted, s11, StringComparison.Ordinal);
+                            if(i == 0) {
+                              int i1 = requestTimeout;
+                              int i2;
+                              i2 = other.requestTimeout;
+                              i = i1 - i2;
+                              if(i == 0) {
+                                s6 = other.proxy;
+                                i = string.Compare(proxy, s6, StringComparison.Ordinal);
+                                if(i == 0) {
+                                  string s13;
+                                  s13 = other.proxyEncrypted;
+                                  i = string.Compare(proxyEncrypted, s13, StringComparison.Ordinal);
+                                  if(i == 0) {
+                                    {
+                                      ConfJob j1;
+                                      j1 = other.defaultJob;
+                                      i = ConfJob.Compare(defaultJob, j1);
+                                    }
+                                    if(i == 0) {
+                                      {
+                                        ConfGracefulHandling g1;
+                                        g1 = other.gracefulHandling;
+                                        i = ConfGracefulHandling.Compare(gracefulHandling, g1);
+                                      }
+                                      if(i == 0) {
+                                        {
+                                          ushort u1, u2;
+                                          u2 = other.defaultBorrowingNumberOfDays;
+                                          u1 = defaultBorrowingNumberOfDays;
+                                          i = u1 - u2;
+                                          if(i == 0) {
+                                            {
+                                              ClmOperation o1, o2;
+                                              o2 = other.vmPermittedOperations;
+                                              o1 = vmPermittedOperations;
+                                              i = (int) o1 - (int) o2;
+                                              if(i == 0) {
+                                                s12 = other.regKeyProductDescriptions;
+                                                i = string.Compare(regKeyProductDescriptions, s12, StringComparison.Ordinal);
+                                                if(i == 0) {
+                                                  {
+                                                    ConfHeartbeat h1;
+                                                    h1 = other.heartbeatVerifyActivations;
+                                                    i = ConfHeartbeat.Compare(heartbeatVerifyActivations, h1);
+                                                  }
+                                                  if(i == 0) {
+                                                    {
+                                                      ConfHeartbeat h1;
+                                                      h1 = other.heartbeatVerifyPendingFeatures;
+                                                      i = ConfHeartbeat.Compare(heartbeatVerifyPendingFeatures, h1);
+                                                    }
+                                                    if(i == 0) {
+                                                      {
+                                                        ConfSystemTimeSynchronization c1;
+                                                        c1 = other.systemTimeSynchronization;
+                                                        i = ConfSystemTimeSynchronization.Compare(systemTimeSynchronization, c1);
+                                                      }
+                                                      if(i == 0) {
+                                                        {
+                                                          ConfHeartbeat h1;
+                                                          h1 = other.heartbeatVerifyGracePeriod;
+                                                          i = ConfHeartbeat.Compare(heartbeatVerifyGracePeriod, h1);
+                                                        }
+                                                        if(i == 0) {
+                                                          string s;
+                                                          s = other.loggingPath;
+                                                          i = string.Compare(loggingPath, s, StringComparison.Ordinal);
+                                                        }
+                                                      }
+                                                    }
+                                                  }
+                                                }
+                                              }
+                                            }
+                                          }
+                                        }
+                                      }
+                                    }
+                                  }
+                                }
+                              }
+                            }
+                          }
+                        }
+                      }
+                    }
+                  }
+                }
+              }
+            }
+          }
+        }
+      }
+      return i;
+    }
+
+    public sealed override bool Equals(object obj) {
+      return obj != null && obj.GetType() == typeof(Conf) && CompareTo(obj as Conf) == 0;
+    }
+  
+    public sealed override int GetHashCode() {
+      int i = 0;
+      if(appProduct != null) {
+        string s;
+        s = appProduct;
+        i ^= s.GetHashCode();
+      }
+      if(appVersion != null) {
+        string s;
+        s = appVersion;
+        i ^= s.GetHashCode();
+      }
+      if(appBuildDate != null) {
+        System.DateTime dt;
+        dt = appBuildDate.Value;
+        i ^= dt.GetHashCode();
+      }
+      if(appLanguage != null) {
+        string s;
+        s = appLanguage;
+        i ^= s.GetHashCode();
+      }
+      if(appSupportFeature != null) {
+        string s;
+        s = appSupportFeature;
+        i ^= s.GetHashCode();
+      }
+      {
+        bool b2;
+        b2 = this.skipSupportFeatureVerificaton;
+        i ^= b2.GetHashCode();
+      }
+      if(urlFNOServices != null) {
+        string s;
+        s = urlFNOServices;
+        i ^= s.GetHashCode();
+      }
+      if(urlSAPServices != null) {
+        string s;
+        s = urlSAPServices;
+        i ^= s.GetHashCode();
+      }
+      if(urlSpecDongleMigration != null) {
+        string s;
+        s = urlSpecDongleMigration;
+        i ^= s.GetHashCode();
+      }
+      if(serviceCredential != null) {
+        string s;
+        s = serviceCredential;
+        i ^= s.GetHashCode();
+      }
+      if(serviceCredentialEncrypted != null) {
+        string s;
+        s = serviceCredentialEncrypted;
+        i ^= s.GetHashCode();
+      }
+      {
+        int i2;
+        i2 = requestTimeout;
+        i ^= i2.GetHashCode();
+      }
+      if(proxy != null) {
+        string s;
+        s = proxy;
+        i ^= s.GetHashCode();
+      }
+      if(proxyEncrypted != null) {
+        string s;
+        s = proxyEncrypted;
+        i ^= s.GetHashCode();
+      }
+      if(defaultJob != null) {
+        ConfJob j;
+        j = defaultJob;
+        i ^= j.GetHashCode();
+      }
+      {
+        ushort i2;
+        i2 = defaultBorrowingNumberOfDays;
+        i ^= i2.GetHashCode();
+      }
+      {
+        ClmOperation i2;
+        i2 = vmPermittedOperations;
+        i ^= i2.GetHashCode();
+      }
+      if(regKeyProductDescriptions != null) {
+        string s;
+        s = regKeyProductDescriptions;
+        i ^= s.GetHashCode();
+      }
+      if(heartbeatVerifyActivations != null) {
+        ConfHeartbeat h1;
+        h1 = heartbeatVerifyActivations;
+        i ^= h1.GetHashCode();
+      }
+      if(heartbeatVerifyPendingFeatures != null) {
+        ConfHeartbeat h1;
+        h1 = heartbeatVerifyPendingFeatures;
+        i ^= h1.GetHashCode();
+      }
+      if(heartbeatVerifyGracePeriod != null) {
+        ConfHeartbeat h1;
+        h1 = heartbeatVerifyGracePeriod;
+        i ^= h1.GetHashCode();
+      }
+      if(loggingPath != null) {
+        string s;
+        s = loggingPath;
+        i ^= s.GetHashCode();
+      }
+      return i;
+    }
+
+    public static bool operator ==(Conf o1, Conf o2) {
+      bool b;
+      if(object.ReferenceEquals(o1, o2)) {
+        b = true;
+      }
+      else {
+        if(object.ReferenceEquals(o1, null) || object.ReferenceEquals(o2, null)) {
+          b = false;
+        }
+        else {
+          b = o1.Equals(o2);
+        }
+      }
+      return b;
+    }
+
+    public static bool operator !=(Conf o1, Conf o2) {
+      bool b;
+      if(object.ReferenceEquals(o1, o2)) {
+        b = false;
+      }
+      else {
+        if(object.ReferenceEquals(o1, null) || object.ReferenceEquals(o2, null)) {
+          b = true;
+        }
+        else {
+          b = !o1.Equals(o2);
+        }
+      }
+      return b;
+    }
+
+    public static bool operator <(Conf o1, Conf o2) {
+      return o1 != null && o1.CompareTo(o2) < 0;
+    }
+
+    public static bool operator >(Conf o1, Conf o2) {
+      return o1 != null && o1.CompareTo(o2) > 0;
+    }
+
+  }
+
+}

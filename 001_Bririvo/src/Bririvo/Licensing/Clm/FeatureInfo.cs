@@ -1,0 +1,383 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+namespace Bririvo.Licensing.Clm
+{
+	[Serializable]
+	[XmlRoot(Namespace="urn:com.bririvo:clm/libclm")]
+	public class FeatureInfo: ICloneable,
+							  IComparable<FeatureInfo>
+	{
+		private string featureName;
+		
+		private string featureVersion;
+		
+		private DateTime? expirationDate;
+		
+		private int count;
+		
+		private int totalLicensesInUse;
+		
+		private int floatLicensesInUse;
+		
+		private int borrowedLicensesInUse;
+		
+		private Users users;
+		
+		[XmlElement(Order=0)]
+		public string FeatureName
+		{
+			get
+			{
+				string result;
+				result = this.featureName;
+				return result;
+					
+			}
+			set
+			{
+				this.featureName = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=1)]
+		public string FeatureVersion
+		{
+			get
+			{
+				string result;
+				result = this.featureVersion;
+				return result;
+					
+			}
+			set
+			{
+				this.featureVersion = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=2)]
+		public DateTime? ExpirationDate
+		{
+			get
+			{
+				DateTime? result;
+				result = this.expirationDate;
+				return result;
+					
+			}
+			set
+			{
+				this.expirationDate = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=3)]
+		public int Count
+		{
+			get
+			{
+				int result;
+				result = this.count;
+				return result;
+					
+			}
+			set
+			{
+				this.count = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=4)]
+		public int TotalLicensesInUse
+		{
+			get
+			{
+				int result;
+				result = this.totalLicensesInUse;
+				return result;
+					
+			}
+			set
+			{
+				this.totalLicensesInUse = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=5)]
+		public int FloatLicensesInUse
+		{
+			get
+			{
+				int result;
+				result = this.floatLicensesInUse;
+				return result;
+					
+			}
+			set
+			{
+				this.floatLicensesInUse = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=6)]
+		public int BorrowedLicensesInUse
+		{
+			get
+			{
+				int result;
+				result = this.borrowedLicensesInUse;
+				return result;
+					
+			}
+			set
+			{
+				this.borrowedLicensesInUse = value;
+				return;
+					
+			}
+		}
+		
+		[XmlElement(Order=7)]
+		public Users Users
+		{
+			get
+			{
+				Users result;
+				result = this.users;
+				return result;
+					
+			}
+			set
+			{
+				this.users = value;
+				return;
+					
+			}
+		}
+		
+		public FeatureInfo()
+		{
+			this.expirationDate = DateTime.MinValue;
+			this.count = -1;
+			this.totalLicensesInUse = -1;
+			this.floatLicensesInUse = -1;
+			this.borrowedLicensesInUse = -1;
+		}
+		
+		public virtual object Clone()
+		{
+			FeatureInfo featureInfo;
+			featureInfo = new FeatureInfo();
+			featureInfo.featureName = this.featureName;
+			featureInfo.featureVersion = this.featureVersion;
+			featureInfo.expirationDate = this.expirationDate;
+			featureInfo.count = this.count;
+			featureInfo.totalLicensesInUse = this.totalLicensesInUse;
+			featureInfo.floatLicensesInUse = this.floatLicensesInUse;
+			featureInfo.borrowedLicensesInUse = this.borrowedLicensesInUse;
+			if (!object.ReferenceEquals(this.users, null))
+			{
+				featureInfo.users = (Users)this.users.Clone();
+			}
+			return featureInfo;
+		}
+		
+		public static int Compare(FeatureInfo objA, FeatureInfo objB)
+		{
+			int result;
+			if (object.ReferenceEquals(objA, null) && object.ReferenceEquals(objB, null))
+			{
+				result = 0;
+			}
+			else if (object.ReferenceEquals(objA, null))
+			{
+				result = -1;
+			}
+			else if (object.ReferenceEquals(objB, null))
+			{
+				result = 1;
+			}
+			else
+			{
+				result = objA.CompareTo(objB);
+			}
+			return result;
+		}
+		
+		public virtual int CompareTo(FeatureInfo other)
+		{
+			int result;
+			if (object.ReferenceEquals(other, null) == true)
+			{
+				throw new ArgumentNullException("other");
+			}
+			result = string.Compare(this.featureName, other.featureName, StringComparison.Ordinal);
+			if (result != 0)
+			{
+				return result;
+			}
+			result = string.Compare(this.featureVersion, other.featureVersion, StringComparison.Ordinal);
+			if (result != 0)
+			{
+				return result;
+			}
+			result = Nullable.Compare(this.expirationDate, other.expirationDate);
+			if (result != 0)
+			{
+				return result;
+			}
+			result = this.count - other.count;
+			if (result != 0)
+			{
+				return result;
+			}
+			result = this.totalLicensesInUse - other.totalLicensesInUse;
+			if (result != 0)
+			{
+				return result;
+			}
+			result = this.floatLicensesInUse - other.floatLicensesInUse;
+			if (result != 0)
+			{
+				return result;
+			}
+			result = this.borrowedLicensesInUse - other.borrowedLicensesInUse;
+			if (result != 0)
+			{
+				return result;
+			}
+			result = CloneableList<User>.Compare(this.users, other.users);
+			return result;
+		}
+		
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			bool result;
+			if (obj == null || obj.GetType() != typeof(FeatureInfo))
+			{
+				result = false;
+			}
+			else
+			{
+				result = this.CompareTo(obj as FeatureInfo) == 0;
+			}
+			return result;
+		}
+		
+		public override int GetHashCode()
+		{
+			int result;
+			int num;
+			num = 0;
+			if (this.featureName != null)
+			{
+				num = num ^ this.featureName.GetHashCode();
+			}
+			if (this.featureVersion != null)
+			{
+				num = num ^ this.featureVersion.GetHashCode();
+			}
+			if (this.expirationDate.HasValue)
+			{
+				num = num ^ this.expirationDate.Value.GetHashCode();
+			}
+			num = num ^ this.count.GetHashCode();
+			num = num ^ this.totalLicensesInUse.GetHashCode();
+			num = num ^ this.floatLicensesInUse.GetHashCode();
+			num = num ^ this.borrowedLicensesInUse.GetHashCode();
+			if ((this.users != null))
+			{
+				Users users;
+				users = this.users;
+				num = num ^ ((CloneableList<User>)users).GetHashCode();
+			}
+			result = num;
+			return result;
+		}
+		
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool operator ==(FeatureInfo o1, FeatureInfo o2)
+		{
+			bool result;
+			if (object.ReferenceEquals(o1, o2) != true)
+			{
+				if ((object.ReferenceEquals(o1, null) != true) && (object.ReferenceEquals(o2, null) != true))
+				{
+					result = o1.Equals(o2);
+				}
+				else
+				{
+					result = false;
+				}
+			}
+			else
+			{
+				result = true;
+			}
+			return result;
+		}
+		
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool operator !=(FeatureInfo o1, FeatureInfo o2)
+		{
+			bool result;
+			if (object.ReferenceEquals(o1, o2) == true)
+			{
+				result = false;
+			}
+			else if (object.ReferenceEquals(o1, null) || object.ReferenceEquals(o2, null))
+			{
+				result = true;
+			}
+			else
+			{
+				result = !o1.Equals(o2);
+			}
+			return result;
+		}
+		
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool operator <(FeatureInfo o1, FeatureInfo o2)
+		{
+			bool result;
+			if (o1 != null && o1.CompareTo(o2) < 0)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+		
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public static bool operator >(FeatureInfo o1, FeatureInfo o2)
+		{
+			bool result;
+			if (o1 != null && o1.CompareTo(o2) > 0)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Bririvo.Licensing.Clm
+{
+    internal struct con
+    {
+        public static string CLMLIB = DllName.Value;
+        public static string CLMLIB_X64 = null;
+
+        public struct DllName
+        {
+            public static readonly string Value = "";
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace clm_win32.services.flexnet.LicenseService {
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
+    public class customAttributeDescriptorType {
+        
+        private string attributeNameField;
+        
+        /// <remarks/>
+        public string attributeName {
+            get {
+                return this.attributeNameField;
+            }
+            set {
+                this.attributeNameField = value;
+            }
+        }
+    }
+}
