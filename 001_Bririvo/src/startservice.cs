@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.ServiceProcess;
 using Microsoft.Web.Services3;
-using clm_win32.services.qtrial;
 using System.EnterpriseServices;
 using System.Security.Cryptography.X509Certificates;
 using System.IO.Pipes;

@@ -1,6 +1,7 @@
 namespace clm_win32.services.flexnet.EntitlementOrderService {
     using System.Diagnostics;
     using System.Xml.Serialization;
+    using clm_win32.services.flexnet.LicenseService;
     using System;
     using System.Web.Services.Protocols;
     using System.Web.Services;

@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using clm_win32.services.flexnet.EntitlementOrderService;
 
 namespace clm_win32.services.flexnet.LicenseService {
     
