@@ -36,7 +36,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public unsafe void UpdateConf(Conf conf, [MarshalAs(UnmanagedType.U1)] bool skipSupportFeatureVerificaton)
 	{
 		EnsureInitializedLocked();
-		iq* ptr = hn.a(conf);
+		NativeConf* ptr = ClmToNative.ConvertConf(conf);
 		int num = Module1.a(ptr, skipSupportFeatureVerificaton ? 1 : 0);
 		if (ptr != null)
 		{
@@ -164,7 +164,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public int ExecLicenseServer(ClmLicenseServerCommand cmd)
 	{
 		EnsureInitializedLocked();
-		int num = Module1.a(hn.a(cmd));
+		int num = Module1.a(ClmToNative.ConvertLicenseServerCommand(cmd));
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmExecLicenseServer");
@@ -261,7 +261,7 @@ internal sealed partial class ClmLocal : IClmLocal
 			string array = conf.UrlFNOServices.TrimEnd(new char[3] { ' ', '\\', '/' });
 			try
 			{
-				httpStatusCode = hr.a(new Uri(array + "?wsdl"), conf.Proxy, 20000);
+				httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(array + "?wsdl"), conf.Proxy, 20000);
 			}
 			catch
 			{
@@ -270,7 +270,7 @@ internal sealed partial class ClmLocal : IClmLocal
 			{
 				try
 				{
-					httpStatusCode = hr.a(new Uri(array + "/EntitlementOrderService"), conf.Proxy, 20000);
+					httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(array + "/EntitlementOrderService"), conf.Proxy, 20000);
 					if (httpStatusCode != HttpStatusCode.OK)
 					{
 						throw new ClmHttpStatusException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "CheckAvailability failed, statusCode={0}", httpStatusCode), httpStatusCode);
@@ -357,7 +357,7 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	private static unsafe void InitializeNative(Conf conf)
 	{
-		iq* ptr = hn.a(conf);
+		NativeConf* ptr = ClmToNative.ConvertConf(conf);
 		int num = Module1.a(ptr);
 		if (ptr != null)
 		{
@@ -372,7 +372,7 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	private void EnsureInitializedLocked()
 	{
-		using (new hq(syncRoot, 15000))
+		using (new MonitorLock(syncRoot, 15000))
 		{
 			EnsureInitialized();
 		}

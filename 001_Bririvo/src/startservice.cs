@@ -113,7 +113,7 @@ internal sealed partial class NtpClient
         set { a((byte)40, value); }
     }
 
-    internal unsafe int Synchronize(uint flags, i7* error)
+    internal unsafe int Synchronize(uint flags, a7* error)
     {
         UdpClient client = null;
         int result = 0;
@@ -139,10 +139,10 @@ internal sealed partial class NtpClient
         }
         catch (Exception ex)
         {
-            result = Module1.a(ex);
+            result = Module1.GetHResult(ex);
             if (ex.Message != null)
             {
-                Module1.a(ex.Message, error);
+                Module1.WriteStringAnsi(ex.Message, error);
             }
         }
         finally

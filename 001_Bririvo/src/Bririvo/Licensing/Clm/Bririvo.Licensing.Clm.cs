@@ -69,6 +69,7 @@ namespace Bririvo.Licensing.Clm
         LicenseServerLogs QueryLicenseServerLog(string filename, ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] logKinds, string[] featureNames, string[] userNames, string[] userNodes, string[] aids, string[] eids, DateTime? from, DateTime? to);
         void VerifyInternetConnection(ClmVerifyInternetConnectionOptions options, Conf conf);
         double QueryGracePeriodRemainingSeconds();
+        event EventHandler<SignalEventArgs> Signal;
     }
 
     public interface IClmHandle

@@ -18,7 +18,7 @@ namespace Bririvo.Licensing.Clm
 
 		private int securityToken;
 
-		private unsafe jh* prng;
+		private unsafe TokenSlot* prng;
 
 		[XmlElement]
 		public string Id

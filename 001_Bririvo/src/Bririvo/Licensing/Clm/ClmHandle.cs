@@ -117,6 +117,19 @@ namespace Bririvo.Licensing.Clm
 			return (void*)clmHandle.Handle;
 		}
 
+		internal static unsafe void* GetHandle(IClmHandle handle)
+		{
+			if (handle == null)
+			{
+				throw new ArgumentNullException("handle", "Handle must not be null");
+			}
+			if (!(handle is ClmHandle clmHandle) || object.ReferenceEquals(clmHandle, null))
+			{
+				throw new ArgumentOutOfRangeException("handle", "Handle must be of type ClmHandle");
+			}
+			return (void*)clmHandle.Handle;
+		}
+
 		internal static unsafe void* GetJobPointer(IClmHandle handle)
 		{
 			if (handle == null)

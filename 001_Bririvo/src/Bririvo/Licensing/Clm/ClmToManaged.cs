@@ -195,12 +195,12 @@ namespace Bririvo.Licensing.Clm
                 dst = new ClmFnpVersion();
                 if (psrc != null)
                 {
-                    dst.Major = *(int*)psrc;
-                    dst.Minor = *(int*)((byte*)psrc + 4);
-                    dst.Build = *(int*)((byte*)psrc + 8);
-                    dst.Revision = *(int*)((byte*)psrc + 12);
-                    dst.FnpBuild = *(int*)((byte*)psrc + 16);
-                    dst.PlatformName = (*(sbyte**)((byte*)psrc + 20) != null) ? new string(*(sbyte**)((byte*)psrc + 20)) : string.Empty;
+                    dst.Major = psrc->Major;
+                    dst.Minor = psrc->Minor;
+                    dst.Build = psrc->Build;
+                    dst.Revision = psrc->Revision;
+                    dst.FnpBuild = psrc->FnpBuild;
+                    dst.PlatformName = (psrc->PlatformName != null) ? new string(psrc->PlatformName) : string.Empty;
                 }
                 return (ClmFnpVersion)dst;
             }
@@ -350,7 +350,7 @@ namespace Bririvo.Licensing.Clm
                 i = 0;
                 while (i < srcNum)
                 {
-                    NativeUser* s0 = (NativeUser*)((byte*)psrc + (i * 12));
+                    NativeUser* s0 = psrc + i;
                     User d0 = ConvertUser(s0);
                     dst.Add(d0);
                     i = i + 1;
@@ -370,24 +370,24 @@ namespace Bririvo.Licensing.Clm
                 }
                 dst = new FeatureInfo();
                 {
-                    if (*(sbyte**)psrc != null)
+                    if (psrc->FeatureName != null)
                     {
-                        dst.FeatureName = new string(*(sbyte**)psrc);
+                        dst.FeatureName = new string(psrc->FeatureName);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 4) != null)
+                    if (psrc->FeatureVersion != null)
                     {
-                        dst.FeatureVersion = new string(*(sbyte**)((byte*)psrc + 4));
+                        dst.FeatureVersion = new string(psrc->FeatureVersion);
                     }
                 }
-                dst.ExpirationDate = ConvertDateTime(*(long*)((byte*)psrc + 8));
-                dst.Count = *(int*)((byte*)psrc + 16);
-                dst.TotalLicensesInUse = *(int*)((byte*)psrc + 20);
-                dst.FloatLicensesInUse = *(int*)((byte*)psrc + 24);
-                dst.BorrowedLicensesInUse = *(int*)((byte*)psrc + 28);
+                dst.ExpirationDate = ConvertDateTime(psrc->ExpirationDate);
+                dst.Count = psrc->Count;
+                dst.TotalLicensesInUse = psrc->TotalLicensesInUse;
+                dst.FloatLicensesInUse = psrc->FloatLicensesInUse;
+                dst.BorrowedLicensesInUse = psrc->BorrowedLicensesInUse;
                 dst.Users =
-                ConvertUsers(*(NativeUser**)((byte*)psrc + 32), (uint)*(int*)((byte*)psrc + 36));
+                ConvertUsers(psrc->Users, (uint)psrc->UserCount);
                 return (FeatureInfo)dst;
             }
         }
@@ -410,7 +410,7 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeFeatureInfo* s0 = (NativeFeatureInfo*)((byte*)psrc + (i * 40));
+                        NativeFeatureInfo* s0 = psrc + i;
                         d0 = ConvertFeatureInfo(s0);
                         dst.Add(d0);
                         i = i + 1;
@@ -430,84 +430,84 @@ namespace Bririvo.Licensing.Clm
                     return (Activatable)null;
                 }
                 dst = new Activatable();
-                dst.LicenseKind = ConvertLicenseKind((NativeLicenseKind)(*(int*)psrc));
+                dst.LicenseKind = ConvertLicenseKind((NativeLicenseKind)(psrc->LicenseKind));
                 {
-                    if (*(sbyte**)((byte*)psrc + 4) != null)
+                    if (psrc->ActivationId != null)
                     {
-                        dst.ActivationId = new string(*(sbyte**)((byte*)psrc + 4));
+                        dst.ActivationId = new string(psrc->ActivationId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 8) != null)
+                    if (psrc->EntitlementId != null)
                     {
-                        dst.EntitlementId = new string(*(sbyte**)((byte*)psrc + 8));
+                        dst.EntitlementId = new string(psrc->EntitlementId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 12) != null)
+                    if (psrc->EntitlementDescription != null)
                     {
-                        dst.EntitlementDescription = new string(*(sbyte**)((byte*)psrc + 12));
+                        dst.EntitlementDescription = new string(psrc->EntitlementDescription);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 16) != null)
+                    if (psrc->ProductId != null)
                     {
-                        dst.ProductId = new string(*(sbyte**)((byte*)psrc + 16));
+                        dst.ProductId = new string(psrc->ProductId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 20) != null)
+                    if (psrc->ProductVersion != null)
                     {
-                        dst.ProductVersion = new string(*(sbyte**)((byte*)psrc + 20));
+                        dst.ProductVersion = new string(psrc->ProductVersion);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 24) != null)
+                    if (psrc->Upgrade != null)
                     {
-                        dst.Upgrade = new string(*(sbyte**)((byte*)psrc + 24));
+                        dst.Upgrade = new string(psrc->Upgrade);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 28) != null)
+                    if (psrc->Renew != null)
                     {
-                        dst.Renew = new string(*(sbyte**)((byte*)psrc + 28));
+                        dst.Renew = new string(psrc->Renew);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 32) != null)
+                    if (psrc->Upsell != null)
                     {
-                        dst.Upsell = new string(*(sbyte**)((byte*)psrc + 32));
+                        dst.Upsell = new string(psrc->Upsell);
                     }
                 }
-                dst.NumberOfCopies = *(int*)((byte*)psrc + 36);
-                dst.NumberOfRemainingCopies = *(int*)((byte*)psrc + 40);
-                dst.MaxOverdraft = *(int*)((byte*)psrc + 44);
-                dst.ExpirationDate = ConvertDateTime(*(long*)((byte*)psrc + 48));
+                dst.NumberOfCopies = psrc->NumberOfCopies;
+                dst.NumberOfRemainingCopies = psrc->NumberOfRemainingCopies;
+                dst.MaxOverdraft = psrc->MaxOverdraft;
+                dst.ExpirationDate = ConvertDateTime(psrc->ExpirationDate);
                 {
-                    if (*(sbyte**)((byte*)psrc + 56) != null)
+                    if (psrc->VersionLimit != null)
                     {
-                        dst.VersionLimit = new string(*(sbyte**)((byte*)psrc + 56));
+                        dst.VersionLimit = new string(psrc->VersionLimit);
                     }
                 }
-                dst.State = ConvertStateKind((NativeStateKind)(*(int*)((byte*)psrc + 60)));
+                dst.State = ConvertStateKind((NativeStateKind)(psrc->State));
                 {
-                    if (*(sbyte**)((byte*)psrc + 64) != null)
+                    if (psrc->LicenseModel != null)
                     {
-                        dst.LicenseModel = new string(*(sbyte**)((byte*)psrc + 64));
+                        dst.LicenseModel = new string(psrc->LicenseModel);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 72) != null)
+                    if (psrc->OrderId != null)
                     {
-                        dst.OrderId = new string(*(sbyte**)((byte*)psrc + 72));
+                        dst.OrderId = new string(psrc->OrderId);
                     }
                 }
                 dst.Queried =
-                ConvertDateTime(*(long*)((byte*)psrc + 80)).Value;
-                dst.AllowVirtual = (*(int*)((byte*)psrc + 68) != 0)
+                ConvertDateTime(psrc->Queried).Value;
+                dst.AllowVirtual = (psrc->AllowVirtual != 0)
                     ? true
                     : false;
-                dst.VersionDate = ConvertDateTime(*(long*)((byte*)psrc + 88));
+                dst.VersionDate = ConvertDateTime(psrc->VersionDate);
                 return (Activatable)dst;
             }
         }
@@ -526,7 +526,7 @@ namespace Bririvo.Licensing.Clm
                 i = 0;
                 while (i < srcNum)
                 {
-                    NativeActivatable* s0 = (NativeActivatable*)((byte*)psrc + (i * 96));
+                    NativeActivatable* s0 = psrc + i;
                     Activatable d0 = ConvertActivatable(s0);
                     dst.Add(d0);
                     i = i + 1;
@@ -546,29 +546,29 @@ namespace Bririvo.Licensing.Clm
                 }
                 dst = new Increment();
                 {
-                    if (*(sbyte**)psrc != null)
+                    if (psrc->FeatureName != null)
                     {
-                        dst.FeatureName = new string(*(sbyte**)psrc);
+                        dst.FeatureName = new string(psrc->FeatureName);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 4) != null)
+                    if (psrc->FeatureVersion != null)
                     {
-                        dst.FeatureVersion = new string(*(sbyte**)((byte*)psrc + 4));
+                        dst.FeatureVersion = new string(psrc->FeatureVersion);
                     }
                 }
-                dst.Count = *(int*)((byte*)psrc + 8);
-                dst.ExpirationDate = ConvertDateTime(*(long*)((byte*)psrc + 16));
-                dst.Issued = ConvertDateTime(*(long*)((byte*)psrc + 24));
-                dst.Start = ConvertDateTime(*(long*)((byte*)psrc + 32));
+                dst.Count = psrc->Count;
+                dst.ExpirationDate = ConvertDateTime(psrc->ExpirationDate);
+                dst.Issued = ConvertDateTime(psrc->Issued);
+                dst.Start = ConvertDateTime(psrc->Start);
                 {
-                    if (*(sbyte**)((byte*)psrc + 40) != null)
+                    if (psrc->Notice != null)
                     {
-                        dst.Notice = new string(*(sbyte**)((byte*)psrc + 40));
+                        dst.Notice = new string(psrc->Notice);
                     }
                 }
                 dst.Queried =
-                ConvertDateTime(*(long*)((byte*)psrc + 48)).Value;
+                ConvertDateTime(psrc->Queried).Value;
                 return (Increment)dst;
             }
         }
@@ -591,7 +591,7 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeIncrement* s0 = (NativeIncrement*)((byte*)psrc + (i * 56));
+                        NativeIncrement* s0 = psrc + i;
                         d0 = ConvertIncrement(s0);
                         dst.Add(d0);
                         i = i + 1;
@@ -611,98 +611,98 @@ namespace Bririvo.Licensing.Clm
                     return (Fulfillment)null;
                 }
                 dst = new Fulfillment();
-                dst.TrustFlags = ConvertTrust((uint)*(int*)psrc);
-                dst.CountHybrid = *(int*)((byte*)psrc + 4);
-                dst.CountHybridOverdraft = *(int*)((byte*)psrc + 8);
-                dst.CountConcurrent = *(int*)((byte*)psrc + 12);
-                dst.CountConcurrentOverdraft = *(int*)((byte*)psrc + 16);
-                dst.CountActivatable = *(int*)((byte*)psrc + 20);
-                dst.CountActivatableOverdraft = *(int*)((byte*)psrc + 24);
-                dst.CountBorrowed = *(int*)((byte*)psrc + 28);
+                dst.TrustFlags = ConvertTrust((uint)psrc->TrustFlags);
+                dst.CountHybrid = psrc->CountHybrid;
+                dst.CountHybridOverdraft = psrc->CountHybridOverdraft;
+                dst.CountConcurrent = psrc->CountConcurrent;
+                dst.CountConcurrentOverdraft = psrc->CountConcurrentOverdraft;
+                dst.CountActivatable = psrc->CountActivatable;
+                dst.CountActivatableOverdraft = psrc->CountActivatableOverdraft;
+                dst.CountBorrowed = psrc->CountBorrowed;
                 {
-                    if (*(sbyte**)((byte*)psrc + 32) != null)
+                    if (psrc->ProductId != null)
                     {
-                        dst.ProductId = new string(*(sbyte**)((byte*)psrc + 32));
+                        dst.ProductId = new string(psrc->ProductId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 36) != null)
+                    if (psrc->ProductVersion != null)
                     {
-                        dst.ProductVersion = new string(*(sbyte**)((byte*)psrc + 36));
+                        dst.ProductVersion = new string(psrc->ProductVersion);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 40) != null)
+                    if (psrc->FulfillmentId != null)
                     {
-                        dst.FulfillmentId = new string(*(sbyte**)((byte*)psrc + 40));
+                        dst.FulfillmentId = new string(psrc->FulfillmentId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 44) != null)
+                    if (psrc->ActivationId != null)
                     {
-                        dst.ActivationId = new string(*(sbyte**)((byte*)psrc + 44));
+                        dst.ActivationId = new string(psrc->ActivationId);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 48) != null)
+                    if (psrc->EntitlementId != null)
                     {
-                        dst.EntitlementId = new string(*(sbyte**)((byte*)psrc + 48));
+                        dst.EntitlementId = new string(psrc->EntitlementId);
                     }
                 }
-                dst.ExpirationDate = ConvertDateTime(*(long*)((byte*)psrc + 56));
+                dst.ExpirationDate = ConvertDateTime(psrc->ExpirationDate);
                 dst.FulfillmentKind =
-                ConvertFulfillmentKind((NativeFulfillmentKind)(*(int*)((byte*)psrc + 68)));
+                ConvertFulfillmentKind((NativeFulfillmentKind)(psrc->FulfillmentKind));
                 dst.Increments =
-                ConvertIncrements(*(NativeIncrement**)((byte*)psrc + 72), (uint)*(int*)((byte*)psrc + 76));
+                ConvertIncrements(psrc->Increments, (uint)psrc->IncrementCount);
                 dst.BorrowingUsers =
-                ConvertBorrowingUsers(*(NativeBorrowingUser**)((byte*)psrc + 80), (uint)*(int*)((byte*)psrc + 84));
-                dst.IsDisabled = (*(int*)((byte*)psrc + 64) != 0)
+                ConvertBorrowingUsers(psrc->BorrowingUsers, (uint)psrc->BorrowingUserCount);
+                dst.IsDisabled = (psrc->IsDisabled != 0)
                     ? true
                     : false;
                 {
-                    if (*(sbyte**)((byte*)psrc + 88) != null)
+                    if (psrc->LicenseType != null)
                     {
-                        dst.LicenseType = new string(*(sbyte**)((byte*)psrc + 88));
+                        dst.LicenseType = new string(psrc->LicenseType);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 92) != null)
+                    if (psrc->LicenseModel != null)
                     {
-                        dst.LicenseModel = new string(*(sbyte**)((byte*)psrc + 92));
+                        dst.LicenseModel = new string(psrc->LicenseModel);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 96) != null)
+                    if (psrc->Platform != null)
                     {
-                        dst.Platform = new string(*(sbyte**)((byte*)psrc + 96));
+                        dst.Platform = new string(psrc->Platform);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 100) != null)
+                    if (psrc->HostName != null)
                     {
-                        dst.HostName = new string(*(sbyte**)((byte*)psrc + 100));
+                        dst.HostName = new string(psrc->HostName);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 104) != null)
+                    if (psrc->SWVersion != null)
                     {
-                        dst.SWVersion = new string(*(sbyte**)((byte*)psrc + 104));
+                        dst.SWVersion = new string(psrc->SWVersion);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 108) != null)
+                    if (psrc->VersionLimit != null)
                     {
-                        dst.VersionLimit = new string(*(sbyte**)((byte*)psrc + 108));
+                        dst.VersionLimit = new string(psrc->VersionLimit);
                     }
                 }
                 {
-                    if (*(sbyte**)((byte*)psrc + 112) != null)
+                    if (psrc->UrlFNOServices != null)
                     {
-                        dst.UrlFNOServices = new string(*(sbyte**)((byte*)psrc + 112));
+                        dst.UrlFNOServices = new string(psrc->UrlFNOServices);
                     }
                 }
                 dst.Queried =
-                ConvertDateTime(*(long*)((byte*)psrc + 120)).Value;
+                ConvertDateTime(psrc->Queried).Value;
                 return (Fulfillment)dst;
             }
         }
@@ -725,7 +725,7 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeFulfillment* s0 = (NativeFulfillment*)((byte*)psrc + (i * 128));
+                        NativeFulfillment* s0 = psrc + i;
                         d0 = ConvertFulfillment(s0);
                         dst.Add(d0);
                         i = i + 1;

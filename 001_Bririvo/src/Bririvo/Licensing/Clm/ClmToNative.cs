@@ -103,7 +103,7 @@ namespace Bririvo.Licensing.Clm
                     uint size;
                     if (((uint)srcarr.Length) <= 1073741823u)
                     {
-                        size = (uint)srcarr.Length * 4u;
+                        size = (uint)(srcarr.Length * sizeof(void*));
                     }
                     else
                     {
@@ -113,7 +113,7 @@ namespace Bririvo.Licensing.Clm
                     foreach (IClmHandle e in srcarr)
                     {
                         void* handle = ClmHandle.GetHandle(e);
-                        *(void**)((byte*)dstarr + dst_idx * 4) = handle;
+                        dstarr[dst_idx] = handle;
                         dst_idx++;
                     }
                 }
@@ -217,6 +217,97 @@ namespace Bririvo.Licensing.Clm
                     }
             }
             throw new ArgumentOutOfRangeException("cmd", "Unknown cmd: " + cmd.ToString());
+        }
+
+        internal static unsafe NativeConf* ConvertConf(Conf conf)
+        {
+            if (conf == null)
+            {
+                return null;
+            }
+            byte* p = (byte*)ClmNative.Allocate(1920u);
+            WriteString(p, 16, conf.AppProduct);
+            WriteString(p + 16, 128, conf.AppVersion);
+            *(long*)(p + 144) = ConvertDateTime(conf.AppBuildDate);
+            WriteString(p + 152, 3, conf.AppLanguage);
+            WriteString(p + 155, 33, conf.AppSupportFeature);
+            *(int*)(p + 188) = conf.SkipSupportFeatureVerificaton ? 1 : 0;
+            WriteString(p + 192, 128, conf.UrlFNOServices);
+            WriteString(p + 320, 128, conf.UrlSAPServices);
+            WriteString(p + 448, 64, conf.ServiceCredential);
+            *(int*)(p + 512) = conf.RequestTimeout;
+            WriteString(p + 516, 128, conf.Proxy);
+            ConvertJob(conf.DefaultJob, (NativeConfJob*)(p + 644));
+            *(ushort*)(p + 788) = conf.DefaultBorrowingNumberOfDays;
+            *(p + 790) = ConvertOperation(conf.VMPermittedOperations);
+            WriteString(p + 791, 257, conf.RegKeyProductDescriptions);
+            ConvertHeartbeat(conf.HeartbeatVerifyActivations, p + 1048);
+            ConvertHeartbeat(conf.HeartbeatVerifyPendingFeatures, p + 1112);
+            ConfSystemTimeSynchronization sync = conf.SystemTimeSynchronization;
+            if (sync != null)
+            {
+                *(uint*)(p + 1176) = sync.InitialDelay;
+                *(uint*)(p + 1180) = sync.Period;
+                *(uint*)(p + 1184) = sync.MaxDifference;
+                WriteString(p + 1188, 128, sync.TimeServer);
+            }
+            ConfGracefulHandling graceful = conf.GracefulHandling;
+            if (graceful != null)
+            {
+                *(uint*)(p + 1316) = graceful.GracePeriodTimeInSeconds;
+                *(uint*)(p + 1320) = graceful.GracePeriodResetTimeInSeconds;
+                *(uint*)(p + 1324) = graceful.DontDecrementImmediately;
+            }
+            ConvertHeartbeat(conf.HeartbeatVerifyGracePeriod, p + 1328);
+            WriteString(p + 1392, 528, conf.LoggingPath);
+            return (NativeConf*)p;
+        }
+
+        internal static unsafe void ConvertJob(ConfJob job, NativeConfJob* dst)
+        {
+            if (job == null)
+            {
+                return;
+            }
+            WriteString((byte*)dst, 12, job.DefaultFeatureVersion);
+            *(int*)((byte*)dst + 12) = ConvertCheckoutDup(job.DefaultCheckOutDuplication);
+            WriteString((byte*)dst + 16, 128, job.LocalLicenseServerHosts);
+        }
+
+        private static unsafe void ConvertHeartbeat(ConfHeartbeat heartbeat, byte* dst)
+        {
+            if (heartbeat == null)
+            {
+                return;
+            }
+            *(int*)dst = heartbeat.internalExplicitlySet ? 1 : 0;
+            *(int*)(dst + 4) = heartbeat.VerifyActivated ? 1 : 0;
+            *(uint*)(dst + 8) = heartbeat.InitialDelay;
+            *(uint*)(dst + 12) = heartbeat.Period;
+            WriteString(dst + 16, 16, heartbeat.Product);
+            WriteString(dst + 32, 32, heartbeat.EntitlementId);
+        }
+
+        // DateTime to time_t (seconds since 1970, UTC); no date is 0.
+        internal static long ConvertDateTime(DateTime? date)
+        {
+            if (!date.HasValue)
+            {
+                return 0;
+            }
+            return (long)(date.Value.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+        }
+
+        // A managed string as a NUL-terminated ANSI string in a char array of the given size (cut to fit).
+        internal static unsafe void WriteString(byte* dst, int size, string value)
+        {
+            byte[] bytes = System.Text.Encoding.Default.GetBytes(value ?? string.Empty);
+            int n = Math.Min(bytes.Length, size - 1);
+            for (int i = 0; i < n; i++)
+            {
+                dst[i] = bytes[i];
+            }
+            dst[n] = 0;
         }
 
         private ClmToNative() { }

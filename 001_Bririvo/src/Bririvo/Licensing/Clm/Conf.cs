@@ -252,14 +252,14 @@ namespace Bririvo.Licensing.Clm {
 
     public void DecryptServiceCredential() {
       if(!string.IsNullOrEmpty(serviceCredentialEncrypted)) {
-        string s = Crypto.DecryptStringFromBytes_Aes(serviceCredentialEncrypted);
+        string s = StringProtector.Decrypt(serviceCredentialEncrypted);
         serviceCredential = s;
       }
     }
 
     public void EncryptServiceCredential() {
       if(!string.IsNullOrEmpty(serviceCredential)) {
-        string s = Crypto.EncryptStringToBase64String(serviceCredential);
+        string s = StringProtector.Encrypt(serviceCredential);
         serviceCredentialEncrypted = s;
       }
       else {
@@ -272,7 +272,7 @@ namespace Bririvo.Licensing.Clm {
       StringBuilder sb = null;
       if(!string.IsNullOrEmpty(proxyEncrypted)) {
         if((v = proxyEncrypted.Split(new char[]{ ';' })) != null && v.Length >= 4) {
-          v[3] = Crypto.DecryptStringFromBytes_Aes(v[3]);
+          v[3] = StringProtector.Decrypt(v[3]);
           sb = new StringBuilder();
           foreach(string s in v) {
             sb.Append(s);
@@ -290,7 +290,7 @@ namespace Bririvo.Licensing.Clm {
       proxyEncrypted = null;
       if(!string.IsNullOrEmpty(proxy)) {
         if((v = proxy.Split(new char[]{ ';' })) != null && v.Length >= 4) {
-          v[3] = Crypto.EncryptStringToBase64String(v[3]);
+          v[3] = StringProtector.Encrypt(v[3]);
           sb = new StringBuilder();
           foreach(string s in v) {
             sb.Append(s);

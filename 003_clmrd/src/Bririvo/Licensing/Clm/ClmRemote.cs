@@ -671,7 +671,7 @@ namespace Bririvo.Licensing.Clm
         // Methods
         public IClmHandle CreateFeature(string name, string version)
         {
-            return IClmHandle.FromRawValue(this.CreateFeatureInt64(name, version));
+            return new ClmHandle(this.CreateFeatureInt64(name, version));
         }
 
         [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
@@ -717,7 +717,7 @@ namespace Bririvo.Licensing.Clm
         public void FreeFeature(IClmHandle feature)
         {
             this.FreeFeature((feature != null) ? feature.RawValue : ((long) 0L));
-            ClmHandle.Zero(feature);
+            ClmHandle.Reset(feature);
         }
 
         [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
@@ -772,7 +772,7 @@ namespace Bririvo.Licensing.Clm
             }
             long pendingFeature2 = 0;
             bool flag = this.Checkout((job != null) ? job.RawValue : ((long) 0L), feature2, quantity, checkOutId, checkOutDuplication, ref pendingFeature2);
-            pendingFeature = IClmHandle.FromRawValue(pendingFeature2);
+            pendingFeature = new ClmHandle(pendingFeature2);
             return flag;
         }
 
@@ -852,7 +852,7 @@ namespace Bririvo.Licensing.Clm
         public void Checkin(IClmHandle pendingFeature, [MarshalAs(UnmanagedType.U1)] bool force)
         {
             this.Checkin((pendingFeature != null) ? pendingFeature.RawValue : ((long) 0L), force);
-            ClmHandle.Zero(pendingFeature);
+            ClmHandle.Reset(pendingFeature);
         }
 
         public void Checkin(IClmHandle pendingFeature)
