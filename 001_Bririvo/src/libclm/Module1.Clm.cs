@@ -41,6 +41,17 @@ internal partial class Module1
 	// clmTriggerGracePeriodCheck
 	internal static int h() => throw new NotImplementedException(CoreIssue);
 
+	// The managed target of libclm's signals (ClmLocal.OnSignal), set when libclm is initialized.
+	internal static Action<ClmSignalKind> SignalCallback;
+
+	internal static void RaiseSignal(ClmSignalKind kind)
+	{
+		SignalCallback?.Invoke(kind);
+	}
+
+	// A managed copy of the configuration libclm runs with.
+	internal static Conf CurrentConf() => throw new NotImplementedException(CoreIssue);
+
 	// the text libclm gives for a failure status
 	internal static string QueryErrorText(int hr) => string.Format("0x{0:X8}", hr);
 
