@@ -218,10 +218,13 @@ internal sealed partial class ClientSession : IDisposable
 		{
 			if (_tokens != null)
 			{
+				// a wrong token must not move the generator: try on a copy, keep it only on a match
+				TokenSlot probe = *(TokenSlot*)_tokens;
 				for (int i = 0; i < 64; ++i)
 				{
-					if (_tokens != null && Module1.a((TokenSlot*)_tokens) == cid.SecurityToken)
+					if (_tokens != null && Module1.a(&probe) == cid.SecurityToken)
 					{
+						*(TokenSlot*)_tokens = probe;
 						cid.SecurityToken = 0;
 						return;
 					}
@@ -370,6 +373,26 @@ internal sealed class ClientSessionRegistry
 		{
 			client = v;
 			client.QueueSignal(e);
+		}
+	}
+
+	/// <summary>
+	/// Removes the sessions of the clients that stayed inactive longer than their maximum inactive time.
+	/// </summary>
+	internal void RemoveExpiredSessions()
+	{
+		List<string> expired = new List<string>();
+		DateTime now = DateTime.Now;
+		foreach (KeyValuePair<string, ClientSession> v in clients)
+		{
+			if (v.Value.IsExpired(now))
+			{
+				expired.Add(v.Key);
+			}
+		}
+		foreach (string clientID in expired)
+		{
+			RemoveSession(clientID);
 		}
 	}
 

@@ -300,13 +300,10 @@ namespace Microsoft.Web.Services3.Messaging
                     if (p.ParameterType.IsByRef) outputs.Add(Member(p.Name, t, p));
                 }
                 var importer = new XmlReflectionImporter(ns);
-                XmlSerializer[] serializers = XmlSerializer.FromMappings(new XmlMapping[]
-                {
-                    importer.ImportMembersMapping(name, ns, inputs.ToArray(), true),
-                    importer.ImportMembersMapping(name + "Response", ns, outputs.ToArray(), true),
-                });
-                Request = serializers[0];
-                Response = serializers[1];
+                // one mapping per FromMappings call: Mono keys a call's mappings by their member types, so a
+                // request and a response of the same types (byte[] in, byte[] out) would clash
+                Request = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name, ns, inputs.ToArray(), true) })[0];
+                Response = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name + "Response", ns, outputs.ToArray(), true) })[0];
 
                 foreach (SoapHeaderAttribute a in method.GetCustomAttributes(typeof(SoapHeaderAttribute), true))
                 {

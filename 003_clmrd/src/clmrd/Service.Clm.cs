@@ -1,6 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Web.Services;
+using System.Web.Services.Protocols;
 using Bririvo.Licensing.Clm;
+
+[assembly: InternalsVisibleTo("Clm.Tests")]
 
 // The service status handle that the service control manager hands out (opaque).
 internal struct ServiceHandleStruct
@@ -11,66 +18,551 @@ namespace clmrd
 {
 	internal delegate void TracerWriteLine(EventLogEntryType entryType, String message);
 
-	// The rest of the IClm implementation of Service: each call forwards to the local CLM.
+	// The rest of the IClm implementation of Service: each call forwards to the local CLM. The calls the client
+	// invokes by the same name and shape are web methods; they run for the calling client's session.
 	public sealed partial class Service
 	{
-		public Conf QueryConf() => X.QueryConf();
-		public void UpdateConf(Conf conf, bool skipSupportFeatureVerificaton) => X.UpdateConf(conf, skipSupportFeatureVerificaton);
-		public ConfJob QueryJobConf() => X.QueryJobConf();
-		public void VerifyPendingFeatures(String product, String entitlementId) => X.VerifyPendingFeatures(product, entitlementId);
-		public Entitlements Activate(String entitlementId, String activationId, ClmReason reason) => X.Activate(entitlementId, activationId, reason);
-		public Entitlements Upgrade(String entitlementId, String activationId) => X.Upgrade(entitlementId, activationId);
-		public Entitlements Renew(String entitlementId, String activationId) => X.Renew(entitlementId, activationId);
-		public Entitlements Upsell(String entitlementId, String activationId) => X.Upsell(entitlementId, activationId);
-		public void ReturnActivated(String product, String entitlementId, String fulfillmentId, ClmReason reason) => X.ReturnActivated(product, entitlementId, fulfillmentId, reason);
-		public Entitlements Borrow(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => X.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate);
-		public void ReturnBorrowed(String product, String entitlementId, String fulfillmentId, String localLicenseServerHosts) => X.ReturnBorrowed(product, entitlementId, fulfillmentId, localLicenseServerHosts);
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Conf QueryConf() => Serve("QueryConf", () => X.QueryConf());
+
+		// The first call of a client: it creates the client's session.
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void UpdateConf(Conf conf, bool skipSupportFeatureVerificaton) => Serve("UpdateConf", false, () =>
+		{
+			X.UpdateConf(conf, skipSupportFeatureVerificaton);
+			using (new MonitorLock(sessions))
+			{
+				session = sessions.GetOrCreateSession(ClientID, conf, Options.Current.MaxInactiveTime);
+			}
+			return (object)null;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public ConfJob QueryJobConf() => Serve("QueryJobConf", () => X.QueryJobConf());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void VerifyPendingFeatures(String product, String entitlementId) => Serve("VerifyPendingFeatures", () => { X.VerifyPendingFeatures(product, entitlementId); return (object)null; });
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements Activate(String entitlementId, String activationId, ClmReason reason) => Serve("Activate", () => X.Activate(entitlementId, activationId, reason));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements Upgrade(String entitlementId, String activationId) => Serve("Upgrade", () => X.Upgrade(entitlementId, activationId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements Renew(String entitlementId, String activationId) => Serve("Renew", () => X.Renew(entitlementId, activationId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements Upsell(String entitlementId, String activationId) => Serve("Upsell", () => X.Upsell(entitlementId, activationId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void ReturnActivated(String product, String entitlementId, String fulfillmentId, ClmReason reason) => Serve("ReturnActivated", () => { X.ReturnActivated(product, entitlementId, fulfillmentId, reason); return (object)null; });
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements Borrow(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("Borrow", () => X.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void ReturnBorrowed(String product, String entitlementId, String fulfillmentId, String localLicenseServerHosts) => Serve("ReturnBorrowed", () => { X.ReturnBorrowed(product, entitlementId, fulfillmentId, localLicenseServerHosts); return (object)null; });
+
 		public void PrepareOfflineActivation(String entitlementId, String offlineFilename) => X.PrepareOfflineActivation(entitlementId, offlineFilename);
 		public void CreateOfflineActivationRequest(String entitlementId, ClmReason reason, String offlineFilename) => X.CreateOfflineActivationRequest(entitlementId, reason, offlineFilename);
 		public void CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, String offlineFilename) => X.CreateOfflineReturnActivatedRequest(entitlementId, reason, offlineFilename);
 		public void QueryOfflineActivationResponse(String offlineFilename) => X.QueryOfflineActivationResponse(offlineFilename);
 		public Entitlements ProcessOfflineActivationResponse(String offlineFilename) => X.ProcessOfflineActivationResponse(offlineFilename);
-		public Activatables QueryActivatables(String entitlementId, String activationId) => X.QueryActivatables(entitlementId, activationId);
-		public Activatables QueryEntitlement(String entitlementId) => X.QueryEntitlement(entitlementId);
-		public Entitlements QueryEntitlements(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => X.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly);
-		public FeatureInfos QueryFeatureInfos(bool distinctFeatureVersions) => X.QueryFeatureInfos(distinctFeatureVersions);
-		public FeatureInfos QueryFeatureInfosWithoutUsers(bool distinctFeatureVersions) => X.QueryFeatureInfosWithoutUsers(distinctFeatureVersions);
-		public void VerifyActivations(String product, String entitlementId, ref Activatables newActivatables, ref Entitlements destroyedEntitlements) => X.VerifyActivations(product, entitlementId, ref newActivatables, ref destroyedEntitlements);
-		public void PeekVerifyActivations(ref Activatables newActivatables, ref Entitlements destroyedEntitlements) => X.PeekVerifyActivations(ref newActivatables, ref destroyedEntitlements);
-		public void PopVerifyActivations(ref Activatables newActivatables, ref Entitlements destroyedEntitlements) => X.PopVerifyActivations(ref newActivatables, ref destroyedEntitlements);
-		public DateTime? RecentVerifyActivations() => X.RecentVerifyActivations();
-		public void VerifySupportFeature() => X.VerifySupportFeature();
-		public bool VerifySystemTime(String timeServer, uint maxDifference) => X.VerifySystemTime(timeServer, maxDifference);
-		public bool IsServerTrustedStorage() => X.IsServerTrustedStorage();
-		public bool IsVirtualMachine() => X.IsVirtualMachine();
-		public ClmFnpVersion[] GetLicensingComponentsVersion(out ClmFnpVersion client, out ClmFnpVersion server) => X.GetLicensingComponentsVersion(out client, out server);
-		public bool VerifyEntitlementId(String entitlementId) => X.VerifyEntitlementId(entitlementId);
-		public String QueryCustomerPortal() => X.QueryCustomerPortal();
-		public String QueryProductDescription(String language, String productId) => X.QueryProductDescription(language, productId);
-		public int ExecLicenseServer(ClmLicenseServerCommand cmd) => X.ExecLicenseServer(cmd);
-		public int TriggerGracePeriodCheck() => X.TriggerGracePeriodCheck();
-		public void VerifyInternetConnection(ClmVerifyInternetConnectionOptions options, Conf conf) => X.VerifyInternetConnection(options, conf);
-		public double QueryGracePeriodRemainingSeconds() => X.QueryGracePeriodRemainingSeconds();
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Activatables QueryActivatables(String entitlementId, String activationId) => Serve("QueryActivatables", () => X.QueryActivatables(entitlementId, activationId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Activatables QueryEntitlement(String entitlementId) => Serve("QueryEntitlement", () => X.QueryEntitlement(entitlementId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements QueryEntitlements(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlements", () => X.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public FeatureInfos QueryFeatureInfos(bool distinctFeatureVersions) => Serve("QueryFeatureInfos", () => X.QueryFeatureInfos(distinctFeatureVersions));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public FeatureInfos QueryFeatureInfosWithoutUsers(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsers", () => X.QueryFeatureInfosWithoutUsers(distinctFeatureVersions));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void VerifyActivations(String product, String entitlementId, ref Activatables newActivatables, ref Entitlements destroyedEntitlements)
+		{
+			Activatables activatables = newActivatables;
+			Entitlements entitlements = destroyedEntitlements;
+			Serve("VerifyActivations", () => { X.VerifyActivations(product, entitlementId, ref activatables, ref entitlements); return (object)null; });
+			newActivatables = activatables;
+			destroyedEntitlements = entitlements;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void PeekVerifyActivations(ref Activatables newActivatables, ref Entitlements destroyedEntitlements)
+		{
+			Activatables activatables = newActivatables;
+			Entitlements entitlements = destroyedEntitlements;
+			Serve("PeekVerifyActivations", () => { X.PeekVerifyActivations(ref activatables, ref entitlements); return (object)null; });
+			newActivatables = activatables;
+			destroyedEntitlements = entitlements;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void PopVerifyActivations(ref Activatables newActivatables, ref Entitlements destroyedEntitlements)
+		{
+			Activatables activatables = newActivatables;
+			Entitlements entitlements = destroyedEntitlements;
+			Serve("PopVerifyActivations", () => { X.PopVerifyActivations(ref activatables, ref entitlements); return (object)null; });
+			newActivatables = activatables;
+			destroyedEntitlements = entitlements;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public DateTime? RecentVerifyActivations() => Serve("RecentVerifyActivations", () => X.RecentVerifyActivations());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void VerifySupportFeature() => Serve("VerifySupportFeature", () => { X.VerifySupportFeature(); return (object)null; });
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool VerifySystemTime(String timeServer, uint maxDifference) => Serve("VerifySystemTime", () => X.VerifySystemTime(timeServer, maxDifference));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool IsServerTrustedStorage() => Serve("IsServerTrustedStorage", () => X.IsServerTrustedStorage());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool IsVirtualMachine() => Serve("IsVirtualMachine", () => X.IsVirtualMachine());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public ClmFnpVersion[] GetLicensingComponentsVersion(out ClmFnpVersion pClient, out ClmFnpVersion pServer)
+		{
+			ClmFnpVersion client = null;
+			ClmFnpVersion server = null;
+			ClmFnpVersion[] rv = Serve("GetLicensingComponentsVersion", () => X.GetLicensingComponentsVersion(out client, out server));
+			pClient = client;
+			pServer = server;
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool VerifyEntitlementId(String entitlementId) => Serve("VerifyEntitlementId", () => X.VerifyEntitlementId(entitlementId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public String QueryCustomerPortal() => Serve("QueryCustomerPortal", () => X.QueryCustomerPortal());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public String QueryProductDescription(String language, String productId) => Serve("QueryProductDescription", () => X.QueryProductDescription(language, productId));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public int ExecLicenseServer(ClmLicenseServerCommand cmd) => Serve("ExecLicenseServer", () => X.ExecLicenseServer(cmd));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public int TriggerGracePeriodCheck() => Serve("TriggerGracePeriodCheck", () => X.TriggerGracePeriodCheck());
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void VerifyInternetConnection(ClmVerifyInternetConnectionOptions options, Conf conf) => Serve("VerifyInternetConnection", () => { X.VerifyInternetConnection(options, conf); return (object)null; });
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public double QueryGracePeriodRemainingSeconds() => Serve("QueryGracePeriodRemainingSeconds", () => X.QueryGracePeriodRemainingSeconds());
 	}
 }
 
 namespace clmrd
 {
-	// The web methods of Service that the client invokes.
+	// The web methods of Service in the client's shapes: handles travel as long, results of the Packed calls
+	// are gzipped XML. Each call checks the ClientIdentifier header and its token against the client's session.
 	public sealed partial class Service
 	{
-		private const string RemoteIssue = "Remote CLM end to end: clmrd web methods, client sessions, signals, ClmRemote (jobs D3, L15)";
+		// Starts serving the local CLM of the factory: clmrd's start calls this before SoapReceivers.Add; Shutdown ends it.
+		internal static void Initialize(ClmFactory factory)
+		{
+			clmFactory = factory;
+			(clmFactory.Clm as IClmLocal).Signal += signalHandler;
+		}
 
-		private static void OnClmSignal(object sender, SignalEventArgs e) => throw new NotImplementedException(RemoteIssue);
+		// Ends the sessions of the clients that stayed inactive longer than their maximum inactive time.
+		internal static void RemoveExpiredSessions()
+		{
+			using (new MonitorLock(sessions))
+			{
+				sessions.RemoveExpiredSessions();
+			}
+		}
 
-		private Byte[] PrepareOfflineActivation(String entitlementId) => throw new NotImplementedException(RemoteIssue);
+		private static void OnClmSignal(object sender, SignalEventArgs e)
+		{
+			using (new MonitorLock(sessions))
+			{
+				sessions.BroadcastSignal(e);
+			}
+		}
 
-		private Byte[] CreateOfflineActivationRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => throw new NotImplementedException(RemoteIssue);
+		private static IClmHandle Handle(long raw)
+		{
+			return raw != 0 ? new ClmHandle(raw) : null;
+		}
 
-		private Byte[] CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => throw new NotImplementedException(RemoteIssue);
+		private static long RawValue(IClmHandle handle)
+		{
+			return handle != null ? handle.RawValue : 0;
+		}
 
-		private Byte[] QueryOfflineActivationResponse(Byte[] offlineContent) => throw new NotImplementedException(RemoteIssue);
+		private T Serve<T>(String methodName, Func<T> call)
+		{
+			return Serve(methodName, true, call);
+		}
 
-		private Entitlements ProcessOfflineActivationResponse(ref Byte[] offlineContent) => throw new NotImplementedException(RemoteIssue);
+		// Runs a call for the client in the ClientIdentifier header: a call without a valid header, with a wrong
+		// token or (where a session is required) from an unknown client is refused. Failures go back as SOAP
+		// faults whose detail ClmRemote maps to the same ClmException.
+		private T Serve<T>(String methodName, bool sessionRequired, Func<T> call)
+		{
+			try
+			{
+				ValidateClientId();
+				RemoveExpiredSessions();
+				using (new MonitorLock(sessions))
+				{
+					session = sessions.TouchSession(ClientID);
+				}
+				if (session == null && sessionRequired)
+				{
+					throw new ClmRemoteSecurityException("Unknown client identifier");
+				}
+				return call();
+			}
+			catch (Exception e)
+			{
+				ClmException clmException = (e as ClmException) ?? ClmException.CreateException(e);
+				throw new SoapException(clmException.Message, SoapException.ServerFaultCode, "", ClmException.CreateXmlNode(methodName, clmException, "detail", ""));
+			}
+			finally
+			{
+				ResetClientId();
+			}
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public long CreateFeatureInt64(String name, String version) => Serve("CreateFeatureInt64", () =>
+		{
+			IClmHandle rv = X.CreateFeature(name, version);
+			using (new MonitorLock(sessions))
+			{
+				session.AddHandle(rv);
+			}
+			return RawValue(rv);
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool IsFeaturePending(long feature, ref int quantity)
+		{
+			int count = quantity;
+			bool rv = Serve("IsFeaturePending", () => X.IsFeaturePending(Handle(feature), ref count));
+			quantity = count;
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void FreeFeature(long feature) => Serve("FreeFeature", () =>
+		{
+			X.FreeFeature(Handle(feature));
+			using (new MonitorLock(sessions))
+			{
+				session.RemoveHandle(feature);
+			}
+			return (object)null;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public FeatureInfos QueryFeatureInfo(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfo", () => X.QueryFeatureInfo(Handle(feature), distinctFeatureVersions));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public FeatureInfos QueryFeatureInfoWithoutUsers(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfoWithoutUsers", () => X.QueryFeatureInfoWithoutUsers(Handle(feature), distinctFeatureVersions));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool Checkout(long job, long feature, int quantity, String checkOutId, ClmCheckoutDup checkOutDuplication, ref long pendingFeature)
+		{
+			IClmHandle pending = Handle(pendingFeature);
+			bool rv = Serve("Checkout", () =>
+			{
+				bool done = (X as IClm).Checkout(Handle(job), Handle(feature), quantity, checkOutId, checkOutDuplication, ref pending);
+				using (new MonitorLock(sessions))
+				{
+					if (RawValue(pending) != 0)
+					{
+						session.AddPendingHandle(pending);
+					}
+				}
+				return done;
+			});
+			pendingFeature = RawValue(pending);
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool PeekCheckout(long feature, int quantity) => Serve("PeekCheckout", () => X.PeekCheckout(Handle(feature), quantity));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public String QueryProperty(long pendingFeature, String prop) => Serve("QueryProperty", () => X.QueryProperty(Handle(pendingFeature), prop));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool IsNodeLocked(long pendingFeature) => Serve("IsNodeLocked", () => X.IsNodeLocked(Handle(pendingFeature)));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public bool IsFloat(long pendingFeature) => Serve("IsFloat", () => X.IsFloat(Handle(pendingFeature)));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void Checkin(long pendingFeature, bool force) => Serve("Checkin", () =>
+		{
+			(X as IClm).Checkin(Handle(pendingFeature), force);
+			using (new MonitorLock(sessions))
+			{
+				session.RemovePendingHandle(pendingFeature);
+			}
+			return (object)null;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements BorrowFeatures(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeatures", () =>
+			X.BorrowFeatures(features != null ? Array.ConvertAll(features, Handle) : null, localLicenseServerHosts, expirationDate));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public StringDictionary QueryProductDescriptions(String language, List<string> productIds) => Serve("QueryProductDescriptions", () => X.QueryProductDescriptions(language, productIds));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryLicenseServerLogPacked(String filename, ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] logKinds, String[] featureNames, String[] userNames, String[] userNodes, String[] aids, String[] eids, DateTime? from, DateTime? to) =>
+			Serve("QueryLicenseServerLogPacked", () => Pack(X.QueryLicenseServerLog(filename, content, logKinds, featureNames, userNames, userNodes, aids, eids, from, to)));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] ActivatePacked(String entitlementId, String activationId, ClmReason reason)
+		{
+			Byte[] rv = Pack(Activate(entitlementId, activationId, reason));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] UpgradePacked(String entitlementId, String activationId)
+		{
+			Byte[] rv = Pack(Upgrade(entitlementId, activationId));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] RenewPacked(String entitlementId, String activationId)
+		{
+			Byte[] rv = Pack(Renew(entitlementId, activationId));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] UpsellPacked(String entitlementId, String activationId)
+		{
+			Byte[] rv = Pack(Upsell(entitlementId, activationId));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] BorrowPacked(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate)
+		{
+			Byte[] rv = Pack(Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate)
+		{
+			Byte[] rv = Pack(BorrowFeatures(features, localLicenseServerHosts, expirationDate));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryActivatablesPacked(String entitlementId, String activationId)
+		{
+			Byte[] rv = Pack(QueryActivatables(entitlementId, activationId));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryEntitlementPacked(String entitlementId)
+		{
+			Byte[] rv = Pack(QueryEntitlement(entitlementId));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryEntitlementsPacked(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly)
+		{
+			Byte[] rv = Pack(QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryFeatureInfosPacked(bool distinctFeatureVersions)
+		{
+			Byte[] rv = Pack(QueryFeatureInfos(distinctFeatureVersions));
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryFeatureInfosWithoutUsersPacked(bool distinctFeatureVersions)
+		{
+			Byte[] rv = Pack(QueryFeatureInfosWithoutUsers(distinctFeatureVersions));
+			return rv;
+		}
+
+		// The offline calls with the file's content: IClmLocal works on files, so the content goes through a temporary file.
+		private static T WithOfflineFile<T>(Byte[] offlineContent, Func<String, T> call, out Byte[] result)
+		{
+			String offlineFilename = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllBytes(offlineFilename, offlineContent ?? new Byte[0]);
+				T rv = call(offlineFilename);
+				result = File.ReadAllBytes(offlineFilename);
+				return rv;
+			}
+			finally
+			{
+				File.Delete(offlineFilename);
+			}
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] PrepareOfflineActivation(String entitlementId) => Serve("PrepareOfflineActivation", () =>
+		{
+			Byte[] result;
+			WithOfflineFile<object>(null, f => { X.PrepareOfflineActivation(entitlementId, f); return null; }, out result);
+			return result;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] CreateOfflineActivationRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => Serve("CreateOfflineActivationRequest", () =>
+		{
+			Byte[] result;
+			WithOfflineFile<object>(offlineContent, f => { X.CreateOfflineActivationRequest(entitlementId, reason, f); return null; }, out result);
+			return result;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => Serve("CreateOfflineReturnActivatedRequest", () =>
+		{
+			Byte[] result;
+			WithOfflineFile<object>(offlineContent, f => { X.CreateOfflineReturnActivatedRequest(entitlementId, reason, f); return null; }, out result);
+			return result;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Byte[] QueryOfflineActivationResponse(Byte[] offlineContent) => Serve("QueryOfflineActivationResponse", () =>
+		{
+			Byte[] result;
+			WithOfflineFile<object>(offlineContent, f => { X.QueryOfflineActivationResponse(f); return null; }, out result);
+			return result;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public Entitlements ProcessOfflineActivationResponse(ref Byte[] offlineContent)
+		{
+			Byte[] content = offlineContent;
+			Entitlements rv = Serve("ProcessOfflineActivationResponse", () => WithOfflineFile(content, f => X.ProcessOfflineActivationResponse(f), out content));
+			offlineContent = content;
+			return rv;
+		}
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public SignalEventArgs[] PopPendingSignalEvents() => Serve("PopPendingSignalEvents", () =>
+		{
+			using (new MonitorLock(sessions))
+			{
+				return session.DrainSignals();
+			}
+		});
+
+		// The version has three parts (major.minor.build), which the client compares to choose the Packed calls.
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public String GetRemoteDaemonVersion() => Serve("GetRemoteDaemonVersion", false, () => typeof(Service).Assembly.GetName().Version.ToString(3));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void SetMaxInactiveTime(int maxInactiveTimeSeconds) => Serve("SetMaxInactiveTime", () =>
+		{
+			using (new MonitorLock(sessions))
+			{
+				session.MaxInactiveTime = TimeSpan.FromSeconds(maxInactiveTimeSeconds);
+			}
+			return (object)null;
+		});
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public void Close() => Serve("Close", false, () =>
+		{
+			using (new MonitorLock(sessions))
+			{
+				sessions.RemoveSession(ClientID.Id);
+			}
+			session = null;
+			return (object)null;
+		});
 	}
 }

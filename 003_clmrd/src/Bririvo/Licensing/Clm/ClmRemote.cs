@@ -25,7 +25,7 @@ namespace Bririvo.Licensing.Clm
         internal void Shutdown()
         {
             this.stopEvent.Set();
-            if (!this.signalThread.Join(this.Timeout))
+            if (this.signalThread != null && !this.signalThread.Join(this.Timeout))
             {
                 this.signalThread.Abort();
             }
@@ -557,11 +557,17 @@ namespace Bririvo.Licensing.Clm
             this.InvokeRemote("VerifyInternetConnection", new object[] { options, conf }, 0x1869f);
         }
 
-        [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
         public void SetMaxInactiveTime(TimeSpan maxInactiveTime)
         {
+            this.SetMaxInactiveTime((int) maxInactiveTime.TotalSeconds);
+        }
+
+        // in whole seconds: XmlSerializer writes a TimeSpan as an empty element
+        [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
+        public void SetMaxInactiveTime(int maxInactiveTimeSeconds)
+        {
             this.VerifyStateLocked();
-            this.InvokeRemote("SetMaxInactiveTime", new object[] { maxInactiveTime }, 0x4650);
+            this.InvokeRemote("SetMaxInactiveTime", new object[] { maxInactiveTimeSeconds }, 0x4650);
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]

@@ -1,0 +1,119 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Bririvo.Licensing.Clm;
+using Microsoft.Web.Services3.Addressing;
+using Microsoft.Web.Services3.Messaging;
+using Xunit;
+
+namespace Clm.Tests
+{
+    // Jobs L15 (remote CLM through ClmFactory) and D3 (clmrd's client sessions), against clmrd's Service
+    // hosted in this process on a free loopback port over the local CLM, as clmrd's start hosts it.
+    [Collection("LocalClm")]
+    public class RemoteClmTests : IDisposable
+    {
+        private readonly Conf conf = ConfTests.NewConf();
+        private readonly ConfRemote confRemote;
+
+        public RemoteClmTests()
+        {
+            ClmFactory local = new ClmFactory();
+            local.InitializeLocal(conf, true);
+            clmrd.Service.Initialize(local);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            SoapReceivers.Add(new EndpointReference(new Uri("soap.tcp://127.0.0.1:" + port + "/clmrd/services")), typeof(clmrd.Service));
+            confRemote = new ConfRemote { UrlServiceHostName = "127.0.0.1", UrlServicePort = port };
+        }
+
+        public void Dispose()
+        {
+            clmrd.Service.Shutdown();
+        }
+
+        private static Exception CheckoutError(IClm clm, IClmHandle feature)
+        {
+            IClmHandle pending = null;
+            return Record.Exception(() => clm.Checkout(null, feature, 1, null, ClmCheckoutDup.None, ref pending));
+        }
+
+        [Fact]
+        public void RemoteClmServesTheLocalClmThroughClmrd()
+        {
+            using (ClmFactory factory = new ClmFactory())
+            {
+                factory.InitializeRemote(confRemote, conf, true);
+                IClm clm = factory.Clm;
+                int signals = 0;
+                clm.Signal += (sender, e) => Interlocked.Increment(ref signals);
+
+                Assert.True(clm.QueryConf() == conf);
+                IClmHandle featA = clm.CreateFeature("featA", "1.0");
+                IClmHandle featB = clm.CreateFeature("featB", "2.0");
+                Assert.NotEqual(0L, featA.RawValue);
+                Assert.NotEqual(featA.RawValue, featB.RawValue);
+
+                Exception local = CheckoutError(clmrd.Service.Clm, clmrd.Service.Clm.CreateFeature("featA", "1.0"));
+                Exception remote = CheckoutError(clm, featA);
+                Assert.IsAssignableFrom<ClmException>(local);
+                Assert.IsType(local.GetType(), remote);
+                Assert.Equal(local.HResult, remote.HResult);
+
+                // TODO heartbeat signal, SAP product descriptions
+
+                ((IClmRemote)clm).Close();
+                Assert.Throws<InvalidOperationException>(() => clm.QueryConf());
+                factory.Uninitialize();
+            }
+            using (ClmFactory pooled = new ClmFactory())
+            {
+                pooled.InitializePooledRemote(confRemote, conf);
+                Assert.True(pooled.Clm.QueryConf() == conf);
+                Assert.NotEqual(0L, pooled.Clm.CreateFeature("featA", "1.0").RawValue);
+                ((IClmRemote)pooled.Clm).Close();
+                pooled.Uninitialize();
+            }
+        }
+
+        [Fact]
+        public void EachClientHasItsOwnSessionGuardedByItsTokensUntilItIdles()
+        {
+            using (ClmFactory first = new ClmFactory())
+            using (ClmFactory second = new ClmFactory())
+            {
+                first.InitializeRemote(confRemote, conf, true);
+                second.InitializeRemote(confRemote, conf, true);
+                ClmRemote a = (ClmRemote)first.Clm;
+                ClmRemote b = (ClmRemote)second.Clm;
+                Assert.NotEqual(a.ClientID.Id, b.ClientID.Id);
+
+                // a caller with a's id but not a's token sequence is refused; a itself goes on
+                ClientIdentifier own = a.ClientID;
+                a.ClientID = new ClientIdentifier { Id = own.Id };
+                Assert.Throws<ClmRemoteSecurityException>(() => a.QueryConf());
+                a.ClientID = own;
+                Assert.True(a.QueryConf() == conf);
+
+                // a stops calling (its polls go out under a stranger's id): within its maximum inactive time
+                // the session stays, after it the session is gone; b's session is untouched
+                a.SetMaxInactiveTime(TimeSpan.FromSeconds(2));
+                a.ClientID = new ClientIdentifier();
+                Thread.Sleep(1000);
+                a.ClientID = own;
+                Assert.True(a.QueryConf() == conf);
+                a.ClientID = new ClientIdentifier();
+                Thread.Sleep(3000);
+                a.ClientID = own;
+                Assert.Throws<ClmRemoteSecurityException>(() => a.QueryConf());
+                Assert.True(b.QueryConf() == conf);
+
+                first.Uninitialize();
+                second.Uninitialize();
+            }
+        }
+    }
+}
