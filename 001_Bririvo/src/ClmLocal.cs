@@ -392,7 +392,7 @@ internal sealed partial class ClmLocal : IClmLocal
 		RegistryKey registryKey2 = null;
 		try
 		{
-			registryKey2 = RegistryKey.OpenRemoteBaseKey(registryHive, string.Empty);
+			registryKey2 = RegistryKey.OpenBaseKey(registryHive, RegistryView.Default);
 			if (registryKey2 == null)
 			{
 				return null;
