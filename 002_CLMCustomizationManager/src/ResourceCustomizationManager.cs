@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CustomerDetectWrapper;
 
 using System.Drawing;
 using System.Reflection;
