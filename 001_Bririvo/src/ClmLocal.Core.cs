@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using Bririvo.Licensing.Clm;
 
 internal sealed partial class ClmLocal
@@ -10,91 +11,237 @@ internal sealed partial class ClmLocal
 		remove { SignalReceived -= value; }
 	}
 
-	private const string CoreIssue = "Local CLM: libclm core and the FlexNet Publisher stand-in (jobs L1, L2, L3, L9 part, L12 part, L16)";
-
 	internal void CreateDefaultContextAndJobLocal(Conf conf)
 	{
-		throw new NotImplementedException(CoreIssue);
+		using (new MonitorLock(syncRoot, 15000))
+		{
+			Module1.SignalCallback = OnSignal;
+			InitializeNative(conf);
+			initialized = true;
+		}
 	}
 
-	public Conf QueryConf()
+	public unsafe Conf QueryConf()
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		NativeConf nativeConf = default(NativeConf);
+		int num = Module1.QueryConf(&nativeConf);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmQueryConf");
+		}
+		return ClmToManaged.ConvertConf(&nativeConf);
 	}
 
-	public ConfJob QueryJobConf()
+	public unsafe ConfJob QueryJobConf()
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		NativeConfJob nativeJob = default(NativeConfJob);
+		int num = Module1.QueryJobConf(null, &nativeJob);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmQueryJobConf");
+		}
+		return ClmToManaged.ConvertJob(&nativeJob);
 	}
 
-	public void UpdateJobConf(ConfJob confJob)
+	public unsafe void UpdateJobConf(ConfJob confJob)
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		NativeConfJob nativeJob = default(NativeConfJob);
+		ClmToNative.ConvertJob(confJob, &nativeJob);
+		int num = Module1.UpdateJobConf(null, &nativeJob);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmUpdateJobConf");
+		}
 	}
 
-	public IClmHandle CreateFeature(string name, string version)
+	public unsafe IClmHandle CreateFeature(string name, string version)
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		IntPtr nativeName = Marshal.StringToHGlobalAnsi(name);
+		IntPtr nativeVersion = Marshal.StringToHGlobalAnsi(version);
+		void* feature = null;
+		int num = Module1.CreateFeature((sbyte*)nativeName, (sbyte*)nativeVersion, &feature);
+		Marshal.FreeHGlobal(nativeName);
+		Marshal.FreeHGlobal(nativeVersion);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmCreateFeature");
+		}
+		return new ClmHandle(feature);
 	}
 
-	public void FreeFeature(IClmHandle feature)
+	public unsafe void FreeFeature(IClmHandle feature)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* ptr = ClmHandle.GetFeaturePointer(feature);
+		EnsureInitializedLocked();
+		int num = Module1.FreeFeature(ptr);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmFreeFeature");
+		}
+		ClmHandle.Reset(feature);
 	}
 
-	public bool IsFeaturePending(IClmHandle feature, ref int quantity)
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool IsFeaturePending(IClmHandle feature, ref int quantity)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* ptr = ClmHandle.GetFeaturePointer(feature);
+		EnsureInitializedLocked();
+		int num2 = 0;
+		int num = Module1.IsFeaturePending(ptr, &num2);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmIsFeaturePending");
+		}
+		quantity = num2;
+		return num == 0;
 	}
 
+	[return: MarshalAs(UnmanagedType.U1)]
 	public bool Checkout(IClmHandle job, IClmHandle feature, int quantity, string checkOutId, ClmCheckoutDup checkOutDuplication, ref IClmHandle pendingFeature)
 	{
-		throw new NotImplementedException(CoreIssue);
+		IClmHandle signature = null;
+		return Checkout(job, feature, quantity, checkOutId, checkOutDuplication, ref pendingFeature, ref signature, false);
 	}
 
+	[return: MarshalAs(UnmanagedType.U1)]
 	public bool Checkout(IClmHandle job, IClmHandle feature, int quantity, string checkOutId, ClmCheckoutDup checkOutDuplication, ref IClmHandle pendingFeature, ref IClmHandle signature)
 	{
-		throw new NotImplementedException(CoreIssue);
+		return Checkout(job, feature, quantity, checkOutId, checkOutDuplication, ref pendingFeature, ref signature, true);
 	}
 
-	public string QueryProperty(IClmHandle pendingFeature, string prop)
+	private unsafe bool Checkout(IClmHandle job, IClmHandle feature, int quantity, string checkOutId, ClmCheckoutDup checkOutDuplication, ref IClmHandle pendingFeature, ref IClmHandle signature, bool withSignature)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* jobPtr = job != null ? ClmHandle.GetHandle(job) : null;
+		void* ptr = ClmHandle.GetFeaturePointer(feature);
+		EnsureInitializedLocked();
+		IntPtr nativeId = Marshal.StringToHGlobalAnsi(checkOutId);
+		void* pending = null;
+		void* sig = null;
+		int num = Module1.Checkout(jobPtr, ptr, quantity, (sbyte*)nativeId, ClmToNative.ConvertCheckoutDup(checkOutDuplication), &pending, withSignature ? &sig : null);
+		Marshal.FreeHGlobal(nativeId);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmCheckout");
+		}
+		pendingFeature = new ClmHandle(pending);
+		if (withSignature)
+		{
+			signature = new ClmHandle(sig);
+		}
+		return num == 0;
 	}
 
-	public void Checkin(IClmHandle pendingFeature, bool force)
+	public unsafe string QueryProperty(IClmHandle pendingFeature, string prop)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
+		EnsureInitializedLocked();
+		IntPtr nativeProp = Marshal.StringToHGlobalAnsi(prop);
+		sbyte* value = null;
+		int num = Module1.QueryProperty(ptr, (sbyte*)nativeProp, &value);
+		Marshal.FreeHGlobal(nativeProp);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmQueryProperty");
+		}
+		string result = value != null ? new string(value) : null;
+		ClmNative.Free(value);
+		return result;
 	}
 
-	public bool VerifySignature(IClmHandle signature)
+	public unsafe void Checkin(IClmHandle pendingFeature, [MarshalAs(UnmanagedType.U1)] bool force)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
+		EnsureInitializedLocked();
+		int num = Module1.Checkin(ptr, force ? 1 : 0);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmCheckin");
+		}
+		ClmHandle.Reset(pendingFeature);
 	}
 
-	public void VerifyPendingFeatures(string product, string entitlementId)
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool VerifySignature(IClmHandle signature)
 	{
-		throw new NotImplementedException(CoreIssue);
+		void* ptr = ClmHandle.GetSignaturePointer(signature);
+		EnsureInitializedLocked();
+		int num = Module1.VerifySignature(ptr);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmVerifySignature");
+		}
+		return num == 0;
 	}
 
-	private FeatureInfos a(IClmHandle feature, bool distinctFeatureVersions, bool skipUsers)
+	public unsafe void VerifyPendingFeatures(string product, string entitlementId)
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		IntPtr nativeProduct = Marshal.StringToHGlobalAnsi(product);
+		IntPtr nativeEid = Marshal.StringToHGlobalAnsi(entitlementId);
+		int num = Module1.VerifyPendingFeatures((sbyte*)nativeProduct, (sbyte*)nativeEid);
+		Marshal.FreeHGlobal(nativeProduct);
+		Marshal.FreeHGlobal(nativeEid);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmVerifyPendingFeatures");
+		}
 	}
 
-	private FeatureInfos a(bool distinctFeatureVersions, bool skipUsers)
+	private unsafe FeatureInfos a(IClmHandle feature, bool distinctFeatureVersions, bool skipUsers)
 	{
-		throw new NotImplementedException(CoreIssue);
+		return a(ClmHandle.GetFeaturePointer(feature), distinctFeatureVersions, skipUsers, "clmQueryFeatureInfo");
 	}
 
-	public ClmFnpVersion[] GetLicensingComponentsVersion(out ClmFnpVersion client, out ClmFnpVersion server)
+	private unsafe FeatureInfos a(bool distinctFeatureVersions, bool skipUsers)
 	{
-		throw new NotImplementedException(CoreIssue);
+		return a(null, distinctFeatureVersions, skipUsers, "clmQueryFeatureInfos");
 	}
 
-	public double QueryGracePeriodRemainingSeconds()
+	private unsafe FeatureInfos a(void* feature, bool distinctFeatureVersions, bool skipUsers, string methodeName)
 	{
-		throw new NotImplementedException(CoreIssue);
+		EnsureInitializedLocked();
+		NativeFeatureInfo* infos = null;
+		uint count = 0;
+		int num = Module1.QueryFeatureInfos(feature, distinctFeatureVersions ? 1 : 0, skipUsers ? 1 : 0, &infos, &count);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, methodeName);
+		}
+		FeatureInfos result = ClmToManaged.ConvertFeatureInfos(infos, count);
+		Module1.FreeFeatureInfos(infos, count);
+		return result;
 	}
 
+	public unsafe ClmFnpVersion[] GetLicensingComponentsVersion(out ClmFnpVersion client, out ClmFnpVersion server)
+	{
+		EnsureInitializedLocked();
+		NativeFnpVersion nativeClient = default(NativeFnpVersion);
+		NativeFnpVersion nativeServer = default(NativeFnpVersion);
+		int num = Module1.GetLicensingComponentsVersion(&nativeClient, &nativeServer);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmGetLicensingComponentsVersion");
+		}
+		client = ClmToManaged.ConvertFnpVersion(&nativeClient);
+		server = ClmToManaged.ConvertFnpVersion(&nativeServer);
+		Module1.FreeFnpVersion(&nativeClient);
+		Module1.FreeFnpVersion(&nativeServer);
+		return new ClmFnpVersion[] { client, server };
+	}
+
+	public unsafe double QueryGracePeriodRemainingSeconds()
+	{
+		EnsureInitializedLocked();
+		double seconds = 0;
+		int num = Module1.QueryGracePeriodRemainingSeconds(&seconds);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmQueryGracePeriodRemainingSeconds");
+		}
+		return seconds;
+	}
 }

@@ -100,8 +100,9 @@ namespace FlexNetPublisher
     /// <summary>The engine: trusted storage, checkout, requests and responses, licence server, environment.</summary>
     public static class LicensingEngine
     {
-        // Feature checkout from the trusted storage or the licence servers (port@host;...): nothing is granted.
-        public static int Checkout(string feature, string version, int count, string licenseServerHosts, out CheckedOutLicense license)
+        // Feature checkout from the trusted storage or the licence servers (port@host;...), with the caller's
+        // checkout data and duplicate grouping: nothing is granted.
+        public static int Checkout(string feature, string version, int count, string checkoutData, int duplicateGrouping, string licenseServerHosts, out CheckedOutLicense license)
         {
             license = null;
             return Status.NoSuchFeature;

@@ -84,7 +84,15 @@ namespace Bririvo.Licensing.Clm
 			if (instanceLocal == null)
 			{
 				instanceLocal = new ClmLocal();
-				(instanceLocal as ClmLocal).CreateDefaultContextAndJobLocal(conf);
+				try
+				{
+					(instanceLocal as ClmLocal).CreateDefaultContextAndJobLocal(conf);
+				}
+				catch
+				{
+					instanceLocal = null;
+					throw;
+				}
 			}
 			else
 			{
