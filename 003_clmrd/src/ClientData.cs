@@ -379,10 +379,10 @@ internal sealed class ClientSessionRegistry
 	/// <summary>
 	/// Removes the sessions of the clients that stayed inactive longer than their maximum inactive time.
 	/// </summary>
-	internal void RemoveExpiredSessions()
+	/// <param name="now">The current time.</param>
+	internal void RemoveExpiredSessions(DateTime now)
 	{
 		List<string> expired = new List<string>();
-		DateTime now = DateTime.Now;
 		foreach (KeyValuePair<string, ClientSession> v in clients)
 		{
 			if (v.Value.IsExpired(now))

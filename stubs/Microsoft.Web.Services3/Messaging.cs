@@ -300,8 +300,8 @@ namespace Microsoft.Web.Services3.Messaging
                     if (p.ParameterType.IsByRef) outputs.Add(Member(p.Name, t, p));
                 }
                 var importer = new XmlReflectionImporter(ns);
-                // one mapping per FromMappings call: Mono keys a call's mappings by their member types, so a
-                // request and a response of the same types (byte[] in, byte[] out) would clash
+                // One serializer per mapping: Mono keys the methods of a shared serializer assembly by a
+                // key that a request and its response can have in common (e.g. byte[] in, byte[] out).
                 Request = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name, ns, inputs.ToArray(), true) })[0];
                 Response = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name + "Response", ns, outputs.ToArray(), true) })[0];
 

@@ -17,10 +17,12 @@ namespace Clm.Tests
         private readonly Conf conf = ConfTests.NewConf();
         private readonly ConfRemote confRemote;
 
+        // the daemon starts with its own conf; the clients push theirs (conf, told apart by its timeout)
         public RemoteClmTests()
         {
+            conf.RequestTimeout = 6100;
             ClmFactory local = new ClmFactory();
-            local.InitializeLocal(conf, true);
+            local.InitializeLocal(ConfTests.NewConf(), true);
             clmrd.Service.Initialize(local);
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -48,10 +50,16 @@ namespace Clm.Tests
             {
                 factory.InitializeRemote(confRemote, conf, true);
                 IClm clm = factory.Clm;
-                int signals = 0;
-                clm.Signal += (sender, e) => Interlocked.Increment(ref signals);
+                ManualResetEventSlim signalled = new ManualResetEventSlim();
+                clm.Signal += (sender, e) =>
+                {
+                    if (e.SignalKind == ClmSignalKind.VerifyGracePeriod)
+                        signalled.Set();
+                };
 
-                Assert.True(clm.QueryConf() == conf);
+                Conf queried = clm.QueryConf();
+                Assert.Equal(6100, queried.RequestTimeout);
+                Assert.True(queried == clmrd.Service.Clm.QueryConf());
                 IClmHandle featA = clm.CreateFeature("featA", "1.0");
                 IClmHandle featB = clm.CreateFeature("featB", "2.0");
                 Assert.NotEqual(0L, featA.RawValue);
@@ -63,7 +71,12 @@ namespace Clm.Tests
                 Assert.IsType(local.GetType(), remote);
                 Assert.Equal(local.HResult, remote.HResult);
 
-                // TODO heartbeat signal, SAP product descriptions
+                // the grace-period heartbeat of the daemon's local CLM reaches the client's Signal event
+                Conf beating = ConfTests.NewConf();
+                beating.HeartbeatVerifyGracePeriod = new ConfHeartbeat { InitialDelay = 1, Period = 1 };
+                clm.UpdateConf(beating, true);
+                Assert.True(signalled.Wait(TimeSpan.FromSeconds(15)));
+                clm.UpdateConf(conf, true);
 
                 ((IClmRemote)clm).Close();
                 Assert.Throws<InvalidOperationException>(() => clm.QueryConf());
@@ -72,7 +85,7 @@ namespace Clm.Tests
             using (ClmFactory pooled = new ClmFactory())
             {
                 pooled.InitializePooledRemote(confRemote, conf);
-                Assert.True(pooled.Clm.QueryConf() == conf);
+                Assert.Equal(6100, pooled.Clm.QueryConf().RequestTimeout);
                 Assert.NotEqual(0L, pooled.Clm.CreateFeature("featA", "1.0").RawValue);
                 ((IClmRemote)pooled.Clm).Close();
                 pooled.Uninitialize();
@@ -96,7 +109,7 @@ namespace Clm.Tests
                 a.ClientID = new ClientIdentifier { Id = own.Id };
                 Assert.Throws<ClmRemoteSecurityException>(() => a.QueryConf());
                 a.ClientID = own;
-                Assert.True(a.QueryConf() == conf);
+                Assert.Equal(6100, a.QueryConf().RequestTimeout);
 
                 // a stops calling (its polls go out under a stranger's id): within its maximum inactive time
                 // the session stays, after it the session is gone; b's session is untouched
@@ -104,12 +117,12 @@ namespace Clm.Tests
                 a.ClientID = new ClientIdentifier();
                 Thread.Sleep(1000);
                 a.ClientID = own;
-                Assert.True(a.QueryConf() == conf);
+                Assert.Equal(6100, a.QueryConf().RequestTimeout);
                 a.ClientID = new ClientIdentifier();
                 Thread.Sleep(3000);
                 a.ClientID = own;
                 Assert.Throws<ClmRemoteSecurityException>(() => a.QueryConf());
-                Assert.True(b.QueryConf() == conf);
+                Assert.Equal(6100, b.QueryConf().RequestTimeout);
 
                 first.Uninitialize();
                 second.Uninitialize();

@@ -209,12 +209,13 @@ namespace clmrd
 			(clmFactory.Clm as IClmLocal).Signal += signalHandler;
 		}
 
-		// Ends the sessions of the clients that stayed inactive longer than their maximum inactive time.
-		internal static void RemoveExpiredSessions()
+		// Ends the sessions of the clients that stayed inactive longer than their maximum inactive time: before
+		// each call, and on each tick of clmrd's worker.
+		internal static void ExpireSessions(DateTime now)
 		{
 			using (new MonitorLock(sessions))
 			{
-				sessions.RemoveExpiredSessions();
+				sessions.RemoveExpiredSessions(now);
 			}
 		}
 
@@ -249,7 +250,7 @@ namespace clmrd
 			try
 			{
 				ValidateClientId();
-				RemoveExpiredSessions();
+				ExpireSessions(DateTime.Now);
 				using (new MonitorLock(sessions))
 				{
 					session = sessions.TouchSession(ClientID);
