@@ -1,14 +1,20 @@
 using System;
-using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using Bririvo.Licensing.Clm;
 
 internal sealed partial class ClmLocal
 {
-	private const string TimeIssue = "System time check through NTP (job L10)";
-
-	public bool VerifySystemTime(string timeServer, uint maxDifference)
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool VerifySystemTime(string timeServer, uint maxDifference)
 	{
-		throw new NotImplementedException(TimeIssue);
+		EnsureInitializedLocked();
+		IntPtr ptr = Marshal.StringToHGlobalAnsi(timeServer);
+		int num = Module1.VerifySystemTime((sbyte*)ptr.ToPointer(), maxDifference);
+		Marshal.FreeHGlobal(ptr);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmVerifySystemTime");
+		}
+		return num == 0;
 	}
-
 }
