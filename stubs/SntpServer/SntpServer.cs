@@ -40,7 +40,18 @@ namespace Stubs.Sntp
                 {
                     throw new InvalidOperationException("The SNTP stand-in is already running.");
                 }
-                socket = new UdpClient(new IPEndPoint(address, Port));
+                UdpClient client = new UdpClient(address.AddressFamily);
+                client.ExclusiveAddressUse = true;  // Mono shares addresses by default: a taken address must fail
+                try
+                {
+                    client.Client.Bind(new IPEndPoint(address, Port));
+                }
+                catch (SocketException)
+                {
+                    client.Close();
+                    throw;
+                }
+                socket = client;
                 socket.Client.ReceiveTimeout = 200;
                 offset = TimeSpan.FromSeconds(offsetSeconds);
                 running = true;

@@ -9,6 +9,7 @@ using Xunit;
 namespace Clm.Tests
 {
     // Job L10: the system-time check through NtpClient against the SNTP stand-in (port 123 on a free loopback address).
+    [Collection("LocalClm")]
     public class SystemTimeTests
     {
         // Starts the stand-in with the given clock offset on the first loopback address whose port 123 is free.

@@ -14,9 +14,7 @@ internal partial class Module1
 		int result = new NtpClient(PtrToString(timeServer)).Synchronize(maxDifference, &error);
 		if (result != 0)
 		{
-			IntPtr message = Marshal.StringToHGlobalAnsi("clmVerifySystemTime");
-			Common.DiagnosticLog((sbyte*)message, result < 0 ? Common.DiagnosticLogType.Error : Common.DiagnosticLogType.Warning, timeServer, error.Text);
-			Marshal.FreeHGlobal(message);
+			Trace(string.Format("clmVerifySystemTime {0}: 0x{1:X8} {2}", PtrToString(timeServer), result, a7Text(&error)), result < 0 ? Common.DiagnosticLogType.Error : Common.DiagnosticLogType.Warning);
 		}
 		a7Free(&error);
 		return result;
