@@ -10,6 +10,7 @@ namespace Clm.Tests
 {
     // Jobs L8 (VerifyEntitlementId) and L11 (product descriptions) through SAP: the SAP stand-in runs on a
     // loopback port with two products in two languages and one registered entitlement id.
+    [Collection("LocalClm")]
     public class ProductDescriptionTests : IDisposable
     {
         private const string Registered = "EID-0001-REG";

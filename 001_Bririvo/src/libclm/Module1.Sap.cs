@@ -15,29 +15,17 @@ internal partial class Module1
 	// 0x9000FC03 when the id is empty.
 	internal static unsafe int VerifyEntitlementId(sbyte* entitlementId)
 	{
+		Conf conf = CurrentConf();
+		if (conf == null)
+		{
+			return NotInitialized();
+		}
 		string id = PtrToString(entitlementId);
 		if (string.IsNullOrWhiteSpace(id))
 		{
-			return -1878983677;
+			return Fail(-1878983677, "the entitlement id is empty");
 		}
-		ZFNOCLMService service = null;
-		int result = CreateSapService(CurrentConf(), ref service);
-		try
-		{
-			if (result >= 0)
-			{
-				result = service.Z_FNO_ENTITLMENT_REG(id) == "X" ? 0 : -1878983678;
-			}
-		}
-		catch (Exception exception)
-		{
-			result = GetHResult(exception);
-		}
-		finally
-		{
-			service?.Dispose();
-		}
-		return result;
+		return CallSap(conf, service => service.Z_FNO_ENTITLMENT_REG(id) == "X" ? 0 : Fail(-1878983678, "entitlement id " + id + " is not registered"));
 	}
 
 	// clmQueryProductDescriptions: the description (MAKTX) of each of count products in language into descriptions[i].
@@ -46,6 +34,10 @@ internal partial class Module1
 	internal static unsafe int QueryProductDescriptions(sbyte* language, sbyte** productIds, uint count, a7* descriptions)
 	{
 		Conf conf = CurrentConf();
+		if (conf == null)
+		{
+			return NotInitialized();
+		}
 		string languageText = PtrToString(language);
 		string keyName = string.IsNullOrEmpty(conf.RegKeyProductDescriptions) || string.IsNullOrEmpty(languageText) ? null : conf.RegKeyProductDescriptions.TrimEnd('\\') + "\\" + languageText;
 		List<MAKT> missing = new List<MAKT>();
@@ -61,52 +53,46 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		ZFNOCLMService service = null;
-		int result = CreateSapService(conf, ref service);
-		try
+		return CallSap(conf, service =>
 		{
-			if (result >= 0)
+			foreach (MAKT text in service.Z_FNO_READ_MATERIAL_TEXTS(missing.ToArray(), languageText) ?? new MAKT[0])
 			{
-				MAKT[] texts = service.Z_FNO_READ_MATERIAL_TEXTS(missing.ToArray(), languageText) ?? new MAKT[0];
-				foreach (MAKT text in texts)
+				for (uint i = 0; i < count && text.MAKTX != null; i++)
 				{
-					for (uint i = 0; i < count && text.MAKTX != null; i++)
+					if (descriptions[i].Text == null && PtrToString(productIds[i]) == text.MATNR)
 					{
-						if (descriptions[i].Text == null && PtrToString(productIds[i]) == text.MATNR)
-						{
-							WriteStringAnsi(text.MAKTX, descriptions + i);
-						}
-					}
-					if (keyName != null && text.MATNR != null && text.MAKTX != null)
-					{
-						KeepProductDescription(keyName, text.MATNR, text.MAKTX);
+						WriteStringAnsi(text.MAKTX, descriptions + i);
 					}
 				}
+				if (keyName != null && text.MATNR != null && text.MAKTX != null)
+				{
+					KeepProductDescription(keyName, text.MATNR, text.MAKTX);
+				}
 			}
-		}
-		catch (Exception exception)
-		{
-			result = GetHResult(exception);
-		}
-		finally
-		{
-			service?.Dispose();
-		}
-		return result;
+			return 0;
+		});
 	}
 
-	// CreateSapService with the SAP url, "user:password" credential, request timeout and proxy of conf.
-	private static unsafe int CreateSapService(Conf conf, ref ZFNOCLMService service)
+	// Runs call on the SAP service made by CreateSapService from conf's SAP url, "user:password" credential,
+	// request timeout and proxy; a failure of the service gives its HRESULT.
+	private static unsafe int CallSap(Conf conf, Func<ZFNOCLMService, int> call)
 	{
+		ZFNOCLMService service = null;
 		IntPtr url = Marshal.StringToHGlobalAnsi(conf.UrlSAPServices);
 		IntPtr credentials = Marshal.StringToHGlobalAnsi(conf.ServiceCredential);
 		IntPtr proxy = Marshal.StringToHGlobalAnsi(conf.Proxy);
 		try
 		{
-			return CreateSapService((sbyte*)url, (sbyte*)credentials, conf.RequestTimeout, (sbyte*)proxy, ref service);
+			int result = CreateSapService((sbyte*)url, (sbyte*)credentials, conf.RequestTimeout, (sbyte*)proxy, ref service);
+			return result < 0 ? Fail(result, "the SAP service url or credential (user:password) is missing") : call(service);
+		}
+		catch (Exception exception)
+		{
+			return Fail(GetHResult(exception), exception.Message);
 		}
 		finally
 		{
+			service?.Dispose();
 			Marshal.FreeHGlobal(url);
 			Marshal.FreeHGlobal(credentials);
 			Marshal.FreeHGlobal(proxy);
