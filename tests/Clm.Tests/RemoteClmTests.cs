@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -16,18 +17,33 @@ namespace Clm.Tests
     {
         private readonly Conf conf = ConfTests.NewConf();
         private readonly ConfRemote confRemote;
+        private readonly string sapData = Path.GetTempFileName();
 
-        // the daemon starts with its own conf; the clients push theirs (conf, told apart by its timeout)
-        public RemoteClmTests()
+        private static int FreePort()
         {
-            conf.RequestTimeout = 6100;
-            ClmFactory local = new ClmFactory();
-            local.InitializeLocal(ConfTests.NewConf(), true);
-            clmrd.Service.Initialize(local);
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        // The daemon starts with its own conf; the clients push theirs (conf: told apart by its timeout, and
+        // pointing at the SAP stand-in).
+        public RemoteClmTests()
+        {
+            File.WriteAllLines(sapData, new[] { "USER\tsapuser\tsecret", "MAKT\t100\tP1\tE\tMeasuring arm" });
+            int sapPort = FreePort();
+            SapServer.Start(sapPort, sapData);
+            conf.RequestTimeout = 6100;
+            conf.UrlSAPServices = "http://127.0.0.1:" + sapPort + "/sap/bc/soap/rfc";
+            conf.ServiceCredential = "sapuser:secret";
+            conf.Proxy = null;
+
+            ClmFactory local = new ClmFactory();
+            local.InitializeLocal(ConfTests.NewConf(), true);
+            clmrd.Service.Initialize(local);
+            int port = FreePort();
             SoapReceivers.Add(new EndpointReference(new Uri("soap.tcp://127.0.0.1:" + port + "/clmrd/services")), typeof(clmrd.Service));
             confRemote = new ConfRemote { UrlServiceHostName = "127.0.0.1", UrlServicePort = port };
         }
@@ -35,6 +51,8 @@ namespace Clm.Tests
         public void Dispose()
         {
             clmrd.Service.Shutdown();
+            SapServer.Stop();
+            File.Delete(sapData);
         }
 
         private static Exception CheckoutError(IClm clm, IClmHandle feature)
@@ -71,8 +89,10 @@ namespace Clm.Tests
                 Assert.IsType(local.GetType(), remote);
                 Assert.Equal(local.HResult, remote.HResult);
 
+                Assert.Equal("Measuring arm", clm.QueryProductDescriptions("E", new[] { "P1" })["P1"]);
+
                 // the grace-period heartbeat of the daemon's local CLM reaches the client's Signal event
-                Conf beating = ConfTests.NewConf();
+                Conf beating = (Conf)conf.Clone();
                 beating.HeartbeatVerifyGracePeriod = new ConfHeartbeat { InitialDelay = 1, Period = 1 };
                 clm.UpdateConf(beating, true);
                 Assert.True(signalled.Wait(TimeSpan.FromSeconds(15)));
