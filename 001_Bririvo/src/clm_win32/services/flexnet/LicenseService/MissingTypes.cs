@@ -41,7 +41,40 @@ namespace clm_win32.services.flexnet.LicenseService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
-    public class fulfillmentDataType {}
+    public class fulfillmentDataType {
+
+        /// <remarks/>
+        public string fulfillmentId { get; set; }
+
+        /// <remarks/>
+        public string entitlementId { get; set; }
+
+        /// <remarks/>
+        public string activationId { get; set; }
+
+        /// <remarks/>
+        public string product { get; set; }
+
+        /// <remarks/>
+        public string productVersion { get; set; }
+
+        /// <remarks/>
+        public string licenseModel { get; set; }
+
+        /// <remarks/>
+        public StateType state { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
+        public System.DateTime expirationDate { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool expirationDateSpecified { get; set; }
+
+        /// <remarks/>
+        public int fulfillmentCount { get; set; }
+    }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
@@ -73,7 +106,11 @@ namespace clm_win32.services.flexnet.LicenseService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
-    public class trustedRequestType {}
+    public class trustedRequestType {
+
+        /// <remarks/>
+        public string requestXML { get; set; }
+    }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
@@ -81,7 +118,14 @@ namespace clm_win32.services.flexnet.LicenseService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
-    public class trustedResponseType {}
+    public class trustedResponseType {
+
+        /// <remarks/>
+        public StatusInfoType statusInfo { get; set; }
+
+        /// <remarks/>
+        public string responseXML { get; set; }
+    }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
@@ -193,7 +237,19 @@ namespace clm_win32.services.flexnet.LicenseService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
-    public class getFulfillmentsQueryRequestType {}
+    public class getFulfillmentsQueryRequestType {
+
+        /// <remarks/>
+        public fulfillmentsQueryParametersType queryParams { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer")]
+        public string pageNumber { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer")]
+        public string batchSize { get; set; }
+    }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
