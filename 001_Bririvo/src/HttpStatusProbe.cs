@@ -209,6 +209,11 @@ internal sealed class HttpStatusProbe
             }
             catch (WebException ex)
             {
+                if (ex.Response is HttpWebResponse errorResponse)
+                {
+                    state.response = errorResponse;
+                    return;
+                }
                 wex = ex;
                 state.error = wex;
                 return;
