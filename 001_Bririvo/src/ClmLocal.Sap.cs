@@ -5,8 +5,6 @@ using Bririvo.Licensing.Clm;
 
 internal sealed partial class ClmLocal
 {
-	private const string SapIssue = "Product descriptions and entitlement registration through SAP (jobs L8 part, L11)";
-
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool VerifyEntitlementId(string entitlementId)
 	{
@@ -21,9 +19,18 @@ internal sealed partial class ClmLocal
 		return num == 0;
 	}
 
-	public string QueryCustomerPortal()
+	public unsafe string QueryCustomerPortal()
 	{
-		throw new NotImplementedException(SapIssue);
+		EnsureInitializedLocked();
+		a7 portal = default(a7);
+		int num = Module1.QueryCustomerPortal(&portal);
+		string result = Module1.a7Text(&portal);
+		Module1.a7Free(&portal);
+		if (num < 0)
+		{
+			throw ClmException.CreateException(num, "clmQueryCustomerPortal");
+		}
+		return result;
 	}
 
 	public string QueryProductDescription(string language, string productId)

@@ -81,6 +81,12 @@ namespace Clm.Tests
         }
 
         [Fact]
+        public void CustomerPortalIsTheBackOfficePortal()
+        {
+            Assert.Equal("http://127.0.0.1:18081/flexnet/operations", factory.Clm.QueryCustomerPortal());
+        }
+
+        [Fact]
         public void RegisteredEntitlementIdIsVerified()
         {
             Assert.True(factory.Clm.VerifyEntitlementId(Registered));

@@ -28,6 +28,25 @@ internal partial class Module1
 		return CallSap(conf, service => service.Z_FNO_ENTITLMENT_REG(id) == "X" ? 0 : Fail(-1878983678, "entitlement id " + id + " is not registered"));
 	}
 
+	// clmQueryCustomerPortal: the customer portal is the web portal of the back office that serves Conf.UrlFNOServices,
+	// at the "operations" path beside its "services".
+	internal static unsafe int QueryCustomerPortal(a7* portal)
+	{
+		Conf conf = CurrentConf();
+		if (conf == null)
+		{
+			return NotInitialized();
+		}
+		Uri services;
+		if (!Uri.TryCreate(conf.UrlFNOServices, UriKind.Absolute, out services))
+		{
+			return Fail(-2147024809, "Conf.UrlFNOServices is not a URL");
+		}
+		string path = services.AbsolutePath.TrimEnd('/');
+		int last = path.LastIndexOf('/');
+		return WriteStringAnsi(services.GetLeftPart(UriPartial.Authority) + path.Substring(0, last + 1) + "operations", portal);
+	}
+
 	// clmQueryProductDescriptions: the description (MAKTX) of each of count products in language into descriptions[i].
 	// A description SAP gave once is kept in the registry under Conf.RegKeyProductDescriptions\<language>\<product id>
 	// and read from there; SAP is asked for the others. A product SAP does not know keeps an empty target (Text null).
