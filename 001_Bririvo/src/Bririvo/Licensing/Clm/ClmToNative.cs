@@ -121,6 +121,35 @@ namespace Bririvo.Licensing.Clm
             }
         }
 
+        internal static unsafe int* ConvertLicenseServerLogKinds(ClmLicenseServerLogKind[] srcarr)
+        {
+            if (srcarr == null)
+            {
+                return null;
+            }
+            int* dstarr = (int*)ClmNative.Allocate((uint)srcarr.Length * 4u);
+            for (int i = 0; i < srcarr.Length; i++)
+            {
+                dstarr[i] = (int)srcarr[i];
+            }
+            return dstarr;
+        }
+
+        // string[] to a native array of NUL-terminated ANSI strings (char**), each freed with ClmNative.Free.
+        internal static unsafe sbyte** ConvertStrings(string[] srcarr)
+        {
+            if (srcarr == null)
+            {
+                return null;
+            }
+            sbyte** dstarr = (sbyte**)ClmNative.Allocate((uint)(srcarr.Length * sizeof(void*)));
+            for (int i = 0; i < srcarr.Length; i++)
+            {
+                dstarr[i] = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(srcarr[i]);
+            }
+            return dstarr;
+        }
+
         internal static NativeReason ConvertReason(ClmReason reason)
         {
             switch (reason)
