@@ -32,21 +32,26 @@ namespace Clm.Tests
                 Directory.Delete(folder, true);
         }
 
-        private LicenseServerLogs Query(ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] kinds, string[] features, string[] users, string[] nodes, string[] aids, string[] eids, DateTime? from, DateTime? to)
+        private LicenseServerLogs Query(ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] kinds, string[] features, string[] users, string[] nodes, string[] aids, string[] eids, DateTime? from, DateTime? to, string log = null)
         {
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "lmgrd.log");
-            File.WriteAllText(file, Log);
+            File.WriteAllText(file, log ?? Log);
             using (ClmFactory factory = new ClmFactory())
             {
-                factory.InitializeLocal(new Conf { AppProduct = "PRODUCT", AppVersion = "1.0", UrlFNOServices = "http://127.0.0.1:18081/flexnet/services", LoggingPath = folder, DefaultJob = new ConfJob { DefaultFeatureVersion = "1.0" } }, true);
-                return ((IClmLocal)factory.Clm).QueryLicenseServerLog(file, content, kinds, features, users, nodes, aids, eids, from, to);
+                return Start(factory).QueryLicenseServerLog(file, content, kinds, features, users, nodes, aids, eids, from, to);
             }
+        }
+
+        private IClmLocal Start(ClmFactory factory)
+        {
+            factory.InitializeLocal(new Conf { AppProduct = "PRODUCT", AppVersion = "1.0", UrlFNOServices = "http://127.0.0.1:18081/flexnet/services", LoggingPath = folder, DefaultJob = new ConfJob { DefaultFeatureVersion = "1.0" } }, true);
+            return (IClmLocal)factory.Clm;
         }
 
         private static string Show(LicenseServerLog e)
         {
-            return string.Join(" ", e.LogEntryKind, e.Feature?.FeatureName, e.User?.Name).TrimEnd();
+            return string.Join(" ", new[] { e.LogEntryKind.ToString(), e.Feature?.FeatureName, e.User?.Name }.Where(s => s != null));
         }
 
         [Fact]
@@ -62,8 +67,8 @@ namespace Clm.Tests
 
             using (ClmFactory factory = new ClmFactory())
             {
-                factory.InitializeLocal(new Conf { AppProduct = "PRODUCT", AppVersion = "1.0", UrlFNOServices = "http://127.0.0.1:18081/flexnet/services", LoggingPath = folder }, true);
-                ClmException e = Assert.IsType<ClmException>(Record.Exception(() => ((IClmLocal)factory.Clm).QueryLicenseServerLog(
+                IClmLocal clm = Start(factory);
+                ClmException e = Assert.IsType<ClmException>(Record.Exception(() => clm.QueryLicenseServerLog(
                     Path.Combine(folder, "missing.log"), ClmQueryLicenseServerLogContent.All, null, null, null, null, null, null, null, null)));
                 Assert.Equal(unchecked((int)0x80070002), e.GetHResult());
                 Assert.Equal("clmQueryLicenseServerLog", e.MethodeName);
@@ -91,6 +96,25 @@ namespace Clm.Tests
         {
             LicenseServerLogs logs = Query(ClmQueryLicenseServerLogContent.All, null, null, null, null, null, null, new DateTime(2026, 12, 18, 0, 0, 0), new DateTime(2026, 12, 18, 9, 15, 0));
             Assert.Equal("Checkout featB user2|Checkin featA user1", string.Join("|", logs.Select(Show)));
+        }
+
+        [Theory]
+        [InlineData("10:00:00 (vendor) UPGRADE: \"featA\" user1@node1  (1->3 licenses)", ClmLicenseServerLogKind.Upgrade, 0, 3)]
+        [InlineData("10:00:00 (vendor) IN: \"featA\" user1@node1  (USER_DOWN)", ClmLicenseServerLogKind.Userdown, 0, 1)]
+        [InlineData("10:00:00 (vendor) System clock has been set back (-88,309)", ClmLicenseServerLogKind.ErrorTimestampWindback, -88, -1)]
+        [InlineData("10:00:00 (vendor) System clock has been set back more than 24 hours", ClmLicenseServerLogKind.ErrorTimestampWindback24h, -88, -1)]
+        [InlineData("10:00:00 (vendor) Server started on host1 for: featA", null, 0, 0)]
+        [InlineData("not a log line: OUT: \"featA\" user1@node1", null, 0, 0)]
+        public void EachLineKindIsRecognisedAndOthersAreSkipped(string line, ClmLicenseServerLogKind? kind, int errorCode, int licenses)
+        {
+            LicenseServerLogs logs = Query(ClmQueryLicenseServerLogContent.All, null, null, null, null, null, null, null, null, line + "\n");
+            Assert.Equal(kind.HasValue ? 1 : 0, logs.Count);
+            if (kind.HasValue)
+            {
+                Assert.Equal(kind.Value, logs[0].LogEntryKind);
+                Assert.Equal(errorCode, logs[0].ErrorCode);
+                Assert.Equal(licenses, logs[0].User?.LicensesInUse ?? -1);
+            }
         }
 
         [Fact]
