@@ -77,6 +77,7 @@ namespace Clm.Tests
 
                 Conf queried = clm.QueryConf();
                 Assert.Equal(6100, queried.RequestTimeout);
+                Assert.Equal("27000@127.0.0.1", queried.DefaultJob.LocalLicenseServerHosts);
                 Assert.True(queried == clmrd.Service.Clm.QueryConf());
                 IClmHandle featA = clm.CreateFeature("featA", "1.0");
                 IClmHandle featB = clm.CreateFeature("featB", "2.0");

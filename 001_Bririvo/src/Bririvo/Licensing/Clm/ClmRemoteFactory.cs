@@ -38,7 +38,8 @@ namespace Bririvo.Licensing.Clm
 						break;
 					}
 				}
-				if (nDigit > 0)
+				// a "port@host" name gives the licence-server port; the digits of an IP address do not
+				if (nDigit > 0 && nDigit < confRemote.UrlServiceHostName.Length && confRemote.UrlServiceHostName[nDigit] == '@')
 				{
 					conf.DefaultJob.LocalLicenseServerHosts 
 						=
