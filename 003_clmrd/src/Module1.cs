@@ -45,13 +45,13 @@ internal partial class Module1
 		array = Environment.GetCommandLineArgs();
 		string[] array2 = new string[array.Length - 1];
 		Assembly assembly = Assembly.GetExecutingAssembly();
-		array2[0] = assembly.Location;
-		Array.Copy(array, 2, array2, 1, array2.Length - 1);
+		array2[array2.Length - 1] = assembly.Location.StartsWith("/") ? assembly.CodeBase : assembly.Location;
+		Array.Copy(array, 2, array2, 0, array2.Length - 1);
 		AppDomain appDomain = AppDomain.CreateDomain("execDom");
 		Type type = typeof(object);
 		string str = type.Assembly.Location;
-		StringBuilder stringBuilder = new StringBuilder(str.Substring(0, str.LastIndexOf("\\")));
-		stringBuilder.Append("\\InstallUtil.exe");
+		StringBuilder stringBuilder = new StringBuilder(str.Substring(0, str.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
+		stringBuilder.Append(System.IO.Path.DirectorySeparatorChar + "installutil.exe");
 		return appDomain.ExecuteAssembly(stringBuilder.ToString(), array2);
 	}
 

@@ -300,13 +300,10 @@ namespace Microsoft.Web.Services3.Messaging
                     if (p.ParameterType.IsByRef) outputs.Add(Member(p.Name, t, p));
                 }
                 var importer = new XmlReflectionImporter(ns);
-                XmlSerializer[] serializers = XmlSerializer.FromMappings(new XmlMapping[]
-                {
-                    importer.ImportMembersMapping(name, ns, inputs.ToArray(), true),
-                    importer.ImportMembersMapping(name + "Response", ns, outputs.ToArray(), true),
-                });
-                Request = serializers[0];
-                Response = serializers[1];
+                // One serializer per mapping: Mono keys the methods of a shared serializer assembly by a
+                // key that a request and its response can have in common (e.g. byte[] in, byte[] out).
+                Request = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name, ns, inputs.ToArray(), true) })[0];
+                Response = XmlSerializer.FromMappings(new XmlMapping[] { importer.ImportMembersMapping(name + "Response", ns, outputs.ToArray(), true) })[0];
 
                 foreach (SoapHeaderAttribute a in method.GetCustomAttributes(typeof(SoapHeaderAttribute), true))
                 {

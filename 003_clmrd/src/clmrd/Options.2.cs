@@ -1,9 +1,23 @@
 using System;
+using System.IO;
+
+using Bririvo.Licensing.Clm;
 
 namespace clmrd
 {
 	public partial class Options
 	{
-		private void LoadDefaultConfiguration() => throw new NotImplementedException("Start clmrd: console, service, install, options, and the WSE 3.0 replacement (jobs D1, D2, D4)");
+		static Options()
+		{
+			FileName = Path.Combine(DirectoryName, WorkerService.DefaultServiceName + ".xml");
+		}
+
+		/// <summary>
+		/// Server side configuration used until the options file gives one.
+		/// </summary>
+		private void LoadDefaultConfiguration()
+		{
+			conf = new Conf();
+		}
 	}
 }

@@ -423,6 +423,26 @@ internal sealed class Tracer
 	{
 		System.Console.WriteLine(message);
 	}
+
+	internal void Info(String message)
+	{
+		if (traceInfo)
+			Write(EventLogEntryType.Information, message);
+	}
+
+	internal void Error(String message)
+	{
+		if (traceErrors)
+			Write(EventLogEntryType.Error, message);
+	}
+
+	private void Write(EventLogEntryType entryType, String message)
+	{
+		using (new MonitorLock(this))
+		{
+			writeLine(entryType, TimestampPrefix + message);
+		}
+	}
 }
 
 internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
