@@ -249,6 +249,7 @@ namespace clmrd
 		{
 			try
 			{
+				Tracer.Instance.Call(methodName + " (" + (ClientID == null ? null : ClientID.Name) + ")");
 				ValidateClientId();
 				ExpireSessions(DateTime.Now);
 				using (new MonitorLock(sessions))
@@ -264,6 +265,14 @@ namespace clmrd
 			catch (Exception e)
 			{
 				ClmException clmException = (e as ClmException) ?? ClmException.CreateException(e);
+				if (IsUnexpected(clmException))
+				{
+					Tracer.Instance.Error(methodName + ": " + clmException.Message);
+				}
+				else
+				{
+					Tracer.Instance.Warning(methodName + ": " + clmException.Message);
+				}
 				throw new SoapException(clmException.Message, SoapException.ServerFaultCode, "", ClmException.CreateXmlNode(methodName, clmException, "detail", ""));
 			}
 			finally

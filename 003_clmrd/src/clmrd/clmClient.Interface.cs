@@ -436,6 +436,18 @@ internal sealed class Tracer
 			Write(EventLogEntryType.Error, message);
 	}
 
+	internal void Warning(String message)
+	{
+		if (traceWarnings)
+			Write(EventLogEntryType.Warning, message);
+	}
+
+	internal void Call(String message)
+	{
+		if (traceCalls)
+			Write(EventLogEntryType.Information, message);
+	}
+
 	private void Write(EventLogEntryType entryType, String message)
 	{
 		using (new MonitorLock(this))
