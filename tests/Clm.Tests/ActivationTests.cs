@@ -15,7 +15,7 @@ namespace Clm.Tests
     [Collection("LocalClm")]
     public class ActivationTests : IDisposable
     {
-        private readonly int port = FreePort();
+        private readonly int port = LocalClmCollection.FreePort();
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), "clm-activation-" + Guid.NewGuid().ToString("N"));
 
@@ -31,14 +31,6 @@ namespace Clm.Tests
             Directory.Delete(folder, true);
         }
 
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return free;
-        }
 
         private Conf NewConf()
         {

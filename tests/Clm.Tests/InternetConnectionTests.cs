@@ -14,7 +14,7 @@ namespace Clm.Tests
     {
         private const string InternetSettings = "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings";
 
-        private readonly int port = FreePort();
+        private readonly int port = LocalClmCollection.FreePort();
 
         private readonly ClmFactory factory = new ClmFactory();
 
@@ -35,14 +35,6 @@ namespace Clm.Tests
             Registry.CurrentUser.DeleteSubKeyTree(InternetSettings, false);
         }
 
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return free;
-        }
 
         private static Conf NewConf(int port, string proxy)
         {
@@ -75,7 +67,7 @@ namespace Clm.Tests
         [Fact]
         public void UnreachableBackOfficeIsReported()
         {
-            int closed = FreePort();
+            int closed = LocalClmCollection.FreePort();
             Assert.ThrowsAny<ClmException>(() => clm.VerifyInternetConnection(ClmVerifyInternetConnectionOptions.HttpRequest, NewConf(closed, null)));
             Assert.ThrowsAny<ClmException>(() => clm.VerifyInternetConnection(ClmVerifyInternetConnectionOptions.OpenRemotePort, NewConf(closed, null)));
         }
@@ -83,7 +75,7 @@ namespace Clm.Tests
         [Fact]
         public void HttpErrorStatusIsReportedAsItsCode()
         {
-            int other = FreePort();
+            int other = LocalClmCollection.FreePort();
             string data = System.IO.Path.GetTempFileName();
             SapServer.Start(other, data);
             try

@@ -1,4 +1,6 @@
 using System;
+using System.Net.Sockets;
+using System.Net;
 using System.IO;
 using System.Threading;
 using Bririvo.Licensing.Clm;
@@ -13,6 +15,15 @@ namespace Clm.Tests
     [CollectionDefinition("LocalClm", DisableParallelization = true)]
     public class LocalClmCollection
     {
+        // A loopback port that nothing listens on now.
+        internal static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
     }
 
     [Collection("LocalClm")]

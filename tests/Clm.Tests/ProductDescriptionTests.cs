@@ -31,10 +31,7 @@ namespace Clm.Tests
                 "MAKT\t100\tP2\tE\tLaser tracker",
                 "MAKT\t100\tP2\tD\tLasertracker für Großteile",
             });
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = LocalClmCollection.FreePort();
             SapServer.Start(port, dataFile);
             conf = ConfTests.NewConf();
             conf.UrlSAPServices = "http://127.0.0.1:" + port + "/sap/bc/soap/rfc";

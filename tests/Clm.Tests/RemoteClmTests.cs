@@ -19,21 +19,13 @@ namespace Clm.Tests
         private readonly ConfRemote confRemote;
         private readonly string sapData = Path.GetTempFileName();
 
-        private static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         // The daemon starts with its own conf; the clients push theirs (conf: told apart by its timeout, and
         // pointing at the SAP stand-in).
         public RemoteClmTests()
         {
             File.WriteAllLines(sapData, new[] { "USER\tsapuser\tsecret", "MAKT\t100\tP1\tE\tMeasuring arm" });
-            int sapPort = FreePort();
+            int sapPort = LocalClmCollection.FreePort();
             SapServer.Start(sapPort, sapData);
             conf.RequestTimeout = 6100;
             conf.UrlSAPServices = "http://127.0.0.1:" + sapPort + "/sap/bc/soap/rfc";
@@ -43,7 +35,7 @@ namespace Clm.Tests
             ClmFactory local = new ClmFactory();
             local.InitializeLocal(ConfTests.NewConf(), true);
             clmrd.Service.Initialize(local);
-            int port = FreePort();
+            int port = LocalClmCollection.FreePort();
             SoapReceivers.Add(new EndpointReference(new Uri("soap.tcp://127.0.0.1:" + port + "/clmrd/services")), typeof(clmrd.Service));
             confRemote = new ConfRemote { UrlServiceHostName = "127.0.0.1", UrlServicePort = port };
         }
