@@ -8,6 +8,7 @@ using Xunit;
 namespace Clm.Tests
 {
     // Job B1: branding through ResourceCustomizationManager, with the brand set by the machine's CLM_CUSTOMER_MODE.
+    [Collection("LocalClm")]
     public class BrandingTests
     {
         private static void WithBrand(string setting, Action<ResourceCustomizationManager> check)

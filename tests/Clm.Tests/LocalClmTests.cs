@@ -11,7 +11,8 @@ namespace Clm.Tests
 {
     // Jobs L1, L2, L3, L9 (part), L12 (part), L16: the local CLM through ClmFactory, over libclm and the
     // licensing engine's stand-in, which grants nothing. ClmFactory keeps one local CLM per process, so every
-    // test that initializes it belongs to this collection.
+    // test that initializes it belongs to this collection; so do the tests that pick free ports, start clmrd or set
+    // the brand's environment variable, which must not race with the others.
     [CollectionDefinition("LocalClm", DisableParallelization = true)]
     public class LocalClmCollection
     {
