@@ -64,20 +64,11 @@ internal partial class Module1
 	// clmReturnActivated: returns a fulfillment of the trusted storage to the back office.
 	internal static unsafe int ReturnActivated(sbyte* product, sbyte* entitlementId, sbyte* fulfillmentId, NativeReason reason)
 	{
-		string fid = PtrToString(fulfillmentId);
-		if (string.IsNullOrEmpty(fid))
-		{
-			return Fail(E_INVALIDARG, "fulfillment id missing");
-		}
-		List<TrustedFulfillment> trusted;
-		int hr = TrustedFulfillments(PtrToString(product), PtrToString(entitlementId), null, fid, out trusted);
+		string fid;
+		int hr = HeldFulfillment(product, entitlementId, fulfillmentId, out fid);
 		if (hr < 0)
 		{
 			return hr;
-		}
-		if (trusted.Count == 0)
-		{
-			return Fail(StatusFulfillmentNotFound, "the trusted storage holds no fulfillment " + fid);
 		}
 		string request;
 		hr = EngineStatus(LicensingEngine.CreateReturnRequest(fid, out request));
@@ -95,6 +86,23 @@ internal partial class Module1
 		if (hr >= 0)
 		{
 			RaiseSignal(ClmSignalKind.TrustedStorageModified);
+		}
+		return hr;
+	}
+
+	// The fulfillment id given, and held in the trusted storage (of the product and entitlement, where given).
+	private static unsafe int HeldFulfillment(sbyte* product, sbyte* entitlementId, sbyte* fulfillmentId, out string fid)
+	{
+		fid = PtrToString(fulfillmentId);
+		if (string.IsNullOrEmpty(fid))
+		{
+			return Fail(E_INVALIDARG, "fulfillment id missing");
+		}
+		List<TrustedFulfillment> trusted;
+		int hr = TrustedFulfillments(PtrToString(product), PtrToString(entitlementId), null, fid, out trusted);
+		if (hr >= 0 && trusted.Count == 0)
+		{
+			return Fail(StatusFulfillmentNotFound, "the trusted storage holds no fulfillment " + fid);
 		}
 		return hr;
 	}
@@ -155,20 +163,11 @@ internal partial class Module1
 	// clmReturnBorrowed: returns a borrowed fulfillment to the local licence servers.
 	internal static unsafe int ReturnBorrowed(sbyte* product, sbyte* entitlementId, sbyte* fulfillmentId, sbyte* localLicenseServerHosts)
 	{
-		string fid = PtrToString(fulfillmentId);
-		if (string.IsNullOrEmpty(fid))
-		{
-			return Fail(E_INVALIDARG, "fulfillment id missing");
-		}
-		List<TrustedFulfillment> trusted;
-		int hr = TrustedFulfillments(PtrToString(product), PtrToString(entitlementId), null, fid, out trusted);
+		string fid;
+		int hr = HeldFulfillment(product, entitlementId, fulfillmentId, out fid);
 		if (hr < 0)
 		{
 			return hr;
-		}
-		if (trusted.Count == 0)
-		{
-			return Fail(StatusFulfillmentNotFound, "the trusted storage holds no fulfillment " + fid);
 		}
 		Conf conf = CurrentConf();
 		if (conf == null)

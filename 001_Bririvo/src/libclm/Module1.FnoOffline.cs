@@ -104,21 +104,13 @@ internal partial class Module1
 	// about the entitlement in the file and asks it for the response to each request.
 	internal static unsafe int QueryOfflineActivationResponse(sbyte* offlineFilename)
 	{
-		string path = PtrToString(offlineFilename);
-		if (string.IsNullOrEmpty(path))
-		{
-			return Fail(E_INVALIDARG, "offline file missing");
-		}
+		string path;
 		XmlDocument file;
-		int hr = ReadOfflineFile(path, out file);
+		NativeLicenseTransferFileState state;
+		int hr = ReadUnprocessedFile(offlineFilename, out path, out file, out state);
 		if (hr < 0)
 		{
 			return hr;
-		}
-		NativeLicenseTransferFileState state = OfflineState(file);
-		if (state == NativeLicenseTransferFileState.ResponseProcessed)
-		{
-			return Fail(StatusOfflineResponseAlreadyProcessed, "the response of the offline file was processed");
 		}
 		if (state != NativeLicenseTransferFileState.RequestCreated && state != NativeLicenseTransferFileState.ResponseCreating && state != NativeLicenseTransferFileState.ResponseCreated)
 		{
@@ -175,21 +167,13 @@ internal partial class Module1
 	// trusted storage's fulfillments of the entitlement.
 	internal static unsafe int ProcessOfflineActivationResponse(sbyte* offlineFilename, NativeFulfillment** result, uint* count)
 	{
-		string path = PtrToString(offlineFilename);
-		if (string.IsNullOrEmpty(path))
-		{
-			return Fail(E_INVALIDARG, "offline file missing");
-		}
+		string path;
 		XmlDocument file;
-		int hr = ReadOfflineFile(path, out file);
+		NativeLicenseTransferFileState state;
+		int hr = ReadUnprocessedFile(offlineFilename, out path, out file, out state);
 		if (hr < 0)
 		{
 			return hr;
-		}
-		NativeLicenseTransferFileState state = OfflineState(file);
-		if (state == NativeLicenseTransferFileState.ResponseProcessed)
-		{
-			return Fail(StatusOfflineResponseAlreadyProcessed, "the response of the offline file was processed");
 		}
 		if (state != NativeLicenseTransferFileState.ResponseCreated)
 		{
@@ -213,6 +197,29 @@ internal partial class Module1
 		sbyte* eid = AllocString(file.DocumentElement.GetAttribute("EntitlementId"));
 		hr = QueryEntitlements(null, eid, null, null, null, 0, 0, result, count);
 		ClmNative.Free(eid);
+		return hr;
+	}
+
+	// Reads the offline file of a response step: given, readable, and its response not processed yet.
+	private static unsafe int ReadUnprocessedFile(sbyte* offlineFilename, out string path, out XmlDocument file, out NativeLicenseTransferFileState state)
+	{
+		path = PtrToString(offlineFilename);
+		file = null;
+		state = default(NativeLicenseTransferFileState);
+		if (string.IsNullOrEmpty(path))
+		{
+			return Fail(E_INVALIDARG, "offline file missing");
+		}
+		int hr = ReadOfflineFile(path, out file);
+		if (hr < 0)
+		{
+			return hr;
+		}
+		state = OfflineState(file);
+		if (state == NativeLicenseTransferFileState.ResponseProcessed)
+		{
+			return Fail(StatusOfflineResponseAlreadyProcessed, "the response of the offline file was processed");
+		}
 		return hr;
 	}
 
