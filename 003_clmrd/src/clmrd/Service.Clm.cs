@@ -8,6 +8,8 @@ using System.Web.Services.Protocols;
 using Bririvo.Licensing.Clm;
 
 [assembly: InternalsVisibleTo("Clm.Tests")]
+// The daemon's version: clients of 1.0.1065 and later daemons call its Packed web methods (ClmRemote.UsePacked).
+[assembly: System.Reflection.AssemblyVersion("1.0.1065.0")]
 
 // The service status handle that the service control manager hands out (opaque).
 internal struct ServiceHandleStruct
@@ -388,91 +390,47 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] ActivatePacked(String entitlementId, String activationId, ClmReason reason)
-		{
-			Byte[] rv = Pack(Activate(entitlementId, activationId, reason));
-			return rv;
-		}
+		public Byte[] ActivatePacked(String entitlementId, String activationId, ClmReason reason) => Serve("ActivatePacked", () => Pack(X.Activate(entitlementId, activationId, reason)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] UpgradePacked(String entitlementId, String activationId)
-		{
-			Byte[] rv = Pack(Upgrade(entitlementId, activationId));
-			return rv;
-		}
+		public Byte[] UpgradePacked(String entitlementId, String activationId) => Serve("UpgradePacked", () => Pack(X.Upgrade(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] RenewPacked(String entitlementId, String activationId)
-		{
-			Byte[] rv = Pack(Renew(entitlementId, activationId));
-			return rv;
-		}
+		public Byte[] RenewPacked(String entitlementId, String activationId) => Serve("RenewPacked", () => Pack(X.Renew(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] UpsellPacked(String entitlementId, String activationId)
-		{
-			Byte[] rv = Pack(Upsell(entitlementId, activationId));
-			return rv;
-		}
+		public Byte[] UpsellPacked(String entitlementId, String activationId) => Serve("UpsellPacked", () => Pack(X.Upsell(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] BorrowPacked(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate)
-		{
-			Byte[] rv = Pack(Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate));
-			return rv;
-		}
+		public Byte[] BorrowPacked(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowPacked", () => Pack(X.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate)
-		{
-			Byte[] rv = Pack(BorrowFeatures(features, localLicenseServerHosts, expirationDate));
-			return rv;
-		}
+		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeaturesPacked", () => Pack(X.BorrowFeatures(features != null ? Array.ConvertAll(features, Handle) : null, localLicenseServerHosts, expirationDate)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryActivatablesPacked(String entitlementId, String activationId)
-		{
-			Byte[] rv = Pack(QueryActivatables(entitlementId, activationId));
-			return rv;
-		}
+		public Byte[] QueryActivatablesPacked(String entitlementId, String activationId) => Serve("QueryActivatablesPacked", () => Pack(X.QueryActivatables(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryEntitlementPacked(String entitlementId)
-		{
-			Byte[] rv = Pack(QueryEntitlement(entitlementId));
-			return rv;
-		}
+		public Byte[] QueryEntitlementPacked(String entitlementId) => Serve("QueryEntitlementPacked", () => Pack(X.QueryEntitlement(entitlementId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryEntitlementsPacked(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly)
-		{
-			Byte[] rv = Pack(QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly));
-			return rv;
-		}
+		public Byte[] QueryEntitlementsPacked(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlementsPacked", () => Pack(X.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryFeatureInfosPacked(bool distinctFeatureVersions)
-		{
-			Byte[] rv = Pack(QueryFeatureInfos(distinctFeatureVersions));
-			return rv;
-		}
+		public Byte[] QueryFeatureInfosPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosPacked", () => Pack(X.QueryFeatureInfos(distinctFeatureVersions)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryFeatureInfosWithoutUsersPacked(bool distinctFeatureVersions)
-		{
-			Byte[] rv = Pack(QueryFeatureInfosWithoutUsers(distinctFeatureVersions));
-			return rv;
-		}
+		public Byte[] QueryFeatureInfosWithoutUsersPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsersPacked", () => Pack(X.QueryFeatureInfosWithoutUsers(distinctFeatureVersions)));
 
 		// The offline calls with the file's content: IClmLocal works on files, so the content goes through a temporary file.
 		private static T WithOfflineFile<T>(Byte[] offlineContent, Func<String, T> call, out Byte[] result)
