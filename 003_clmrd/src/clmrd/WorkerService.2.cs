@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Threading;
 using Bririvo.Licensing.Clm;
@@ -133,8 +134,31 @@ internal sealed partial class WorkerService
 		{
 			ExitCode = unchecked((int)serviceExitCode);
 			Tracer.Instance.Error(e.ToString());
+			if (IsServiceHost)
+			{
+				EndService();
+			}
 		}
 	}
+
+	// Ends the service whose worker failed, with its ExitCode: mono-service stops a service on SIGTERM, the service
+	// control manager on ServiceBase.Stop (from another thread: OnStop waits for the worker).
+	private void EndService()
+	{
+		if (Type.GetType("Mono.Runtime") != null)
+		{
+			kill(Process.GetCurrentProcess().Id, SIGTERM);
+		}
+		else
+		{
+			ThreadPool.QueueUserWorkItem(service => ((ServiceBase)service).Stop(), this);
+		}
+	}
+
+	private const int SIGTERM = 15;
+
+	[DllImport("libc")]
+	private static extern int kill(int pid, int signal);
 }
 
 // Hidden strings of MonitorLock.LockStatus: placeholders that name only their keys.
