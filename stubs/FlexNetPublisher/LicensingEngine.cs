@@ -26,6 +26,9 @@ namespace FlexNetPublisher
         /// <summary>No licence for the feature exists (0x9000fffb, ClmNoSuchFeatureExistsException).</summary>
         public const int NoSuchFeature = -5;
 
+        /// <summary>An argument is invalid (0x9000ffd6, which Clm.cs maps to no exception of its own).</summary>
+        public const int BadParameter = -42;
+
         /// <summary>The trusted storage knows no such activation id (0x9000fc14, ClmActivationIdNotFoundException).</summary>
         public const int ActivationIdNotFound = -1004;
 
@@ -42,6 +45,7 @@ namespace FlexNetPublisher
                 case Success: return "Success.";
                 case LicenseServerNotFound: return "No licence server is running on this machine.";
                 case NoSuchFeature: return "No such feature exists.";
+                case BadParameter: return "Invalid parameter.";
                 case ActivationIdNotFound: return "The activation id is not known to the trusted storage.";
                 case FulfillmentNotFound: return "The trusted storage holds no such fulfillment.";
                 case CannotProcessResponse: return "The response cannot be processed into the trusted storage.";
@@ -101,11 +105,11 @@ namespace FlexNetPublisher
     public static class LicensingEngine
     {
         // Feature checkout from the trusted storage or the licence servers (port@host;...), with the caller's
-        // checkout data and duplicate grouping: nothing is granted.
+        // checkout data and duplicate grouping (0x4000 none, or user 1, host 2, display 4, id 8 combined): nothing is granted.
         public static int Checkout(string feature, string version, int count, string checkoutData, int duplicateGrouping, string licenseServerHosts, out CheckedOutLicense license)
         {
             license = null;
-            return Status.NoSuchFeature;
+            return duplicateGrouping == 0x4000 || (duplicateGrouping & ~0xF) == 0 ? Status.NoSuchFeature : Status.BadParameter;
         }
 
         // Whether a checkout would be granted, without taking a licence.

@@ -105,6 +105,9 @@ namespace Clm.Tests
                 Assert.Equal("clmCheckout", e.MethodeName);
                 Assert.Equal("No such feature exists.", e.Description);
                 Assert.Throws<ClmNoSuchFeatureExistsException>(() => clm.Checkout(null, featB, 1, "id", ClmCheckoutDup.User, ref pending, ref signature));
+                // Default is the job's duplication, which the engine refuses when it is Default too
+                clm.UpdateJobConf(new ConfJob { DefaultFeatureVersion = "1.0", DefaultCheckOutDuplication = ClmCheckoutDup.Default });
+                Assert.Equal(unchecked((int)0x9000ffd6), HResult(() => clm.Checkout(null, featA, 1, "id", ClmCheckoutDup.Default, ref pending)));
 
                 int quantity = -1;
                 Assert.False(clm.IsFeaturePending(featA, ref quantity));

@@ -335,7 +335,7 @@ internal partial class Module1
 		}
 	}
 
-	// clmCheckout: job null is the default job; signature may be null
+	// clmCheckout: job null is the default job; signature may be null; the duplication Default is the job's DefaultCheckOutDuplication
 	internal static unsafe int Checkout(void* job, void* feature, int quantity, sbyte* checkOutId, int checkOutDuplication, void** pendingFeature, void** signature)
 	{
 		lock (clmLock)
@@ -348,6 +348,10 @@ internal partial class Module1
 			if (job != null || f == null)
 			{
 				return Fail(E_HANDLE, job != null ? "invalid job handle" : "invalid feature handle");
+			}
+			if (checkOutDuplication == ClmToNative.ConvertCheckoutDup(ClmCheckoutDup.Default))
+			{
+				checkOutDuplication = ClmToNative.ConvertCheckoutDup(defaultJob.DefaultCheckOutDuplication);
 			}
 			CheckedOutLicense license;
 			int status = LicensingEngine.Checkout(f.Name, f.Version, quantity, Text(checkOutId), checkOutDuplication, defaultJob.LocalLicenseServerHosts, out license);
