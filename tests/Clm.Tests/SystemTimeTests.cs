@@ -110,6 +110,7 @@ namespace Clm.Tests
                 DateTime start = DateTime.UtcNow;
                 ClmException e = Assert.ThrowsAny<ClmException>(() => clm.VerifySystemTime(server, 60));
                 Assert.True(e.GetHResult() < 0);
+                Assert.Contains("refused", e.Description);
                 Assert.True(DateTime.UtcNow - start < TimeSpan.FromSeconds(3));
             });
         }

@@ -7,7 +7,7 @@ using Bririvo.Licensing.Clm;
 internal partial class Module1
 {
 	// clmVerifySystemTime: 0 when the local clock is within maxDifference seconds of the server's, 1 when not, < 0 on failure.
-	// It asks the server (SNTP) and changes no clock; a difference or failure goes to the diagnostic log.
+	// It asks the server (SNTP) and changes no clock; a difference or failure goes to the diagnostic log, a failure's text to the caller.
 	internal static unsafe int VerifySystemTime(sbyte* timeServer, uint maxDifference)
 	{
 		a7 error = default(a7);
@@ -15,6 +15,10 @@ internal partial class Module1
 		if (result != 0)
 		{
 			Trace(string.Format("clmVerifySystemTime {0}: 0x{1:X8} {2}", PtrToString(timeServer), result, a7Text(&error)), result < 0 ? Common.DiagnosticLogType.Error : Common.DiagnosticLogType.Warning);
+		}
+		if (result < 0)
+		{
+			Fail(result, a7Text(&error));
 		}
 		a7Free(&error);
 		return result;
