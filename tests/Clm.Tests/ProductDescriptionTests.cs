@@ -28,6 +28,7 @@ namespace Clm.Tests
                 "ENTITLEMENT\t" + Registered,
                 "MAKT\t100\tP1\tE\tMeasuring arm",
                 "MAKT\t100\tP1\tD\tMessarm",
+                "MAKT\t200\tP1\tD\tMessarm (Mandant 200)",
                 "MAKT\t100\tP2\tE\tLaser tracker",
                 "MAKT\t100\tP2\tD\tLasertracker für Großteile",
             });

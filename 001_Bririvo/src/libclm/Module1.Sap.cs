@@ -81,11 +81,11 @@ internal partial class Module1
 					if (descriptions[i].Text == null && PtrToString(productIds[i]) == text.MATNR)
 					{
 						WriteStringAnsi(text.MAKTX, descriptions + i);
+						if (keyName != null)
+						{
+							KeepProductDescription(keyName, text.MATNR, text.MAKTX);
+						}
 					}
-				}
-				if (keyName != null && text.MATNR != null && text.MAKTX != null)
-				{
-					KeepProductDescription(keyName, text.MATNR, text.MAKTX);
 				}
 			}
 			return 0;
