@@ -141,13 +141,18 @@ internal sealed partial class WorkerService
 		}
 	}
 
-	// Ends the service whose worker failed, with its ExitCode: mono-service stops a service on SIGTERM, the service
-	// control manager on ServiceBase.Stop (from another thread: OnStop waits for the worker).
+	// Ends the service whose worker failed, with its ExitCode: mono-service stops a service on SIGTERM (sent until
+	// OnStop sets stopEvent, as a signal before mono-service's handler is in place is lost), the service control
+	// manager on ServiceBase.Stop (from another thread: OnStop waits for the worker).
 	private void EndService()
 	{
 		if (Type.GetType("Mono.Runtime") != null)
 		{
-			kill(Process.GetCurrentProcess().Id, SIGTERM);
+			do
+			{
+				kill(Process.GetCurrentProcess().Id, SIGTERM);
+			}
+			while (!stopEvent.WaitOne(1000));
 		}
 		else
 		{
