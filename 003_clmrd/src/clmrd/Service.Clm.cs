@@ -234,6 +234,11 @@ namespace clmrd
 			return raw != 0 ? new ClmHandle(raw) : null;
 		}
 
+		private static IClmHandle[] Handles(long[] raw)
+		{
+			return raw != null ? Array.ConvertAll(raw, Handle) : null;
+		}
+
 		private static long RawValue(IClmHandle handle)
 		{
 			return handle != null ? handle.RawValue : 0;
@@ -377,7 +382,7 @@ namespace clmrd
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
 		public Entitlements BorrowFeatures(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeatures", () =>
-			X.BorrowFeatures(features != null ? Array.ConvertAll(features, Handle) : null, localLicenseServerHosts, expirationDate));
+			X.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
@@ -410,7 +415,7 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeaturesPacked", () => Pack(X.BorrowFeatures(features != null ? Array.ConvertAll(features, Handle) : null, localLicenseServerHosts, expirationDate)));
+		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeaturesPacked", () => Pack(X.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
