@@ -159,7 +159,8 @@ internal sealed class HttpStatusProbe
         {
             get
             {
-                this.completed.WaitOne(60000, true);
+                // the request is aborted at the caller's timeout, which completes it too
+                this.completed.WaitOne();
                 if (this.error != null)
                 {
                     throw this.error;

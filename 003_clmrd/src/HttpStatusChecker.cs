@@ -186,7 +186,8 @@ internal sealed class HttpStatusChecker
         {
             get
             {
-                completed.WaitOne(60000, true);
+                // the request is aborted at the caller's timeout, which completes it too
+                completed.WaitOne();
                 if (error != null)
                 {
                     throw error;
@@ -237,6 +238,10 @@ internal sealed class HttpStatusChecker
             catch (WebException ex)
             {
                 state.error = ex;
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
             }
             finally
             {

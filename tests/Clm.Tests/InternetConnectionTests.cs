@@ -1,6 +1,8 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Bririvo.Licensing.Clm;
 using Microsoft.Win32;
 using Xunit;
@@ -109,6 +111,32 @@ namespace Clm.Tests
             SetProxySettings(0, "127.0.0.1:3128");
             Assert.Throws<ClmObsoleteProxySettingsException>(() => clm.VerifyInternetConnection(check, NewConf(port, "127.0.0.1;3128")));
             clm.VerifyInternetConnection(check, NewConf(port, null));
+        }
+
+        // The HTTP check waits for the answer as long as the caller's timeout allows, past a minute too
+        // (both copies of the check; a wait cut at 60 s read no response and the late answer crashed a pool thread).
+        [Fact]
+        public void AnswerSlowerThanAMinuteWithinTheTimeoutIsRead()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Uri uri = new Uri("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/flexnet/services?wsdl");
+            Task<HttpStatusCode> probe = Task.Run(() => HttpStatusProbe.GetStatusCode(uri, (WebProxy)null, 70000));
+            Task<HttpStatusCode> checker = Task.Run(() => HttpStatusChecker.GetStatusCode(uri, null, 70000));
+            for (int i = 0; i < 2; i++)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                client.GetStream().Read(new byte[4096], 0, 4096);
+                Task.Delay(61000).ContinueWith(t =>
+                {
+                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
+                    client.GetStream().Write(answer, 0, answer.Length);
+                    client.Close();
+                });
+            }
+            Assert.Equal(HttpStatusCode.OK, probe.Result);
+            Assert.Equal(HttpStatusCode.OK, checker.Result);
+            listener.Stop();
         }
     }
 }
