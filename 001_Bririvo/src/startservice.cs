@@ -23,7 +23,7 @@ using System.Management;
 
 internal class GlobalLock
 {
-    private static object syncRoot = null;
+    private static object syncRoot = new object();
 
     public GlobalLock()
     {

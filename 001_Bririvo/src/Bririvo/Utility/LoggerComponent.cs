@@ -36,8 +36,17 @@ namespace Bririvo.Utility
             ptrNative = Marshal.StringToHGlobalAnsi(message);
 
 
-            if (Bririvo.Licensing.Common.DiagnosticLog((sbyte*)ptrNative.ToPointer(), (Bririvo.Licensing.Common.DiagnosticLogType)logType, (sbyte*)ptrNativeParam1.ToPointer(), (sbyte*)ptrNativeParam2.ToPointer()) == 0)
-                return true;
+            try
+            {
+                if (Bririvo.Licensing.Common.DiagnosticLog((sbyte*)ptrNative.ToPointer(), (Bririvo.Licensing.Common.DiagnosticLogType)logType, (sbyte*)ptrNativeParam1.ToPointer(), (sbyte*)ptrNativeParam2.ToPointer()) == 0)
+                    return true;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptrNative);
+                Marshal.FreeHGlobal(ptrNativeParam1);
+                Marshal.FreeHGlobal(ptrNativeParam2);
+            }
 
             return false;
         }

@@ -187,7 +187,7 @@ namespace Bririvo.Licensing.Clm
 			{
 				result = compareResult;
 			}
-			else if ((compareResult = this.ErrorCode - other.ErrorCode) != 0)
+			else if ((compareResult = this.ErrorCode.CompareTo(other.ErrorCode)) != 0)
 			{
 				result = compareResult;
 			}
