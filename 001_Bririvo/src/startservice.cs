@@ -23,7 +23,7 @@ using System.Management;
 
 internal class GlobalLock
 {
-    private static object syncRoot = new object();
+    private static object syncRoot = null;
 
     public GlobalLock()
     {
@@ -33,7 +33,7 @@ internal class GlobalLock
     {
         if (syncRoot == null)
         {
-            syncRoot = new object();
+            System.Threading.Interlocked.CompareExchange(ref syncRoot, new object(), null);
         }
         return syncRoot;
     }
