@@ -1,6 +1,6 @@
 namespace Bririvo.Licensing.Clm
 {
-    internal struct con
+    internal struct ClmLibrary
     {
         public static string CLMLIB = DllName.Value;
         public static string CLMLIB_X64 = null;
