@@ -1,4 +1,3 @@
-using Bririvo.Licensing.Clm;
 using System;
 
 namespace Bririvo.Licensing.Clm
@@ -165,10 +164,10 @@ namespace Bririvo.Licensing.Clm
                 ConfHeartbeat dst = default;
                 if (psrc == null)
                 {
-                    return (ConfHeartbeat)null;
+                    return null;
                 }
                 dst = new ConfHeartbeat();
-                dst.VerifyActivated = (*(int*)((byte*)psrc + 4) == 1) ? true : false;
+                dst.VerifyActivated = *(int*)((byte*)psrc + 4) == 1;
                 dst.InitialDelay = (uint)*(int*)((byte*)psrc + 8);
                 dst.Period = (uint)*(int*)((byte*)psrc + 12);
                 {
@@ -183,7 +182,7 @@ namespace Bririvo.Licensing.Clm
                         dst.EntitlementId = new string((sbyte*)psrc + 32);
                     }
                 }
-                return (ConfHeartbeat)dst;
+                return dst;
             }
         }
 
@@ -202,7 +201,7 @@ namespace Bririvo.Licensing.Clm
                     dst.FnpBuild = psrc->FnpBuild;
                     dst.PlatformName = (psrc->PlatformName != null) ? new string(psrc->PlatformName) : string.Empty;
                 }
-                return (ClmFnpVersion)dst;
+                return dst;
             }
         }
 
@@ -213,7 +212,7 @@ namespace Bririvo.Licensing.Clm
                 ConfSystemTimeSynchronization dst = default;
                 if (psrc == null)
                 {
-                    return (ConfSystemTimeSynchronization)null;
+                    return null;
                 }
                 dst = new ConfSystemTimeSynchronization();
                 dst.InitialDelay = (uint)*(int*)psrc;
@@ -225,7 +224,7 @@ namespace Bririvo.Licensing.Clm
                         dst.TimeServer = new string((sbyte*)psrc + 12);
                     }
                 }
-                return (ConfSystemTimeSynchronization)dst;
+                return dst;
             }
         }
 
@@ -236,13 +235,13 @@ namespace Bririvo.Licensing.Clm
                 ConfGracefulHandling dst = default;
                 if (psrc == null)
                 {
-                    return (ConfGracefulHandling)null;
+                    return null;
                 }
                 dst = new ConfGracefulHandling();
                 dst.GracePeriodResetTimeInSeconds = (uint)*(int*)((byte*)psrc + 4);
                 dst.GracePeriodTimeInSeconds = (uint)*(int*)psrc;
                 dst.DontDecrementImmediately = (uint)*(int*)((byte*)psrc + 8);
-                return (ConfGracefulHandling)dst;
+                return dst;
             }
         }
 
@@ -253,7 +252,7 @@ namespace Bririvo.Licensing.Clm
                 ConfJob dst = default;
                 if (psrc == null)
                 {
-                    return (ConfJob)null;
+                    return null;
                 }
                 dst = new ConfJob();
                 {
@@ -270,7 +269,7 @@ namespace Bririvo.Licensing.Clm
                         dst.LocalLicenseServerHosts = new string((sbyte*)psrc + 16);
                     }
                 }
-                return (ConfJob)dst;
+                return dst;
             }
         }
 
@@ -281,7 +280,7 @@ namespace Bririvo.Licensing.Clm
                 Conf dst = default;
                 if (psrc == null)
                 {
-                    return (Conf)null;
+                    return null;
                 }
                 dst = new Conf();
                 {
@@ -297,7 +296,7 @@ namespace Bririvo.Licensing.Clm
                 {
                     dst.AppSupportFeature = new string((sbyte*)psrc + 155);
                 }
-                dst.SkipSupportFeatureVerificaton = (*(int*)((byte*)psrc + 188) != 0) ? true : false;
+                dst.SkipSupportFeatureVerificaton = *(int*)((byte*)psrc + 188) != 0;
                 {
                     dst.UrlFNOServices = new string((sbyte*)psrc + 192);
                 }
@@ -332,7 +331,7 @@ namespace Bririvo.Licensing.Clm
                 {
                     dst.LoggingPath = new string((sbyte*)psrc + 1392);
                 }
-                return (Conf)dst;
+                return dst;
             }
         }
 
@@ -344,18 +343,18 @@ namespace Bririvo.Licensing.Clm
                 Users dst = default;
                 if (psrc == null)
                 {
-                    return (Users)null;
+                    return null;
                 }
                 dst = new Users();
                 i = 0;
                 while (i < srcNum)
                 {
-                    NativeUser* s0 = psrc + i;
-                    User d0 = ConvertUser(s0);
-                    dst.Add(d0);
+                    NativeUser* nativeUser = psrc + i;
+                    User user = ConvertUser(nativeUser);
+                    dst.Add(user);
                     i = i + 1;
                 }
-                return (Users)dst;
+                return dst;
             }
         }
 
@@ -366,7 +365,7 @@ namespace Bririvo.Licensing.Clm
                 FeatureInfo dst = default;
                 if (psrc == null)
                 {
-                    return (FeatureInfo)null;
+                    return null;
                 }
                 dst = new FeatureInfo();
                 {
@@ -387,8 +386,8 @@ namespace Bririvo.Licensing.Clm
                 dst.FloatLicensesInUse = psrc->FloatLicensesInUse;
                 dst.BorrowedLicensesInUse = psrc->BorrowedLicensesInUse;
                 dst.Users =
-                ConvertUsers(psrc->Users, (uint)psrc->UserCount);
-                return (FeatureInfo)dst;
+                ConvertUsers(psrc->Users, psrc->UserCount);
+                return dst;
             }
         }
 
@@ -398,7 +397,7 @@ namespace Bririvo.Licensing.Clm
             {
                 uint i;
                 FeatureInfos dst;
-                FeatureInfo d0;
+                FeatureInfo featureInfo;
                 dst = null;
                 if (psrc == null)
                 {
@@ -410,9 +409,9 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeFeatureInfo* s0 = psrc + i;
-                        d0 = ConvertFeatureInfo(s0);
-                        dst.Add(d0);
+                        NativeFeatureInfo* nativeFeatureInfo = psrc + i;
+                        featureInfo = ConvertFeatureInfo(nativeFeatureInfo);
+                        dst.Add(featureInfo);
                         i = i + 1;
                     }
                 }
@@ -427,7 +426,7 @@ namespace Bririvo.Licensing.Clm
                 Activatable dst = default;
                 if (psrc == null)
                 {
-                    return (Activatable)null;
+                    return null;
                 }
                 dst = new Activatable();
                 dst.LicenseKind = ConvertLicenseKind((NativeLicenseKind)(psrc->LicenseKind));
@@ -504,11 +503,9 @@ namespace Bririvo.Licensing.Clm
                 }
                 dst.Queried =
                 ConvertDateTime(psrc->Queried).Value;
-                dst.AllowVirtual = (psrc->AllowVirtual != 0)
-                    ? true
-                    : false;
+                dst.AllowVirtual = psrc->AllowVirtual != 0;
                 dst.VersionDate = ConvertDateTime(psrc->VersionDate);
-                return (Activatable)dst;
+                return dst;
             }
         }
 
@@ -520,18 +517,18 @@ namespace Bririvo.Licensing.Clm
                 Activatables dst = default;
                 if (psrc == null)
                 {
-                    return (Activatables)null;
+                    return null;
                 }
                 dst = new Activatables();
                 i = 0;
                 while (i < srcNum)
                 {
-                    NativeActivatable* s0 = psrc + i;
-                    Activatable d0 = ConvertActivatable(s0);
-                    dst.Add(d0);
+                    NativeActivatable* nativeActivatable = psrc + i;
+                    Activatable activatable = ConvertActivatable(nativeActivatable);
+                    dst.Add(activatable);
                     i = i + 1;
                 }
-                return (Activatables)dst;
+                return dst;
             }
         }
 
@@ -542,7 +539,7 @@ namespace Bririvo.Licensing.Clm
                 Increment dst = default;
                 if (psrc == null)
                 {
-                    return (Increment)null;
+                    return null;
                 }
                 dst = new Increment();
                 {
@@ -569,7 +566,7 @@ namespace Bririvo.Licensing.Clm
                 }
                 dst.Queried =
                 ConvertDateTime(psrc->Queried).Value;
-                return (Increment)dst;
+                return dst;
             }
         }
 
@@ -579,7 +576,7 @@ namespace Bririvo.Licensing.Clm
             {
                 uint i;
                 Increments dst;
-                Increment d0;
+                Increment increment;
                 dst = null;
                 if (psrc == null)
                 {
@@ -591,9 +588,9 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeIncrement* s0 = psrc + i;
-                        d0 = ConvertIncrement(s0);
-                        dst.Add(d0);
+                        NativeIncrement* nativeIncrement = psrc + i;
+                        increment = ConvertIncrement(nativeIncrement);
+                        dst.Add(increment);
                         i = i + 1;
                     }
                 }
@@ -608,10 +605,10 @@ namespace Bririvo.Licensing.Clm
                 Fulfillment dst = default;
                 if (psrc == null)
                 {
-                    return (Fulfillment)null;
+                    return null;
                 }
                 dst = new Fulfillment();
-                dst.TrustFlags = ConvertTrust((uint)psrc->TrustFlags);
+                dst.TrustFlags = ConvertTrust(psrc->TrustFlags);
                 dst.CountHybrid = psrc->CountHybrid;
                 dst.CountHybridOverdraft = psrc->CountHybridOverdraft;
                 dst.CountConcurrent = psrc->CountConcurrent;
@@ -653,12 +650,10 @@ namespace Bririvo.Licensing.Clm
                 dst.FulfillmentKind =
                 ConvertFulfillmentKind((NativeFulfillmentKind)(psrc->FulfillmentKind));
                 dst.Increments =
-                ConvertIncrements(psrc->Increments, (uint)psrc->IncrementCount);
+                ConvertIncrements(psrc->Increments, psrc->IncrementCount);
                 dst.BorrowingUsers =
-                ConvertBorrowingUsers(psrc->BorrowingUsers, (uint)psrc->BorrowingUserCount);
-                dst.IsDisabled = (psrc->IsDisabled != 0)
-                    ? true
-                    : false;
+                ConvertBorrowingUsers(psrc->BorrowingUsers, psrc->BorrowingUserCount);
+                dst.IsDisabled = psrc->IsDisabled != 0;
                 {
                     if (psrc->LicenseType != null)
                     {
@@ -703,7 +698,7 @@ namespace Bririvo.Licensing.Clm
                 }
                 dst.Queried =
                 ConvertDateTime(psrc->Queried).Value;
-                return (Fulfillment)dst;
+                return dst;
             }
         }
 
@@ -713,7 +708,7 @@ namespace Bririvo.Licensing.Clm
             {
                 uint i;
                 Fulfillments dst;
-                Fulfillment d0;
+                Fulfillment fulfillment;
                 dst = null;
                 if (psrc == null)
                 {
@@ -725,9 +720,9 @@ namespace Bririvo.Licensing.Clm
                     i = 0;
                     while (i < srcNum)
                     {
-                        NativeFulfillment* s0 = psrc + i;
-                        d0 = ConvertFulfillment(s0);
-                        dst.Add(d0);
+                        NativeFulfillment* nativeFulfillment = psrc + i;
+                        fulfillment = ConvertFulfillment(nativeFulfillment);
+                        dst.Add(fulfillment);
                         i = i + 1;
                     }
                 }
