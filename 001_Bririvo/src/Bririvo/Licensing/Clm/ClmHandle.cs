@@ -76,8 +76,7 @@ namespace Bririvo.Licensing.Clm
 			{
 				throw new ArgumentOutOfRangeException("handle", "Handle must be of type ClmHandle");
 			}
-			IntPtr zero = IntPtr.Zero;
-			clmHandle.RawValue = (long)zero;
+			clmHandle.RawValue = (long)IntPtr.Zero;
 		}
 
 		internal unsafe void* ToSignaturePointer()
@@ -211,10 +210,10 @@ namespace Bririvo.Licensing.Clm
 			if (obj.GetType() == typeof(ClmHandle))
 			{
 				ClmHandle clmHandle = obj as ClmHandle;
-				long num = RawValue - clmHandle.RawValue;
-				if (num >= 0)
+				long difference = RawValue - clmHandle.RawValue;
+				if (difference >= 0)
 				{
-					if (num <= 0)
+					if (difference <= 0)
 					{
 						return 0;
 					}

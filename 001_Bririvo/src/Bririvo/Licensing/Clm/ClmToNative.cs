@@ -1,4 +1,3 @@
-using Bririvo.Licensing.Clm;
 using System;
 
 namespace Bririvo.Licensing.Clm
@@ -80,7 +79,7 @@ namespace Bririvo.Licensing.Clm
                     dstarr = (NativeFulfillmentKind*)ClmNative.Allocate(size);
                     foreach (ClmFulfillmentKind e in srcarr)
                     {
-                        *(int*)((byte*)dstarr + dst_idx * 4) = (int)ConvertFulfillmentKind(e);
+                        dstarr[dst_idx] = ConvertFulfillmentKind(e);
                         dst_idx++;
                     }
                 }
@@ -88,7 +87,7 @@ namespace Bririvo.Licensing.Clm
             }
         }
 
-        internal static unsafe void** ConvertHandles(Bririvo.Licensing.Clm.IClmHandle[] srcarr)
+        internal static unsafe void** ConvertHandles(IClmHandle[] srcarr)
         {
             unsafe
             {
@@ -112,8 +111,7 @@ namespace Bririvo.Licensing.Clm
                     dstarr = (void**)ClmNative.Allocate(size);
                     foreach (IClmHandle e in srcarr)
                     {
-                        void* handle = ClmHandle.GetHandle(e);
-                        dstarr[dst_idx] = handle;
+                        dstarr[dst_idx] = ClmHandle.GetHandle(e);
                         dst_idx++;
                     }
                 }
