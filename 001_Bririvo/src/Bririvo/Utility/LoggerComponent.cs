@@ -15,9 +15,9 @@ namespace Bririvo.Utility
         [return: MarshalAs(UnmanagedType.U1)]
         static public unsafe bool DiagnosticLog(string message, LogType logType, string param1, string param2)
         {
-            IntPtr ptrNative;
-            IntPtr ptrNativeParam1 = IntPtr.Zero;
-            IntPtr ptrNativeParam2 = IntPtr.Zero;
+            IntPtr nativeMessage;
+            IntPtr nativeParam1 = IntPtr.Zero;
+            IntPtr nativeParam2 = IntPtr.Zero;
 
 
             if (message == null)
@@ -25,27 +25,27 @@ namespace Bririvo.Utility
 
             if (param1 != null)
             {
-                ptrNativeParam1 = Marshal.StringToHGlobalAnsi(param1);
+                nativeParam1 = Marshal.StringToHGlobalAnsi(param1);
             }
 
             if (param2 != null)
             {
-                ptrNativeParam2 = Marshal.StringToHGlobalAnsi(param2);
+                nativeParam2 = Marshal.StringToHGlobalAnsi(param2);
             }
 
-            ptrNative = Marshal.StringToHGlobalAnsi(message);
+            nativeMessage = Marshal.StringToHGlobalAnsi(message);
 
 
             try
             {
-                if (Bririvo.Licensing.Common.DiagnosticLog((sbyte*)ptrNative.ToPointer(), (Bririvo.Licensing.Common.DiagnosticLogType)logType, (sbyte*)ptrNativeParam1.ToPointer(), (sbyte*)ptrNativeParam2.ToPointer()) == 0)
+                if (Bririvo.Licensing.Common.DiagnosticLog((sbyte*)nativeMessage.ToPointer(), (Bririvo.Licensing.Common.DiagnosticLogType)logType, (sbyte*)nativeParam1.ToPointer(), (sbyte*)nativeParam2.ToPointer()) == 0)
                     return true;
             }
             finally
             {
-                Marshal.FreeHGlobal(ptrNative);
-                Marshal.FreeHGlobal(ptrNativeParam1);
-                Marshal.FreeHGlobal(ptrNativeParam2);
+                Marshal.FreeHGlobal(nativeMessage);
+                Marshal.FreeHGlobal(nativeParam1);
+                Marshal.FreeHGlobal(nativeParam2);
             }
 
             return false;

@@ -309,24 +309,24 @@ namespace Bririvo.Licensing.Clm
             // create method name attribute:
             attribute = doc.CreateAttribute("MethodeName");
 
-            string desc2;
+            string nodeMethodeName;
             if (!String.IsNullOrEmpty(e.MethodeName))
-                desc2 = e.MethodeName;
+                nodeMethodeName = e.MethodeName;
             else
-                desc2 = methodeName;
-            attribute.Value = desc2;
+                nodeMethodeName = methodeName;
+            attribute.Value = nodeMethodeName;
             node.Attributes.Append(attribute);
 
             // create description attribute:
             attribute = doc.CreateAttribute("Description");
 
-            string desc1;
+            string nodeDescription;
             if (!String.IsNullOrEmpty(e.Description))
-                desc1 = e.Description;
+                nodeDescription = e.Description;
             else
-                desc1 = e.Message;
+                nodeDescription = e.Message;
 
-            attribute.Value = desc1;
+            attribute.Value = nodeDescription;
             node.Attributes.Append(attribute);
 
             // special handling for exceptions that transfer a more detailed

@@ -10,14 +10,14 @@ namespace Bririvo.Licensing.Clm
         public virtual object Clone()
         {
             CloneableList<T> newCloneableList;
-            object item;
+            object copy;
 
             newCloneableList = new CloneableList<T>();
 
-            foreach (T obj in this)
+            foreach (T element in this)
             {
-                item = (T)((System.ICloneable)obj).Clone();
-                newCloneableList.Add((T)item);
+                copy = (T)((System.ICloneable)element).Clone();
+                newCloneableList.Add((T)copy);
             }
 
             return newCloneableList;
@@ -134,14 +134,14 @@ namespace Bririvo.Licensing.Clm
         protected object SuperClone<E>() where E: CloneableList<T>
         {
             CloneableList<T> newCloneableList;
-            object item;
+            object copy;
 
             newCloneableList = (CloneableList<T>)Activator.CreateInstance(typeof(E));
 
-            foreach (T obj in this)
+            foreach (T element in this)
             {
-                item = (T)((System.ICloneable)obj).Clone();
-                newCloneableList.Add((T)item);
+                copy = (T)((System.ICloneable)element).Clone();
+                newCloneableList.Add((T)copy);
             }
 
             return newCloneableList;

@@ -18,47 +18,45 @@ namespace Bririvo.Licensing.Clm
 
 		internal static string Encrypt(string s)
 		{
-			CryptoStream cs_ = null;
-			MemoryStream ms_ = null;
+			CryptoStream cryptoStream = null;
+			MemoryStream memoryStream = null;
 			string result = null;
 
 			DeriveKey();
 
-			RijndaelManaged rm = null;
-			ms_ = null;
-			cs_ = null;
-	
+			RijndaelManaged rijndael = null;
+
 			try
 			{
 				byte[] bytes = encoding.GetBytes(s);
-				rm = new RijndaelManaged();
-				ICryptoTransform encryptor = rm.CreateEncryptor(key, iv);
+				rijndael = new RijndaelManaged();
+				ICryptoTransform encryptor = rijndael.CreateEncryptor(key, iv);
 
-				ms_ = new MemoryStream();
-				cs_ = new CryptoStream(ms_, encryptor, CryptoStreamMode.Write);
+				memoryStream = new MemoryStream();
+				cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
 
-				cs_.Write(bytes, 0, bytes.Length);
-				cs_.FlushFinalBlock();
+				cryptoStream.Write(bytes, 0, bytes.Length);
+				cryptoStream.FlushFinalBlock();
 
-				result = Convert.ToBase64String(ms_.ToArray());
+				result = Convert.ToBase64String(memoryStream.ToArray());
 			}
 			finally
 			{
-				if(ms_ != null)
+				if(memoryStream != null)
 				{
-					ms_.Close();
+					memoryStream.Close();
 				}
 
-				if(cs_ != null)
+				if(cryptoStream != null)
 				{
-					cs_.Close();
+					cryptoStream.Close();
 				}
 
-				if(rm != null)
+				if(rijndael != null)
 				{
-					if(rm is IDisposable)
+					if(rijndael is IDisposable)
 					{
-						((IDisposable)rm).Dispose();
+						((IDisposable)rijndael).Dispose();
 					}
 				}
 			}
@@ -68,51 +66,47 @@ namespace Bririvo.Licensing.Clm
 
 		internal static string Decrypt(string s)
 		{
-			CryptoStream cs_ = null;
-			MemoryStream ms_ = null;
-			RijndaelManaged rm = null;
+			CryptoStream cryptoStream = null;
+			MemoryStream memoryStream = null;
+			RijndaelManaged rijndael = null;
 			string result = null;
 
-			byte[] s2 = null;
+			byte[] decrypted = null;
 
 			DeriveKey();
 
 			byte[] bytes = Convert.FromBase64String(s);
 
-			rm = null;
-			ms_ = null;
-			cs_ = null;
-			ICryptoTransform _decryptor_ = null;
-			s2 = null;
+			ICryptoTransform decryptor = null;
 
 			try
 			{
-				rm = new RijndaelManaged();
-				_decryptor_ = rm.CreateDecryptor(key, iv);
+				rijndael = new RijndaelManaged();
+				decryptor = rijndael.CreateDecryptor(key, iv);
 
-				ms_ = new MemoryStream(bytes);
-				cs_ = new CryptoStream(ms_, _decryptor_, CryptoStreamMode.Read);
+				memoryStream = new MemoryStream(bytes);
+				cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 
-				s2 = new byte[bytes.Length];
-				int nBytesRead = cs_.Read(s2, 0, s2.Length);
+				decrypted = new byte[bytes.Length];
+				int nBytesRead = cryptoStream.Read(decrypted, 0, decrypted.Length);
 
-				result = encoding.GetString(s2, 0, nBytesRead);
+				result = encoding.GetString(decrypted, 0, nBytesRead);
 			}
 			finally
 			{
-				if(ms_ != null)
+				if(memoryStream != null)
 				{
-					ms_.Close();
+					memoryStream.Close();
 				}
 
-				if(cs_ != null)
+				if(cryptoStream != null)
 				{
-					cs_.Close();
+					cryptoStream.Close();
 				}
 
-				if (rm != null)
+				if (rijndael != null)
 				{
-					IDisposable disposable = rm as IDisposable;
+					IDisposable disposable = rijndael as IDisposable;
 					if (disposable != null)
 					{
 						disposable.Dispose();
@@ -128,7 +122,6 @@ namespace Bririvo.Licensing.Clm
 			SHA384Managed sha384 = null;
 			byte[] data = null;
 
-			sha384 = null;
 			try
 			{
 				sha384 = new SHA384Managed();
