@@ -4,16 +4,12 @@ namespace Bririvo.Utility
     {
         public static int MinOfficiallySupportedPort()
         {
-            int port;
-            port = Bririvo.Licensing.Common.LicRoamingMinPort;
-            return port;
+            return Bririvo.Licensing.Common.LicRoamingMinPort;
         }
 
         public static int MaxOfficiallySupportedPort()
         {
-            int port;
-            port = Bririvo.Licensing.Common.LicRoamingMaxPort;
-            return port;
+            return Bririvo.Licensing.Common.LicRoamingMaxPort;
         }
     }
 }

@@ -74,8 +74,7 @@ namespace Bririvo.Licensing.Clm
 		/// </returns>
 		public sealed override string ToString()
 		{
-			StringBuilder sb = null;
-			sb = new StringBuilder();
+			StringBuilder sb = new StringBuilder();
 			sb.Append("Major=" + Major);
 			sb.Append(", Minor=" + Minor);
 			sb.Append(", Revision=" + Revision);

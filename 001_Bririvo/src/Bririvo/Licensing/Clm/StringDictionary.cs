@@ -67,11 +67,8 @@ namespace Bririvo.Licensing.Clm
 		#region IXmlSerializable Members
 		public XmlSchema GetSchema()
 		{
-			XmlSchema result = null;
-			
 			// Just return null, no schema to validate against.
-			
-			return result;
+			return null;
 		}
 
 		public void ReadXml(XmlReader reader)
