@@ -154,7 +154,7 @@ namespace Bririvo.Licensing.Clm
 
         internal static ClmOperation ConvertOperation(uint operation)
         {
-            return ((ClmOperation)(int)(operation & (uint)0xFF));
+            return ((ClmOperation)(int)(operation & 0xFF));
         }
 
         internal static unsafe ConfHeartbeat ConvertHeartbeat(NativeConfHeartbeat* psrc)
@@ -398,7 +398,6 @@ namespace Bririvo.Licensing.Clm
                 uint i;
                 FeatureInfos dst;
                 FeatureInfo featureInfo;
-                dst = null;
                 if (psrc == null)
                 {
                     dst = null;
@@ -577,7 +576,6 @@ namespace Bririvo.Licensing.Clm
                 uint i;
                 Increments dst;
                 Increment increment;
-                dst = null;
                 if (psrc == null)
                 {
                     dst = null;
@@ -709,7 +707,6 @@ namespace Bririvo.Licensing.Clm
                 uint i;
                 Fulfillments dst;
                 Fulfillment fulfillment;
-                dst = null;
                 if (psrc == null)
                 {
                     dst = null;
@@ -733,13 +730,11 @@ namespace Bririvo.Licensing.Clm
         internal static unsafe Entitlements ConvertEntitlements(NativeFulfillment* psrc, uint srcNum)
         {
             Entitlement entitlement;
-            Fulfillment current;
             unsafe
             {
                 Entitlements dst = default;
                 Fulfillments fulfillments = null;
                 entitlement = null;
-                current = null;
                 if (psrc == null)
                 {
                     return null;
@@ -747,26 +742,24 @@ namespace Bririvo.Licensing.Clm
                 dst = new Entitlements();
                 fulfillments = ConvertFulfillments(psrc, srcNum);
                 fulfillments.Sort(Fulfillment.CompareByEntitlementID);
-                entitlement = null;
                 foreach (Fulfillment fulfillment in fulfillments)
                 {
-                    current = fulfillment;
-                    if (entitlement == null || current.EntitlementId != entitlement.EntitlementId)
+                    if (entitlement == null || fulfillment.EntitlementId != entitlement.EntitlementId)
                     {
-                        if (!(entitlement == null))
+                        if (entitlement != null)
                         {
                             dst.Add(entitlement);
                         }
                         entitlement = new Entitlement();
-                        entitlement.EntitlementId = current.EntitlementId;
+                        entitlement.EntitlementId = fulfillment.EntitlementId;
                     }
                     if (entitlement.Fulfillments == null)
                     {
                         entitlement.Fulfillments = new Fulfillments();
                     }
-                    entitlement.Fulfillments.Add(current);
+                    entitlement.Fulfillments.Add(fulfillment);
                 }
-                if (!(entitlement == null))
+                if (entitlement != null)
                 {
                     dst.Add(entitlement);
                 }

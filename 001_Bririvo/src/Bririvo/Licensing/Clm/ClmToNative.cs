@@ -196,7 +196,7 @@ namespace Bririvo.Licensing.Clm
 
         internal static byte ConvertOperation(ClmOperation operation)
         {
-            return ((byte)((byte)operation & (byte)0xFF));
+            return ((byte)((byte)operation & 0xFF));
         }
 
         internal static NativeLicenseServerCommand ConvertLicenseServerCommand(ClmLicenseServerCommand cmd)
