@@ -102,7 +102,7 @@ namespace Bririvo.Licensing.Clm
 			clone._build = _build;
 			clone._revision = _revision;
 			clone._fnpBuild = _fnpBuild;
-			clone._platformName = _platformName != null ? _platformName : null;
+			clone._platformName = _platformName;
 
 			return clone;
 		}
