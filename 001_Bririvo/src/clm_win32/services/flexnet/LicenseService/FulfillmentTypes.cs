@@ -1,4 +1,4 @@
-// Schema types that the generated proxy names but whose declarations were lost: only the members that code reads.
+// Schema types that the proxy names, with only the members that code reads.
 namespace clm_win32.services.flexnet.LicenseService {
 
     /// <remarks/>
