@@ -18,7 +18,7 @@ namespace clm_win32.services.flexnet.EntitlementOrderService {
         protected override System.Net.WebRequest GetWebRequest(Uri uri)
         {
             System.Net.HttpWebRequest httpRequest = null;
-            System.Net.NetworkCredential credentialCache = null;
+            System.Net.NetworkCredential credential = null;
             byte[] bytes = null;
             System.Text.UTF8Encoding encoding = null;
 
@@ -27,19 +27,13 @@ namespace clm_win32.services.flexnet.EntitlementOrderService {
             {
                 if (this.PreAuthenticate && this.Credentials != null)
                 {
-                    credentialCache = this.Credentials.GetCredential(uri, "Basic");
-                    if (credentialCache != null)
+                    credential = this.Credentials.GetCredential(uri, "Basic");
+                    if (credential != null)
                     {
                         encoding = new System.Text.UTF8Encoding();
-                        if (encoding != null)
-                        {
-                            bytes = encoding.GetBytes(credentialCache.UserName + ":" + credentialCache.Password);
+                        bytes = encoding.GetBytes(credential.UserName + ":" + credential.Password);
 
-                            if (bytes != null)
-                            {
-                                httpRequest.Headers["Authorization"] = "Basic " + Convert.ToBase64String(bytes);
-                            }
-                        }
+                        httpRequest.Headers["Authorization"] = "Basic " + Convert.ToBase64String(bytes);
                     }
                 }
                 httpRequest.Timeout = this.requestTimeout;
@@ -75,17 +69,17 @@ namespace clm_win32.services.flexnet.EntitlementOrderService {
 
         public EntitlementOrderService(string url, int requestTimeout)
         {
-            bool exceptionWasThrown = false;
+            bool constructed = false;
 
             try
             {
                 this.Url = url;
                 this.RequestTimeout = requestTimeout;
-                exceptionWasThrown = true;
+                constructed = true;
             }
             finally
             {
-                if (!exceptionWasThrown)
+                if (!constructed)
                 {
                     this.Dispose(true);
                 }

@@ -140,13 +140,9 @@ namespace clm_win32.services.flexnet.LicenseService
 					networkCredential = this.Credentials.GetCredential(uri, "Basic");
 					if ((networkCredential != null)) {
 						enc = new System.Text.UTF8Encoding();
-						if ((enc != null)) {
-							authBytes = enc.GetBytes(((networkCredential.UserName + ":") 
-											+ networkCredential.Password));
-							if ((authBytes != null)) {
-								webRequest.Headers["Authorization"] = ("Basic " + Convert.ToBase64String(authBytes));
-							}
-						}
+						authBytes = enc.GetBytes(((networkCredential.UserName + ":") 
+										+ networkCredential.Password));
+						webRequest.Headers["Authorization"] = ("Basic " + Convert.ToBase64String(authBytes));
 					}
 				}
 				webRequest.Timeout = this.requestTimeoutField;
