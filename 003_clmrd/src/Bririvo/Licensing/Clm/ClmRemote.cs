@@ -42,24 +42,24 @@ namespace Bririvo.Licensing.Clm
 
         public ClmRemote([MarshalAs(UnmanagedType.U1)] bool isPooled)
         {
-                PropertyInfo info = null;
-                object[] objArray2;
-                object[] objArray5;
-                object[] objArray6;
-                object[] objArray7;
-                Type[] typeArray3;
+                PropertyInfo itemProperty = null;
+                object[] defaultTtlValueArgs;
+                object[] timeToleranceValueArgs;
+                object[] defaultTtlArgs;
+                object[] timeToleranceArgs;
+                Type[] itemParameterTypes;
                 SecurityConfiguration securityConfiguration = null;
-                typeArray3 = null;
-                info = null;
-                objArray7 = null;
-                int num;
-                object obj2;
-                object obj3 = null;
-                objArray5 = null;
-                objArray6 = null;
-                obj2 = null;
-                objArray2 = null;
-                bool flag = false;
+                itemParameterTypes = null;
+                itemProperty = null;
+                timeToleranceArgs = null;
+                int daySeconds;
+                object defaultTtlElement;
+                object timeToleranceElement = null;
+                timeToleranceValueArgs = null;
+                defaultTtlArgs = null;
+                defaultTtlElement = null;
+                defaultTtlValueArgs = null;
+                bool constructed = false;
             try
             {
                 this.isPooled = isPooled;
@@ -67,29 +67,29 @@ namespace Bririvo.Licensing.Clm
                 this.stopEvent = new ManualResetEvent(false);
                 try
                 {
-                    TimeSpan span = TimeSpan.FromHours(24.0);
-                    num = (int) span.TotalSeconds;
+                    TimeSpan day = TimeSpan.FromHours(24.0);
+                    daySeconds = (int) day.TotalSeconds;
                     securityConfiguration = WebServicesConfiguration.SecurityConfiguration;
-                    typeArray3 = new Type[] { typeof(string) };
-                    info = typeof(ConfigurationElement).GetProperty("Item", BindingFlags.Instance | BindingFlags.NonPublic, null, typeof(object), typeArray3, null);
-                    objArray7 = new object[] { "timeToleranceInSeconds" };
-                    obj3 = info.GetGetMethod(true).Invoke(securityConfiguration, objArray7);
-                    objArray5 = new object[] { "value", num };
-                    info.GetSetMethod(true).Invoke(obj3, objArray5);
-                    objArray6 = new object[] { "defaultTtlInSeconds" };
-                    obj2 = info.GetGetMethod(true).Invoke(securityConfiguration, objArray6);
-                    objArray2 = new object[] { "value", num };
-                    info.GetSetMethod(true).Invoke(obj2, objArray2);
-                    flag = true;
+                    itemParameterTypes = new Type[] { typeof(string) };
+                    itemProperty = typeof(ConfigurationElement).GetProperty("Item", BindingFlags.Instance | BindingFlags.NonPublic, null, typeof(object), itemParameterTypes, null);
+                    timeToleranceArgs = new object[] { "timeToleranceInSeconds" };
+                    timeToleranceElement = itemProperty.GetGetMethod(true).Invoke(securityConfiguration, timeToleranceArgs);
+                    timeToleranceValueArgs = new object[] { "value", daySeconds };
+                    itemProperty.GetSetMethod(true).Invoke(timeToleranceElement, timeToleranceValueArgs);
+                    defaultTtlArgs = new object[] { "defaultTtlInSeconds" };
+                    defaultTtlElement = itemProperty.GetGetMethod(true).Invoke(securityConfiguration, defaultTtlArgs);
+                    defaultTtlValueArgs = new object[] { "value", daySeconds };
+                    itemProperty.GetSetMethod(true).Invoke(defaultTtlElement, defaultTtlValueArgs);
+                    constructed = true;
                 }
                 catch
                 {
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     this.Dispose(true);
                 }
@@ -98,8 +98,8 @@ namespace Bririvo.Licensing.Clm
 
         private object[] InvokeRemote(string methodName, object[] parameters, int timeout)
         {
-            ClmException exception;
-            SoapException exception3;
+            ClmException clmError;
+            SoapException soapError;
             object[] result;
             try
             {
@@ -112,11 +112,11 @@ namespace Bririvo.Licensing.Clm
                 }
                 finally
                 {
-                    ((IDisposable) locker).Dispose();
+                    locker.Dispose();
                 }
                 return result;
             }
-            catch (ApplicationException exception4)
+            catch (ApplicationException communicationError)
             {
                 if (this.signalThread != null)
                 {
@@ -129,27 +129,27 @@ namespace Bririvo.Licensing.Clm
                     this.signalThread.Start();
                     return result;
                 }
-                throw new ClmRemoteCommunicationException(exception4);
+                throw new ClmRemoteCommunicationException(communicationError);
             }
-            catch (Exception exception2)
+            catch (Exception error)
             {
-                exception = null;
-                exception3 = exception2 as SoapException;
-                if (exception3 != null)
+                clmError = null;
+                soapError = error as SoapException;
+                if (soapError != null)
                 {
-                    exception = ClmException.CreateException(exception3.Detail);
+                    clmError = ClmException.CreateException(soapError.Detail);
                 }
-                if (exception == null)
+                if (clmError == null)
                 {
-                    exception = ClmException.CreateException(exception2);
+                    clmError = ClmException.CreateException(error);
                 }
-                if (exception != null)
+                if (clmError != null)
                 {
-                    if (exception is ClmRemoteCommunicationException)
+                    if (clmError is ClmRemoteCommunicationException)
                     {
                         this.isConnected = false;
                     }
-                    throw exception;
+                    throw clmError;
                 }
                 throw;
             }
@@ -183,14 +183,14 @@ namespace Bririvo.Licensing.Clm
         public Activatables QueryActivatables(string entitlementId, string activationId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Activatables activatables;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId };
-                objArray = this.InvokeRemote("QueryActivatables", args, 0x1869f);
-                activatables = (Activatables) objArray[0];
+                results = this.InvokeRemote("QueryActivatables", args, 0x1869f);
+                activatables = (Activatables) results[0];
             }
             else
             {
@@ -213,14 +213,14 @@ namespace Bririvo.Licensing.Clm
         public Activatables QueryEntitlement(string entitlementId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Activatables activatables;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId };
-                objArray = this.InvokeRemote("QueryEntitlement", args, 0x1869f);
-                activatables = (Activatables) objArray[0];
+                results = this.InvokeRemote("QueryEntitlement", args, 0x1869f);
+                activatables = (Activatables) results[0];
             }
             else
             {
@@ -243,14 +243,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements QueryEntitlements(string product, string entitlementId, string activationId, string fulfillmentId, ClmFulfillmentKind[] types, [MarshalAs(UnmanagedType.U1)] bool validOnly)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { product, entitlementId, activationId, fulfillmentId, types, validOnly };
-                objArray = this.InvokeRemote("QueryEntitlements", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("QueryEntitlements", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -273,14 +273,14 @@ namespace Bririvo.Licensing.Clm
         public FeatureInfos QueryFeatureInfos([MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             FeatureInfos infos;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { distinctFeatureVersions };
-                objArray = this.InvokeRemote("QueryFeatureInfos", args, 0x1869f);
-                infos = (FeatureInfos) objArray[0];
+                results = this.InvokeRemote("QueryFeatureInfos", args, 0x1869f);
+                infos = (FeatureInfos) results[0];
             }
             else
             {
@@ -303,14 +303,14 @@ namespace Bririvo.Licensing.Clm
         public FeatureInfos QueryFeatureInfosWithoutUsers([MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             FeatureInfos infos;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { distinctFeatureVersions };
-                objArray = this.InvokeRemote("QueryFeatureInfosWithoutUsers", args, 0x1869f);
-                infos = (FeatureInfos) objArray[0];
+                results = this.InvokeRemote("QueryFeatureInfosWithoutUsers", args, 0x1869f);
+                infos = (FeatureInfos) results[0];
             }
             else
             {
@@ -495,23 +495,23 @@ namespace Bririvo.Licensing.Clm
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                int num;
+                int packed;
                 if (this.daemonVersion != null)
                 {
                     if ((this.daemonVersion[0] > 1) || (((this.daemonVersion[0] == 1) && (this.daemonVersion[1] > 0)) || (((this.daemonVersion[0] == 1) && (this.daemonVersion[1] == 0)) && (this.daemonVersion[2] > 0x428))))
                     {
-                        num = 1;
+                        packed = 1;
                     }
                     else
                     {
-                        num = 0;
+                        packed = 0;
                     }
                 }
                 else
                 {
-                    num = 0;
+                    packed = 0;
                 }
-                return (num != 0);
+                return (packed != 0);
             }
         }
 
@@ -684,8 +684,8 @@ namespace Bririvo.Licensing.Clm
         public long CreateFeatureInt64(string name, string version)
         {
             this.VerifyStateLocked();
-            object[] objArray2 = this.InvokeRemote("CreateFeatureInt64", new object[] { name, version }, 0x4650);
-            return (long) objArray2[0];
+            object[] args = this.InvokeRemote("CreateFeatureInt64", new object[] { name, version }, 0x4650);
+            return (long) args[0];
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
@@ -703,14 +703,14 @@ namespace Bririvo.Licensing.Clm
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsFeaturePending(IClmHandle feature, ref int quantity)
         {
-            return this.IsFeaturePending((feature != null) ? feature.RawValue : ((long) 0L), ref quantity);
+            return this.IsFeaturePending((feature != null) ? feature.RawValue : 0L, ref quantity);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsFeaturePending(IClmHandle feature)
         {
-            int num = 0;
-            return this.IsFeaturePending(feature, ref num);
+            int quantity = 0;
+            return this.IsFeaturePending(feature, ref quantity);
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
@@ -722,7 +722,7 @@ namespace Bririvo.Licensing.Clm
 
         public void FreeFeature(IClmHandle feature)
         {
-            this.FreeFeature((feature != null) ? feature.RawValue : ((long) 0L));
+            this.FreeFeature((feature != null) ? feature.RawValue : 0L);
             ClmHandle.Reset(feature);
         }
 
@@ -736,7 +736,7 @@ namespace Bririvo.Licensing.Clm
 
         public FeatureInfos QueryFeatureInfo(IClmHandle feature, [MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
         {
-            return this.QueryFeatureInfo((feature != null) ? feature.RawValue : ((long) 0L), distinctFeatureVersions);
+            return this.QueryFeatureInfo((feature != null) ? feature.RawValue : 0L, distinctFeatureVersions);
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
@@ -749,7 +749,7 @@ namespace Bririvo.Licensing.Clm
 
         public FeatureInfos QueryFeatureInfoWithoutUsers(IClmHandle feature, [MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
         {
-            return this.QueryFeatureInfoWithoutUsers((feature != null) ? feature.RawValue : ((long) 0L), distinctFeatureVersions);
+            return this.QueryFeatureInfoWithoutUsers((feature != null) ? feature.RawValue : 0L, distinctFeatureVersions);
         }
 
         [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
@@ -811,7 +811,7 @@ namespace Bririvo.Licensing.Clm
 
         public string QueryProperty(IClmHandle pendingFeature, string prop)
         {
-            return this.QueryProperty((pendingFeature != null) ? pendingFeature.RawValue : ((long) 0L), prop);
+            return this.QueryProperty((pendingFeature != null) ? pendingFeature.RawValue : 0L, prop);
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
@@ -828,7 +828,7 @@ namespace Bririvo.Licensing.Clm
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsNodeLocked(IClmHandle pendingFeature)
         {
-            return this.IsNodeLocked((pendingFeature != null) ? pendingFeature.RawValue : ((long) 0L));
+            return this.IsNodeLocked((pendingFeature != null) ? pendingFeature.RawValue : 0L);
         }
 
         [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
@@ -845,7 +845,7 @@ namespace Bririvo.Licensing.Clm
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsFloat(IClmHandle pendingFeature)
         {
-            return this.IsFloat((pendingFeature != null) ? pendingFeature.RawValue : ((long) 0L));
+            return this.IsFloat((pendingFeature != null) ? pendingFeature.RawValue : 0L);
         }
 
         [SoapDocumentMethod, SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
@@ -857,7 +857,7 @@ namespace Bririvo.Licensing.Clm
 
         public void Checkin(IClmHandle pendingFeature, [MarshalAs(UnmanagedType.U1)] bool force)
         {
-            this.Checkin((pendingFeature != null) ? pendingFeature.RawValue : ((long) 0L), force);
+            this.Checkin((pendingFeature != null) ? pendingFeature.RawValue : 0L, force);
             ClmHandle.Reset(pendingFeature);
         }
 
@@ -877,14 +877,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements Activate(string entitlementId, string activationId, ClmReason reason)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId, reason };
-                objArray = this.InvokeRemote("Activate", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("Activate", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -907,14 +907,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements Upgrade(string entitlementId, string activationId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId };
-                objArray = this.InvokeRemote("Upgrade", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("Upgrade", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -937,14 +937,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements Renew(string entitlementId, string activationId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId };
-                objArray = this.InvokeRemote("Renew", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("Renew", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -967,14 +967,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements Upsell(string entitlementId, string activationId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId };
-                objArray = this.InvokeRemote("Upsell", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("Upsell", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -1004,14 +1004,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements Borrow(string entitlementId, string activationId, string localLicenseServerHosts, DateTime? expirationDate)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, activationId, localLicenseServerHosts, expirationDate };
-                objArray = this.InvokeRemote("Borrow", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("Borrow", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -1034,14 +1034,14 @@ namespace Bririvo.Licensing.Clm
         public Entitlements BorrowFeatures(long[] features, string localLicenseServerHosts, DateTime? expirationDate)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             Entitlements entitlements;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { features, localLicenseServerHosts, expirationDate };
-                objArray = this.InvokeRemote("BorrowFeatures", args, 0x1869f);
-                entitlements = (Entitlements) objArray[0];
+                results = this.InvokeRemote("BorrowFeatures", args, 0x1869f);
+                entitlements = (Entitlements) results[0];
             }
             else
             {
@@ -1052,18 +1052,18 @@ namespace Bririvo.Licensing.Clm
 
         public Entitlements BorrowFeatures(IClmHandle[] features, string localLicenseServerHosts, DateTime? expirationDate)
         {
-            int num;
-            long[] numArray = null;
+            int i;
+            long[] rawFeatures = null;
             if (features == null)
             {
                 throw new ArgumentNullException("features", "features must not be null");
             }
-            numArray = new long[(features.Length - 1) + 1];
-            for (num = 0; num < features.Length; num++)
+            rawFeatures = new long[features.Length];
+            for (i = 0; i < features.Length; i++)
             {
-                numArray[num] = (features[num] != null) ? features[num].RawValue : ((long) 0L);
+                rawFeatures[i] = (features[i] != null) ? features[i].RawValue : 0L;
             }
-            return this.BorrowFeatures(numArray, localLicenseServerHosts, expirationDate);
+            return this.BorrowFeatures(rawFeatures, localLicenseServerHosts, expirationDate);
         }
 
         [SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true), SoapDocumentMethod]
@@ -1087,14 +1087,14 @@ namespace Bririvo.Licensing.Clm
         public byte[] PrepareOfflineActivation(string entitlementId)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             byte[] buffer;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId };
-                objArray = this.InvokeRemote("PrepareOfflineActivation", args, 0x1869f);
-                buffer = (byte[]) objArray[0];
+                results = this.InvokeRemote("PrepareOfflineActivation", args, 0x1869f);
+                buffer = (byte[]) results[0];
             }
             else
             {
@@ -1144,14 +1144,14 @@ namespace Bririvo.Licensing.Clm
         public byte[] CreateOfflineActivationRequest(string entitlementId, ClmReason reason, byte[] offlineContent)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             byte[] buffer;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, reason, offlineContent };
-                objArray = this.InvokeRemote("CreateOfflineActivationRequest", args, 0x1869f);
-                buffer = (byte[]) objArray[0];
+                results = this.InvokeRemote("CreateOfflineActivationRequest", args, 0x1869f);
+                buffer = (byte[]) results[0];
             }
             else
             {
@@ -1175,7 +1175,7 @@ namespace Bririvo.Licensing.Clm
             try
             {
                 stream = File.OpenRead(offlineFilename);
-                buffer = new byte[((int) stream.Length) - 1 + 1];
+                buffer = new byte[stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
             }
             finally
@@ -1219,14 +1219,14 @@ namespace Bririvo.Licensing.Clm
         public byte[] CreateOfflineReturnActivatedRequest(string entitlementId, ClmReason reason, byte[] offlineContent)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             byte[] buffer;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { entitlementId, reason, offlineContent };
-                objArray = this.InvokeRemote("CreateOfflineReturnActivatedRequest", args, 0x1869f);
-                buffer = (byte[]) objArray[0];
+                results = this.InvokeRemote("CreateOfflineReturnActivatedRequest", args, 0x1869f);
+                buffer = (byte[]) results[0];
             }
             else
             {
@@ -1250,7 +1250,7 @@ namespace Bririvo.Licensing.Clm
             try
             {
                 stream = File.OpenRead(offlineFilename);
-                buffer = new byte[((int) stream.Length) - 1 + 1];
+                buffer = new byte[stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
             }
             finally
@@ -1294,14 +1294,14 @@ namespace Bririvo.Licensing.Clm
         public byte[] QueryOfflineActivationResponse(byte[] offlineContent)
         {
             object[] args;
-            object[] objArray;
+            object[] results;
             byte[] buffer;
             this.VerifyStateLocked();
             if (!this.UsePacked)
             {
                 args = new object[] { offlineContent };
-                objArray = this.InvokeRemote("QueryOfflineActivationResponse", args, 0x1869f);
-                buffer = (byte[]) objArray[0];
+                results = this.InvokeRemote("QueryOfflineActivationResponse", args, 0x1869f);
+                buffer = (byte[]) results[0];
             }
             else
             {
@@ -1325,7 +1325,7 @@ namespace Bririvo.Licensing.Clm
             try
             {
                 stream = File.OpenRead(offlineFilename);
-                buffer = new byte[((int) stream.Length) - 1 + 1];
+                buffer = new byte[stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
             }
             finally
@@ -1398,7 +1398,7 @@ namespace Bririvo.Licensing.Clm
             try
             {
                 stream = File.OpenRead(offlineFilename);
-                buffer = new byte[((int) stream.Length) - 1 + 1];
+                buffer = new byte[stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
             }
             finally
@@ -1469,22 +1469,22 @@ namespace Bririvo.Licensing.Clm
         private void VerifyStateLocked()
         {
             MonitorLock locker = null;
-            MonitorLock locker2 = new MonitorLock(syncRoot, this.Timeout);
-            bool flag = false;
+            MonitorLock acquired = new MonitorLock(syncRoot, this.Timeout);
+            bool verified = false;
             try
             {
-                locker = locker2;
+                locker = acquired;
                 this.VerifyState();
-                flag = true;
+                verified = true;
             }
             finally
             {
-                if (!flag)
+                if (!verified)
                 {
-                    ((IDisposable) locker).Dispose();
+                    locker.Dispose();
                 }
             }
-            ((IDisposable) locker).Dispose();
+            locker.Dispose();
         }
 
         private void VerifyState()
@@ -1536,11 +1536,11 @@ namespace Bririvo.Licensing.Clm
 
         private static string ResolveHostAddress(Uri uri)
         {
-            string str = null;
+            string hostAddress = null;
             IPHostEntry entry = null;
             try
             {
-                str = IPAddress.Parse(uri.DnsSafeHost).ToString();
+                hostAddress = IPAddress.Parse(uri.DnsSafeHost).ToString();
             }
             catch (FormatException)
             {
@@ -1559,19 +1559,19 @@ namespace Bririvo.Licensing.Clm
                 }
                 foreach (IPAddress address in entry.AddressList)
                 {
-                    str = address.ToString();
+                    hostAddress = address.ToString();
                     if (address.AddressFamily == AddressFamily.InterNetwork)
                     {
                         break;
                     }
-                    str = null;
+                    hostAddress = null;
                 }
             }
-            if (str == null)
+            if (hostAddress == null)
             {
                 throw new InvalidOperationException("undefined IP address");
             }
-            return str;
+            return hostAddress;
         }
 
         // Properties
