@@ -9,52 +9,52 @@ internal class MonitorLock : IDisposable
 {
     private const int WaitTimeoutHResult = unchecked((int)0x80070102);
 
-    private object nativeLock;
-    private bool shouldDispose;
+    private object lockObject;
+    private bool lockTaken;
 
     public MonitorLock(object value, int millisecondsTimeout)
     {
-        this.nativeLock = value;
-        this.shouldDispose = false;
+        this.lockObject = value;
+        this.lockTaken = false;
         this.EnterWithTimeoutMs(millisecondsTimeout);
     }
 
     public MonitorLock(Bririvo.Licensing.Clm.ClientIdentifier value, int millisecondsTimeout)
     {
-        this.nativeLock = value;
-        this.shouldDispose = false;
+        this.lockObject = value;
+        this.lockTaken = false;
         this.EnterWithTimeoutMs(millisecondsTimeout);
     }
 
     public MonitorLock(ClientSessionRegistry value)
     {
-        this.nativeLock = value;
-        this.shouldDispose = false;
+        this.lockObject = value;
+        this.lockTaken = false;
         this.EnterWithTimeoutMs(-1);
     }
 
     public MonitorLock(Tracer value)
     {
-        this.nativeLock = value;
-        this.shouldDispose = false;
+        this.lockObject = value;
+        this.lockTaken = false;
         this.EnterWithTimeoutMs(-1);
     }
 
     public MonitorLock(object value)
     {
-        this.nativeLock = value;
-        this.shouldDispose = false;
+        this.lockObject = value;
+        this.lockTaken = false;
         this.EnterWithTimeoutMs(-1);
     }
 
     public bool IsLockTaken()
     {
-        return shouldDispose;
+        return lockTaken;
     }
 
     public string LockStatus()
     {
-        if (this.shouldDispose)
+        if (this.lockTaken)
         {
             return f.ael;
         }
@@ -63,10 +63,10 @@ internal class MonitorLock : IDisposable
 
     public void EnterWithTimeout(TimeSpan timeout)
     {
-        if (!this.shouldDispose)
+        if (!this.lockTaken)
         {
-            Monitor.TryEnter(this.nativeLock, timeout, ref this.shouldDispose);
-            if (!this.shouldDispose)
+            Monitor.TryEnter(this.lockObject, timeout, ref this.lockTaken);
+            if (!this.lockTaken)
             {
                 throw Marshal.GetExceptionForHR(WaitTimeoutHResult);
             }
@@ -75,10 +75,10 @@ internal class MonitorLock : IDisposable
 
     public void Enter()
     {
-        if (!this.shouldDispose)
+        if (!this.lockTaken)
         {
-            Monitor.TryEnter(this.nativeLock, -1, ref this.shouldDispose);
-            if (!this.shouldDispose)
+            Monitor.TryEnter(this.lockObject, -1, ref this.lockTaken);
+            if (!this.lockTaken)
             {
                 throw Marshal.GetExceptionForHR(WaitTimeoutHResult);
             }
@@ -87,10 +87,10 @@ internal class MonitorLock : IDisposable
 
     public void EnterWithTimeoutMs(int millisecondsTimeout)
     {
-        if (!this.shouldDispose)
+        if (!this.lockTaken)
         {
-            Monitor.TryEnter(this.nativeLock, millisecondsTimeout, ref this.shouldDispose);
-            if (!this.shouldDispose)
+            Monitor.TryEnter(this.lockObject, millisecondsTimeout, ref this.lockTaken);
+            if (!this.lockTaken)
             {
                 throw Marshal.GetExceptionForHR(WaitTimeoutHResult);
             }
@@ -99,10 +99,10 @@ internal class MonitorLock : IDisposable
 
     public bool TryEnterWithTimeout(TimeSpan timeout)
     {
-        if (!this.shouldDispose)
+        if (!this.lockTaken)
         {
-            Monitor.TryEnter(this.nativeLock, timeout, ref this.shouldDispose);
-            if (!this.shouldDispose)
+            Monitor.TryEnter(this.lockObject, timeout, ref this.lockTaken);
+            if (!this.lockTaken)
             {
                 return false;
             }
@@ -112,10 +112,10 @@ internal class MonitorLock : IDisposable
 
     public bool TryEnterWithTimeoutMs(int millisecondsTimeout)
     {
-        if (!this.shouldDispose)
+        if (!this.lockTaken)
         {
-            Monitor.TryEnter(this.nativeLock, millisecondsTimeout, ref this.shouldDispose);
-            if (!this.shouldDispose)
+            Monitor.TryEnter(this.lockObject, millisecondsTimeout, ref this.lockTaken);
+            if (!this.lockTaken)
             {
                 return false;
             }
@@ -125,14 +125,14 @@ internal class MonitorLock : IDisposable
 
     public void Exit()
     {
-        if (this.shouldDispose)
+        if (this.lockTaken)
         {
-            Monitor.Exit(this.nativeLock);
-            this.shouldDispose = false;
+            Monitor.Exit(this.lockObject);
+            this.lockTaken = false;
         }
     }
 
-    protected virtual void Dispose2(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         if (disposing)
         {
@@ -142,7 +142,7 @@ internal class MonitorLock : IDisposable
 
     public void Dispose()
     {
-        this.Dispose2(true);
+        this.Dispose(true);
         GC.SuppressFinalize(this);
     }
 }
