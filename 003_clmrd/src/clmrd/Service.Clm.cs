@@ -26,14 +26,14 @@ namespace clmrd
 	{
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Conf QueryConf() => Serve("QueryConf", () => X.QueryConf());
+		public Conf QueryConf() => Serve("QueryConf", () => localClm.QueryConf());
 
 		// The first call of a client: it creates the client's session.
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
 		public void UpdateConf(Conf conf, bool skipSupportFeatureVerificaton) => Serve("UpdateConf", false, () =>
 		{
-			X.UpdateConf(conf, skipSupportFeatureVerificaton);
+			localClm.UpdateConf(conf, skipSupportFeatureVerificaton);
 			using (new MonitorLock(sessions))
 			{
 				session = sessions.GetOrCreateSession(ClientID, conf, Options.Current.MaxInactiveTime);
@@ -43,65 +43,65 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public ConfJob QueryJobConf() => Serve("QueryJobConf", () => X.QueryJobConf());
+		public ConfJob QueryJobConf() => Serve("QueryJobConf", () => localClm.QueryJobConf());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public void VerifyPendingFeatures(String product, String entitlementId) => Serve("VerifyPendingFeatures", () => { X.VerifyPendingFeatures(product, entitlementId); return (object)null; });
+		public void VerifyPendingFeatures(String product, String entitlementId) => Serve("VerifyPendingFeatures", () => { localClm.VerifyPendingFeatures(product, entitlementId); return (object)null; });
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements Activate(String entitlementId, String activationId, ClmReason reason) => Serve("Activate", () => X.Activate(entitlementId, activationId, reason));
+		public Entitlements Activate(String entitlementId, String activationId, ClmReason reason) => Serve("Activate", () => localClm.Activate(entitlementId, activationId, reason));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements Upgrade(String entitlementId, String activationId) => Serve("Upgrade", () => X.Upgrade(entitlementId, activationId));
+		public Entitlements Upgrade(String entitlementId, String activationId) => Serve("Upgrade", () => localClm.Upgrade(entitlementId, activationId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements Renew(String entitlementId, String activationId) => Serve("Renew", () => X.Renew(entitlementId, activationId));
+		public Entitlements Renew(String entitlementId, String activationId) => Serve("Renew", () => localClm.Renew(entitlementId, activationId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements Upsell(String entitlementId, String activationId) => Serve("Upsell", () => X.Upsell(entitlementId, activationId));
+		public Entitlements Upsell(String entitlementId, String activationId) => Serve("Upsell", () => localClm.Upsell(entitlementId, activationId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public void ReturnActivated(String product, String entitlementId, String fulfillmentId, ClmReason reason) => Serve("ReturnActivated", () => { X.ReturnActivated(product, entitlementId, fulfillmentId, reason); return (object)null; });
+		public void ReturnActivated(String product, String entitlementId, String fulfillmentId, ClmReason reason) => Serve("ReturnActivated", () => { localClm.ReturnActivated(product, entitlementId, fulfillmentId, reason); return (object)null; });
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements Borrow(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("Borrow", () => X.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate));
+		public Entitlements Borrow(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("Borrow", () => localClm.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public void ReturnBorrowed(String product, String entitlementId, String fulfillmentId, String localLicenseServerHosts) => Serve("ReturnBorrowed", () => { X.ReturnBorrowed(product, entitlementId, fulfillmentId, localLicenseServerHosts); return (object)null; });
+		public void ReturnBorrowed(String product, String entitlementId, String fulfillmentId, String localLicenseServerHosts) => Serve("ReturnBorrowed", () => { localClm.ReturnBorrowed(product, entitlementId, fulfillmentId, localLicenseServerHosts); return (object)null; });
 
-		public void PrepareOfflineActivation(String entitlementId, String offlineFilename) => X.PrepareOfflineActivation(entitlementId, offlineFilename);
-		public void CreateOfflineActivationRequest(String entitlementId, ClmReason reason, String offlineFilename) => X.CreateOfflineActivationRequest(entitlementId, reason, offlineFilename);
-		public void CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, String offlineFilename) => X.CreateOfflineReturnActivatedRequest(entitlementId, reason, offlineFilename);
-		public void QueryOfflineActivationResponse(String offlineFilename) => X.QueryOfflineActivationResponse(offlineFilename);
-		public Entitlements ProcessOfflineActivationResponse(String offlineFilename) => X.ProcessOfflineActivationResponse(offlineFilename);
-
-		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
-		[WebMethod]
-		public Activatables QueryActivatables(String entitlementId, String activationId) => Serve("QueryActivatables", () => X.QueryActivatables(entitlementId, activationId));
+		public void PrepareOfflineActivation(String entitlementId, String offlineFilename) => localClm.PrepareOfflineActivation(entitlementId, offlineFilename);
+		public void CreateOfflineActivationRequest(String entitlementId, ClmReason reason, String offlineFilename) => localClm.CreateOfflineActivationRequest(entitlementId, reason, offlineFilename);
+		public void CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, String offlineFilename) => localClm.CreateOfflineReturnActivatedRequest(entitlementId, reason, offlineFilename);
+		public void QueryOfflineActivationResponse(String offlineFilename) => localClm.QueryOfflineActivationResponse(offlineFilename);
+		public Entitlements ProcessOfflineActivationResponse(String offlineFilename) => localClm.ProcessOfflineActivationResponse(offlineFilename);
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Activatables QueryEntitlement(String entitlementId) => Serve("QueryEntitlement", () => X.QueryEntitlement(entitlementId));
+		public Activatables QueryActivatables(String entitlementId, String activationId) => Serve("QueryActivatables", () => localClm.QueryActivatables(entitlementId, activationId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Entitlements QueryEntitlements(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlements", () => X.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly));
+		public Activatables QueryEntitlement(String entitlementId) => Serve("QueryEntitlement", () => localClm.QueryEntitlement(entitlementId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public FeatureInfos QueryFeatureInfos(bool distinctFeatureVersions) => Serve("QueryFeatureInfos", () => X.QueryFeatureInfos(distinctFeatureVersions));
+		public Entitlements QueryEntitlements(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlements", () => localClm.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public FeatureInfos QueryFeatureInfosWithoutUsers(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsers", () => X.QueryFeatureInfosWithoutUsers(distinctFeatureVersions));
+		public FeatureInfos QueryFeatureInfos(bool distinctFeatureVersions) => Serve("QueryFeatureInfos", () => localClm.QueryFeatureInfos(distinctFeatureVersions));
+
+		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
+		[WebMethod]
+		public FeatureInfos QueryFeatureInfosWithoutUsers(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsers", () => localClm.QueryFeatureInfosWithoutUsers(distinctFeatureVersions));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
@@ -109,7 +109,7 @@ namespace clmrd
 		{
 			Activatables activatables = newActivatables;
 			Entitlements entitlements = destroyedEntitlements;
-			Serve("VerifyActivations", () => { X.VerifyActivations(product, entitlementId, ref activatables, ref entitlements); return (object)null; });
+			Serve("VerifyActivations", () => { localClm.VerifyActivations(product, entitlementId, ref activatables, ref entitlements); return (object)null; });
 			newActivatables = activatables;
 			destroyedEntitlements = entitlements;
 		}
@@ -120,7 +120,7 @@ namespace clmrd
 		{
 			Activatables activatables = newActivatables;
 			Entitlements entitlements = destroyedEntitlements;
-			Serve("PeekVerifyActivations", () => { X.PeekVerifyActivations(ref activatables, ref entitlements); return (object)null; });
+			Serve("PeekVerifyActivations", () => { localClm.PeekVerifyActivations(ref activatables, ref entitlements); return (object)null; });
 			newActivatables = activatables;
 			destroyedEntitlements = entitlements;
 		}
@@ -131,30 +131,30 @@ namespace clmrd
 		{
 			Activatables activatables = newActivatables;
 			Entitlements entitlements = destroyedEntitlements;
-			Serve("PopVerifyActivations", () => { X.PopVerifyActivations(ref activatables, ref entitlements); return (object)null; });
+			Serve("PopVerifyActivations", () => { localClm.PopVerifyActivations(ref activatables, ref entitlements); return (object)null; });
 			newActivatables = activatables;
 			destroyedEntitlements = entitlements;
 		}
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public DateTime? RecentVerifyActivations() => Serve("RecentVerifyActivations", () => X.RecentVerifyActivations());
+		public DateTime? RecentVerifyActivations() => Serve("RecentVerifyActivations", () => localClm.RecentVerifyActivations());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public void VerifySupportFeature() => Serve("VerifySupportFeature", () => { X.VerifySupportFeature(); return (object)null; });
+		public void VerifySupportFeature() => Serve("VerifySupportFeature", () => { localClm.VerifySupportFeature(); return (object)null; });
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool VerifySystemTime(String timeServer, uint maxDifference) => Serve("VerifySystemTime", () => X.VerifySystemTime(timeServer, maxDifference));
+		public bool VerifySystemTime(String timeServer, uint maxDifference) => Serve("VerifySystemTime", () => localClm.VerifySystemTime(timeServer, maxDifference));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool IsServerTrustedStorage() => Serve("IsServerTrustedStorage", () => X.IsServerTrustedStorage());
+		public bool IsServerTrustedStorage() => Serve("IsServerTrustedStorage", () => localClm.IsServerTrustedStorage());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool IsVirtualMachine() => Serve("IsVirtualMachine", () => X.IsVirtualMachine());
+		public bool IsVirtualMachine() => Serve("IsVirtualMachine", () => localClm.IsVirtualMachine());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
@@ -162,7 +162,7 @@ namespace clmrd
 		{
 			ClmFnpVersion client = null;
 			ClmFnpVersion server = null;
-			ClmFnpVersion[] rv = Serve("GetLicensingComponentsVersion", () => X.GetLicensingComponentsVersion(out client, out server));
+			ClmFnpVersion[] rv = Serve("GetLicensingComponentsVersion", () => localClm.GetLicensingComponentsVersion(out client, out server));
 			pClient = client;
 			pServer = server;
 			return rv;
@@ -170,31 +170,31 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool VerifyEntitlementId(String entitlementId) => Serve("VerifyEntitlementId", () => X.VerifyEntitlementId(entitlementId));
+		public bool VerifyEntitlementId(String entitlementId) => Serve("VerifyEntitlementId", () => localClm.VerifyEntitlementId(entitlementId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public String QueryCustomerPortal() => Serve("QueryCustomerPortal", () => X.QueryCustomerPortal());
+		public String QueryCustomerPortal() => Serve("QueryCustomerPortal", () => localClm.QueryCustomerPortal());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public String QueryProductDescription(String language, String productId) => Serve("QueryProductDescription", () => X.QueryProductDescription(language, productId));
+		public String QueryProductDescription(String language, String productId) => Serve("QueryProductDescription", () => localClm.QueryProductDescription(language, productId));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public int ExecLicenseServer(ClmLicenseServerCommand cmd) => Serve("ExecLicenseServer", () => X.ExecLicenseServer(cmd));
+		public int ExecLicenseServer(ClmLicenseServerCommand cmd) => Serve("ExecLicenseServer", () => localClm.ExecLicenseServer(cmd));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public int TriggerGracePeriodCheck() => Serve("TriggerGracePeriodCheck", () => X.TriggerGracePeriodCheck());
+		public int TriggerGracePeriodCheck() => Serve("TriggerGracePeriodCheck", () => localClm.TriggerGracePeriodCheck());
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public void VerifyInternetConnection(ClmVerifyInternetConnectionOptions options, Conf conf) => Serve("VerifyInternetConnection", () => { X.VerifyInternetConnection(options, conf); return (object)null; });
+		public void VerifyInternetConnection(ClmVerifyInternetConnectionOptions options, Conf conf) => Serve("VerifyInternetConnection", () => { localClm.VerifyInternetConnection(options, conf); return (object)null; });
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public double QueryGracePeriodRemainingSeconds() => Serve("QueryGracePeriodRemainingSeconds", () => X.QueryGracePeriodRemainingSeconds());
+		public double QueryGracePeriodRemainingSeconds() => Serve("QueryGracePeriodRemainingSeconds", () => localClm.QueryGracePeriodRemainingSeconds());
 	}
 }
 
@@ -292,7 +292,7 @@ namespace clmrd
 		[WebMethod]
 		public long CreateFeatureInt64(String name, String version) => Serve("CreateFeatureInt64", () =>
 		{
-			IClmHandle rv = X.CreateFeature(name, version);
+			IClmHandle rv = localClm.CreateFeature(name, version);
 			using (new MonitorLock(sessions))
 			{
 				session.AddHandle(rv);
@@ -305,7 +305,7 @@ namespace clmrd
 		public bool IsFeaturePending(long feature, ref int quantity)
 		{
 			int count = quantity;
-			bool rv = Serve("IsFeaturePending", () => X.IsFeaturePending(Handle(feature), ref count));
+			bool rv = Serve("IsFeaturePending", () => localClm.IsFeaturePending(Handle(feature), ref count));
 			quantity = count;
 			return rv;
 		}
@@ -314,7 +314,7 @@ namespace clmrd
 		[WebMethod]
 		public void FreeFeature(long feature) => Serve("FreeFeature", () =>
 		{
-			X.FreeFeature(Handle(feature));
+			localClm.FreeFeature(Handle(feature));
 			using (new MonitorLock(sessions))
 			{
 				session.RemoveHandle(feature);
@@ -324,11 +324,11 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public FeatureInfos QueryFeatureInfo(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfo", () => X.QueryFeatureInfo(Handle(feature), distinctFeatureVersions));
+		public FeatureInfos QueryFeatureInfo(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfo", () => localClm.QueryFeatureInfo(Handle(feature), distinctFeatureVersions));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public FeatureInfos QueryFeatureInfoWithoutUsers(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfoWithoutUsers", () => X.QueryFeatureInfoWithoutUsers(Handle(feature), distinctFeatureVersions));
+		public FeatureInfos QueryFeatureInfoWithoutUsers(long feature, bool distinctFeatureVersions) => Serve("QueryFeatureInfoWithoutUsers", () => localClm.QueryFeatureInfoWithoutUsers(Handle(feature), distinctFeatureVersions));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
@@ -337,7 +337,7 @@ namespace clmrd
 			IClmHandle pending = Handle(pendingFeature);
 			bool rv = Serve("Checkout", () =>
 			{
-				bool done = (X as IClm).Checkout(Handle(job), Handle(feature), quantity, checkOutId, checkOutDuplication, ref pending);
+				bool done = (localClm as IClm).Checkout(Handle(job), Handle(feature), quantity, checkOutId, checkOutDuplication, ref pending);
 				using (new MonitorLock(sessions))
 				{
 					if (RawValue(pending) != 0)
@@ -353,25 +353,25 @@ namespace clmrd
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool PeekCheckout(long feature, int quantity) => Serve("PeekCheckout", () => X.PeekCheckout(Handle(feature), quantity));
+		public bool PeekCheckout(long feature, int quantity) => Serve("PeekCheckout", () => localClm.PeekCheckout(Handle(feature), quantity));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public String QueryProperty(long pendingFeature, String prop) => Serve("QueryProperty", () => X.QueryProperty(Handle(pendingFeature), prop));
+		public String QueryProperty(long pendingFeature, String prop) => Serve("QueryProperty", () => localClm.QueryProperty(Handle(pendingFeature), prop));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool IsNodeLocked(long pendingFeature) => Serve("IsNodeLocked", () => X.IsNodeLocked(Handle(pendingFeature)));
+		public bool IsNodeLocked(long pendingFeature) => Serve("IsNodeLocked", () => localClm.IsNodeLocked(Handle(pendingFeature)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public bool IsFloat(long pendingFeature) => Serve("IsFloat", () => X.IsFloat(Handle(pendingFeature)));
+		public bool IsFloat(long pendingFeature) => Serve("IsFloat", () => localClm.IsFloat(Handle(pendingFeature)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
 		public void Checkin(long pendingFeature, bool force) => Serve("Checkin", () =>
 		{
-			(X as IClm).Checkin(Handle(pendingFeature), force);
+			(localClm as IClm).Checkin(Handle(pendingFeature), force);
 			using (new MonitorLock(sessions))
 			{
 				session.RemovePendingHandle(pendingFeature);
@@ -382,60 +382,60 @@ namespace clmrd
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
 		public Entitlements BorrowFeatures(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeatures", () =>
-			X.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate));
+			localClm.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public StringDictionary QueryProductDescriptions(String language, List<string> productIds) => Serve("QueryProductDescriptions", () => X.QueryProductDescriptions(language, productIds));
+		public StringDictionary QueryProductDescriptions(String language, List<string> productIds) => Serve("QueryProductDescriptions", () => localClm.QueryProductDescriptions(language, productIds));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
 		public Byte[] QueryLicenseServerLogPacked(String filename, ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] logKinds, String[] featureNames, String[] userNames, String[] userNodes, String[] aids, String[] eids, DateTime? from, DateTime? to) =>
-			Serve("QueryLicenseServerLogPacked", () => Pack(X.QueryLicenseServerLog(filename, content, logKinds, featureNames, userNames, userNodes, aids, eids, from, to)));
+			Serve("QueryLicenseServerLogPacked", () => Pack(localClm.QueryLicenseServerLog(filename, content, logKinds, featureNames, userNames, userNodes, aids, eids, from, to)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] ActivatePacked(String entitlementId, String activationId, ClmReason reason) => Serve("ActivatePacked", () => Pack(X.Activate(entitlementId, activationId, reason)));
+		public Byte[] ActivatePacked(String entitlementId, String activationId, ClmReason reason) => Serve("ActivatePacked", () => Pack(localClm.Activate(entitlementId, activationId, reason)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] UpgradePacked(String entitlementId, String activationId) => Serve("UpgradePacked", () => Pack(X.Upgrade(entitlementId, activationId)));
+		public Byte[] UpgradePacked(String entitlementId, String activationId) => Serve("UpgradePacked", () => Pack(localClm.Upgrade(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] RenewPacked(String entitlementId, String activationId) => Serve("RenewPacked", () => Pack(X.Renew(entitlementId, activationId)));
+		public Byte[] RenewPacked(String entitlementId, String activationId) => Serve("RenewPacked", () => Pack(localClm.Renew(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] UpsellPacked(String entitlementId, String activationId) => Serve("UpsellPacked", () => Pack(X.Upsell(entitlementId, activationId)));
+		public Byte[] UpsellPacked(String entitlementId, String activationId) => Serve("UpsellPacked", () => Pack(localClm.Upsell(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] BorrowPacked(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowPacked", () => Pack(X.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate)));
+		public Byte[] BorrowPacked(String entitlementId, String activationId, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowPacked", () => Pack(localClm.Borrow(entitlementId, activationId, localLicenseServerHosts, expirationDate)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeaturesPacked", () => Pack(X.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate)));
+		public Byte[] BorrowFeaturesPacked(long[] features, String localLicenseServerHosts, DateTime? expirationDate) => Serve("BorrowFeaturesPacked", () => Pack(localClm.BorrowFeatures(Handles(features), localLicenseServerHosts, expirationDate)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryActivatablesPacked(String entitlementId, String activationId) => Serve("QueryActivatablesPacked", () => Pack(X.QueryActivatables(entitlementId, activationId)));
+		public Byte[] QueryActivatablesPacked(String entitlementId, String activationId) => Serve("QueryActivatablesPacked", () => Pack(localClm.QueryActivatables(entitlementId, activationId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryEntitlementPacked(String entitlementId) => Serve("QueryEntitlementPacked", () => Pack(X.QueryEntitlement(entitlementId)));
+		public Byte[] QueryEntitlementPacked(String entitlementId) => Serve("QueryEntitlementPacked", () => Pack(localClm.QueryEntitlement(entitlementId)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryEntitlementsPacked(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlementsPacked", () => Pack(X.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly)));
+		public Byte[] QueryEntitlementsPacked(String product, String entitlementId, String activationId, String fulfillmentId, ClmFulfillmentKind[] types, bool validOnly) => Serve("QueryEntitlementsPacked", () => Pack(localClm.QueryEntitlements(product, entitlementId, activationId, fulfillmentId, types, validOnly)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryFeatureInfosPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosPacked", () => Pack(X.QueryFeatureInfos(distinctFeatureVersions)));
+		public Byte[] QueryFeatureInfosPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosPacked", () => Pack(localClm.QueryFeatureInfos(distinctFeatureVersions)));
 
 		[SoapHeader("ClientID", Direction=SoapHeaderDirection.In, Required=true)]
 		[WebMethod]
-		public Byte[] QueryFeatureInfosWithoutUsersPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsersPacked", () => Pack(X.QueryFeatureInfosWithoutUsers(distinctFeatureVersions)));
+		public Byte[] QueryFeatureInfosWithoutUsersPacked(bool distinctFeatureVersions) => Serve("QueryFeatureInfosWithoutUsersPacked", () => Pack(localClm.QueryFeatureInfosWithoutUsers(distinctFeatureVersions)));
 
 		// The offline calls with the file's content: IClmLocal works on files, so the content goes through a temporary file.
 		private static T WithOfflineFile<T>(Byte[] offlineContent, Func<String, T> call, out Byte[] result)
@@ -459,7 +459,7 @@ namespace clmrd
 		public Byte[] PrepareOfflineActivation(String entitlementId) => Serve("PrepareOfflineActivation", () =>
 		{
 			Byte[] result;
-			WithOfflineFile<object>(null, f => { X.PrepareOfflineActivation(entitlementId, f); return null; }, out result);
+			WithOfflineFile<object>(null, f => { localClm.PrepareOfflineActivation(entitlementId, f); return null; }, out result);
 			return result;
 		});
 
@@ -468,7 +468,7 @@ namespace clmrd
 		public Byte[] CreateOfflineActivationRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => Serve("CreateOfflineActivationRequest", () =>
 		{
 			Byte[] result;
-			WithOfflineFile<object>(offlineContent, f => { X.CreateOfflineActivationRequest(entitlementId, reason, f); return null; }, out result);
+			WithOfflineFile<object>(offlineContent, f => { localClm.CreateOfflineActivationRequest(entitlementId, reason, f); return null; }, out result);
 			return result;
 		});
 
@@ -477,7 +477,7 @@ namespace clmrd
 		public Byte[] CreateOfflineReturnActivatedRequest(String entitlementId, ClmReason reason, Byte[] offlineContent) => Serve("CreateOfflineReturnActivatedRequest", () =>
 		{
 			Byte[] result;
-			WithOfflineFile<object>(offlineContent, f => { X.CreateOfflineReturnActivatedRequest(entitlementId, reason, f); return null; }, out result);
+			WithOfflineFile<object>(offlineContent, f => { localClm.CreateOfflineReturnActivatedRequest(entitlementId, reason, f); return null; }, out result);
 			return result;
 		});
 
@@ -486,7 +486,7 @@ namespace clmrd
 		public Byte[] QueryOfflineActivationResponse(Byte[] offlineContent) => Serve("QueryOfflineActivationResponse", () =>
 		{
 			Byte[] result;
-			WithOfflineFile<object>(offlineContent, f => { X.QueryOfflineActivationResponse(f); return null; }, out result);
+			WithOfflineFile<object>(offlineContent, f => { localClm.QueryOfflineActivationResponse(f); return null; }, out result);
 			return result;
 		});
 
@@ -495,7 +495,7 @@ namespace clmrd
 		public Entitlements ProcessOfflineActivationResponse(ref Byte[] offlineContent)
 		{
 			Byte[] content = offlineContent;
-			Entitlements rv = Serve("ProcessOfflineActivationResponse", () => WithOfflineFile(content, f => X.ProcessOfflineActivationResponse(f), out content));
+			Entitlements rv = Serve("ProcessOfflineActivationResponse", () => WithOfflineFile(content, f => localClm.ProcessOfflineActivationResponse(f), out content));
 			offlineContent = content;
 			return rv;
 		}

@@ -20,7 +20,7 @@ namespace clmrd
 		private static ClmFactory clmFactory = null;
 		private static ClientSessionRegistry sessions = new ClientSessionRegistry();
 		private static ClientSession session = null;
-		private IClmLocal X;
+		private IClmLocal localClm;
 		private ClientIdentifier clientId;
 		private static EventHandler<SignalEventArgs> signalHandler = new EventHandler<SignalEventArgs>(OnClmSignal);
 
@@ -63,13 +63,13 @@ namespace clmrd
 		public Service(
 		)
 		{
-			Boolean bDispose = false;
+			Boolean constructed = false;
 			try
 			{
-				X = clmFactory.Clm as IClmLocal;
-				if (X != null)
+				localClm = clmFactory.Clm as IClmLocal;
+				if (localClm != null)
 				{
-					bDispose = true;
+					constructed = true;
 				}
 				else
 				{
@@ -78,7 +78,7 @@ namespace clmrd
 			}
 			finally
 			{
-				if (!bDispose)
+				if (!constructed)
 				{
 					Dispose(true);
 				}
@@ -99,82 +99,82 @@ namespace clmrd
 
 		public IClmHandle CreateFeature(String name, String version)
 		{
-			IClmHandle rv = X.CreateFeature(name, version);
+			IClmHandle rv = localClm.CreateFeature(name, version);
 			return rv;
 		}
 
 		public bool IsFeaturePending(IClmHandle feature, ref int quantity)
 		{
-			bool rv = (X as IClm).IsFeaturePending(feature, ref quantity);
+			bool rv = (localClm as IClm).IsFeaturePending(feature, ref quantity);
 			return rv;
 		}
 
 		public bool IsFeaturePending(IClmHandle feature)
 		{
-			bool rv = (X as IClm).IsFeaturePending(feature);
+			bool rv = (localClm as IClm).IsFeaturePending(feature);
 			return rv;
 		}
 
 		public void FreeFeature(IClmHandle feature)
 		{
-			X.FreeFeature(feature);
+			localClm.FreeFeature(feature);
 		}
 
 		public FeatureInfos QueryFeatureInfo(IClmHandle feature, bool distinctFeatureVersions)
 		{
-			FeatureInfos rv = X.QueryFeatureInfo(feature, distinctFeatureVersions);
+			FeatureInfos rv = localClm.QueryFeatureInfo(feature, distinctFeatureVersions);
 			return rv;
 		}
 
 		public FeatureInfos QueryFeatureInfoWithoutUsers(IClmHandle feature, bool distinctFeatureVersions)
 		{
-			FeatureInfos rv = X.QueryFeatureInfoWithoutUsers(feature, distinctFeatureVersions);
+			FeatureInfos rv = localClm.QueryFeatureInfoWithoutUsers(feature, distinctFeatureVersions);
 			return rv;
 		}
 
 		public bool Checkout(IClmHandle job, IClmHandle feature, int quantity, String checkOutId, ClmCheckoutDup checkOutDuplication, ref IClmHandle pendingFeature)
 		{
-			bool rv = (X as IClm).Checkout(job, feature, quantity, checkOutId, checkOutDuplication, ref pendingFeature);
+			bool rv = (localClm as IClm).Checkout(job, feature, quantity, checkOutId, checkOutDuplication, ref pendingFeature);
 			return rv;
 		}
 
 		public bool PeekCheckout(IClmHandle feature, int quantity)
 		{
-			bool rv = X.PeekCheckout(feature, quantity);
+			bool rv = localClm.PeekCheckout(feature, quantity);
 			return rv;
 		}
 
 		public String QueryProperty(IClmHandle pendingFeature, String prop)
 		{
-			String rv = X.QueryProperty(pendingFeature, prop);
+			String rv = localClm.QueryProperty(pendingFeature, prop);
 			return rv;
 		}
 
 		public bool IsNodeLocked(IClmHandle pendingFeature)
 		{
-			bool rv = X.IsNodeLocked(pendingFeature);
+			bool rv = localClm.IsNodeLocked(pendingFeature);
 			return rv;
 		}
 
 		public bool IsFloat(IClmHandle pendingFeature)
 		{
-			bool rv = X.IsFloat(pendingFeature);
+			bool rv = localClm.IsFloat(pendingFeature);
 			return rv;
 		}
 
 		public void Checkin(IClmHandle pendingFeature, bool force)
 		{
-			(X as IClm).Checkin(pendingFeature, force);
+			(localClm as IClm).Checkin(pendingFeature, force);
 		}
 
 		public void Checkin(IClmHandle pendingFeature)
 		{
-			(X as IClm).Checkin(pendingFeature, false);
+			(localClm as IClm).Checkin(pendingFeature, false);
 		}
 
         public Entitlements BorrowFeatures(IClmHandle[] features, String localLicenseServerHosts, DateTime? expirationDate)
         {
-            Entitlements rv = X.BorrowFeatures(features, localLicenseServerHosts, expirationDate);
+            Entitlements rv = localClm.BorrowFeatures(features, localLicenseServerHosts, expirationDate);
             return rv;
         }
 
@@ -220,13 +220,13 @@ namespace clmrd
 
 		public StringDictionary QueryProductDescriptions(String language, System.Collections.Generic.IEnumerable<string> productIds)
 		{
-			StringDictionary rv = X.QueryProductDescriptions(language, productIds);
+			StringDictionary rv = localClm.QueryProductDescriptions(language, productIds);
 			return rv;
 		}
 
 		public LicenseServerLogs QueryLicenseServerLog(String filename, ClmQueryLicenseServerLogContent content, ClmLicenseServerLogKind[] logKinds, String[] featureNames, String[] userNames, String[] userNodes, String[] aids, String[] eids, DateTime? from, DateTime? to)
         {
-            LicenseServerLogs rv = X.QueryLicenseServerLog(filename, content, logKinds, featureNames, userNames, userNodes, aids, eids, from, to);
+            LicenseServerLogs rv = localClm.QueryLicenseServerLog(filename, content, logKinds, featureNames, userNames, userNodes, aids, eids, from, to);
             return rv;
         }
 

@@ -21,7 +21,6 @@ internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
 		get
 		{
 			String result;
-			bool tempVar = true;
 			result = null;
 			result = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
 			if (Module1.o() == 0)
@@ -29,7 +28,7 @@ internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
 				result = result + "svr";
 			}
 			result = result + "-";
-			if (System.Environment.Is64BitProcess == tempVar)
+			if (System.Environment.Is64BitProcess)
 			{
 				result = result + "x64";
 			}
@@ -79,16 +78,16 @@ internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
 	 private WorkerService(
 	 )
 	 {
-		 Boolean bDispose = false;
+		 Boolean constructed = false;
 		 try
 		 {
 			 workerThread = null;
 			 InitializeComponent();
-			 bDispose = true;
+			 constructed = true;
 		 }
 		 finally
 		 {
-			 if (!bDispose)
+			 if (!constructed)
 			 {
 				 base.Dispose(true);
 			 }
@@ -137,9 +136,9 @@ internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
 		get
 		{
 			ServiceHandleStruct* pHandle;
-			IntPtr temporary0;
-			temporary0 = ServiceHandle;
-			pHandle = ((ServiceHandleStruct*)temporary0.ToPointer());
+			IntPtr handle;
+			handle = ServiceHandle;
+			pHandle = ((ServiceHandleStruct*)handle.ToPointer());
 			return pHandle;
 		}
 	 }
