@@ -11,7 +11,7 @@ internal sealed partial class ClientSession
 		Configuration = configuration;
 		MaxInactiveTime = maxInactiveTime;
 		LastInteraction = DateTime.Now;
-		_tokens = Module1.NewTokenSlot((uint)cid.SecurityToken);
+		_tokenSlot = Module1.NewTokenSlot((uint)cid.SecurityToken);
 	}
 
 	/// <summary>
@@ -59,10 +59,10 @@ internal sealed partial class ClientSession
 
 	private unsafe void Destroy()
 	{
-		if (_tokens != null)
+		if (_tokenSlot != null)
 		{
-			Module1.FreeTokenSlot((TokenSlot*)_tokens);
-			_tokens = null;
+			Module1.FreeTokenSlot((TokenSlot*)_tokenSlot);
+			_tokenSlot = null;
 		}
 	}
 }

@@ -28,7 +28,7 @@ internal sealed partial class ClientSession : IDisposable
 	/// At the end of this time frame, client's activities will be automatically
 	/// terminated and resources will be released.
 	/// </summary>
-	private TimeSpan _max;
+	private TimeSpan _maxInactiveTime;
 
 	/// <summary>
 	/// Represents the last time the client is checked by clmrd service.
@@ -53,7 +53,7 @@ internal sealed partial class ClientSession : IDisposable
 	/// <summary>
 	/// Contains allocated security token.
 	/// </summary>
-	private unsafe void* _tokens;
+	private unsafe void* _tokenSlot;
 
 	#endregion Private Data Members 
 
@@ -96,11 +96,11 @@ internal sealed partial class ClientSession : IDisposable
 	{
 		get
 		{
-			return _max;
+			return _maxInactiveTime;
 		}
 		set
 		{
-			_max = value;
+			_maxInactiveTime = value;
 		}
 	}
 
@@ -216,15 +216,15 @@ internal sealed partial class ClientSession : IDisposable
 	{
 		if (cid.SecurityToken != 0)
 		{
-			if (_tokens != null)
+			if (_tokenSlot != null)
 			{
 				// a wrong token must not move the generator: try on a copy, keep it only on a match
-				TokenSlot probe = *(TokenSlot*)_tokens;
+				TokenSlot probe = *(TokenSlot*)_tokenSlot;
 				for (int i = 0; i < 64; ++i)
 				{
-					if (_tokens != null && Module1.a(&probe) == cid.SecurityToken)
+					if (_tokenSlot != null && Module1.a(&probe) == cid.SecurityToken)
 					{
-						*(TokenSlot*)_tokens = probe;
+						*(TokenSlot*)_tokenSlot = probe;
 						cid.SecurityToken = 0;
 						return;
 					}
