@@ -204,7 +204,7 @@ internal sealed class HttpStatusChecker
 
         private void ReleaseFromFinalizer()
         {
-            ((IDisposable)this).Dispose();
+            this.Dispose();
         }
 
         private void ReleaseResources()
@@ -213,7 +213,7 @@ internal sealed class HttpStatusChecker
             if (response != null)
             {
                 response.Close();
-                ((IDisposable)response).Dispose();
+                response.Dispose();
                 response = null;
             }
             if (completed != null)
@@ -250,7 +250,7 @@ internal sealed class HttpStatusChecker
         }
 
         [HandleProcessCorruptedStateExceptions]
-        private void Dispose3(bool disposing)
+        private void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -264,7 +264,7 @@ internal sealed class HttpStatusChecker
 
         public void Dispose()
         {
-            this.Dispose3(true);
+            this.Dispose(true);
             GC.SuppressFinalize(this);
         }
     }
