@@ -173,7 +173,7 @@ namespace CLM.CustomizationManager
             filename += isServer ? "Floating" : "Nodelocked";
             filename += IsZalnoLix() ? "ZalnoLix" : IsHexagon() ? "Hexagon" : "Alrinor";
             filename += ".bmp";
-            return GetResourceStreamFromFileName(filename);
+            return GetResourceImage(filename);
         }
 
         /// <summary>
@@ -182,14 +182,14 @@ namespace CLM.CustomizationManager
         public Image
         GetLogoImage()
         {
-            return GetResourceStreamFromFileName("Hexagon_logo_web.png");
+            return GetResourceImage("Hexagon_logo_web.png");
         }
 
         /// <summary>
-        /// Gets the resource stream from file name.
+        /// Gets the image of the embedded resource of the given file name.
         /// </summary>
         /// <param name="resFileName">Name of the resource file.</param>
-        internal Image GetResourceStreamFromFileName(String resFileName)
+        internal Image GetResourceImage(String resFileName)
         {
             Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(
                 "ResourceCustomizationManager.Resources." + resFileName);
