@@ -23,7 +23,7 @@ namespace Bririvo.Licensing.Clm
 			prng = Module1.NewTokenSlot(BitConverter.ToUInt32(seed, 0));
 		}
 
-		private unsafe void a()
+		private unsafe void ReleaseTokenSlot()
 		{
 			if (prng != null)
 			{

@@ -72,7 +72,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			if (disposing)
 			{
-				a();
+				ReleaseTokenSlot();
 			}
 		}
 
