@@ -53,9 +53,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				ClmLicenseKind result;
-				result = this.licenseKind;
-				return result;
+				return this.licenseKind;
 					
 			}
 			set
@@ -71,9 +69,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.activationId;
-				return result;
+				return this.activationId;
 					
 			}
 			set
@@ -89,9 +85,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.entitlementId;
-				return result;
+				return this.entitlementId;
 					
 			}
 			set
@@ -107,9 +101,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.entitlementDescription;
-				return result;
+				return this.entitlementDescription;
 					
 			}
 			set
@@ -125,9 +117,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.productId;
-				return result;
+				return this.productId;
 					
 			}
 			set
@@ -143,9 +133,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.productVersion;
-				return result;
+				return this.productVersion;
 					
 			}
 			set
@@ -161,9 +149,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.upgrade;
-				return result;
+				return this.upgrade;
 					
 			}
 			set
@@ -179,9 +165,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.renew;
-				return result;
+				return this.renew;
 					
 			}
 			set
@@ -197,9 +181,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.upsell;
-				return result;
+				return this.upsell;
 					
 			}
 			set
@@ -215,9 +197,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.numberOfCopies;
-				return result;
+				return this.numberOfCopies;
 					
 			}
 			set
@@ -233,9 +213,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.numberOfRemainingCopies;
-				return result;
+				return this.numberOfRemainingCopies;
 					
 			}
 			set
@@ -251,9 +229,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.maxOverdraft;
-				return result;
+				return this.maxOverdraft;
 					
 			}
 			set
@@ -269,9 +245,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				DateTime? result;
-				result = this.expirationDate;
-				return result;
+				return this.expirationDate;
 					
 			}
 			set
@@ -287,9 +261,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.versionLimit;
-				return result;
+				return this.versionLimit;
 					
 			}
 			set
@@ -305,9 +277,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				ClmStateKind result;
-				result = this.state;
-				return result;
+				return this.state;
 					
 			}
 			set
@@ -323,9 +293,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.licenseModel;
-				return result;
+				return this.licenseModel;
 					
 			}
 			set
@@ -341,9 +309,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.orderId;
-				return result;
+				return this.orderId;
 					
 			}
 			set
@@ -359,9 +325,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				DateTime result;
-				result = this.queried;
-				return result;
+				return this.queried;
 					
 			}
 			set
@@ -378,9 +342,7 @@ namespace Bririvo.Licensing.Clm
 			[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 			get
 			{
-				bool result;
-				result = this.allowVirtual;
-				return result;
+				return this.allowVirtual;
 					
 			}
 			[param:
@@ -399,9 +361,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				DateTime? result;
-				result = this.versionDate;
-				return result;
+				return this.versionDate;
 					
 			}
 			set
@@ -617,63 +577,63 @@ namespace Bririvo.Licensing.Clm
 		
 		public override int GetHashCode()
 		{
-			int num;
-			num = 0;
-			num = num ^ this.licenseKind.GetHashCode();
+			int hash;
+			hash = 0;
+			hash = hash ^ this.licenseKind.GetHashCode();
 			if (this.activationId != null)
 			{
-				num = num ^ this.activationId.GetHashCode();
+				hash = hash ^ this.activationId.GetHashCode();
 			}
 			if (this.entitlementId != null)
 			{
-				num = num ^ this.entitlementId.GetHashCode();
+				hash = hash ^ this.entitlementId.GetHashCode();
 			}
 			if (this.entitlementDescription != null)
 			{
-				num = num ^ this.entitlementDescription.GetHashCode();
+				hash = hash ^ this.entitlementDescription.GetHashCode();
 			}
 			if (this.productId != null)
 			{
-				num = num ^ this.productId.GetHashCode();
+				hash = hash ^ this.productId.GetHashCode();
 			}
 			if (this.productVersion != null)
 			{
-				num = num ^ this.productVersion.GetHashCode();
+				hash = hash ^ this.productVersion.GetHashCode();
 			}
 			if (this.upgrade != null)
 			{
-				num = num ^ this.upgrade.GetHashCode();
+				hash = hash ^ this.upgrade.GetHashCode();
 			}
 			if (this.renew != null)
 			{
-				num = num ^ this.renew.GetHashCode();
+				hash = hash ^ this.renew.GetHashCode();
 			}
 			if (this.upsell != null)
 			{
-				num = num ^ this.upsell.GetHashCode();
+				hash = hash ^ this.upsell.GetHashCode();
 			}
-			num = num ^ this.numberOfCopies.GetHashCode();
-			num = num ^ this.numberOfRemainingCopies.GetHashCode();
-			num = num ^ this.maxOverdraft.GetHashCode();
+			hash = hash ^ this.numberOfCopies.GetHashCode();
+			hash = hash ^ this.numberOfRemainingCopies.GetHashCode();
+			hash = hash ^ this.maxOverdraft.GetHashCode();
 			if (this.expirationDate.HasValue)
 			{
-				num = num ^ this.expirationDate.Value.GetHashCode();
+				hash = hash ^ this.expirationDate.Value.GetHashCode();
 			}
 			if (this.versionLimit != null)
 			{
-				num = num ^ this.versionLimit.GetHashCode();
+				hash = hash ^ this.versionLimit.GetHashCode();
 			}
-			num = num ^ this.state.GetHashCode();
+			hash = hash ^ this.state.GetHashCode();
 			if (this.licenseModel != null)
 			{
-				num = num ^ this.licenseModel.GetHashCode();
+				hash = hash ^ this.licenseModel.GetHashCode();
 			}
 			if (this.orderId != null)
 			{
-				num = num ^ this.orderId.GetHashCode();
+				hash = hash ^ this.orderId.GetHashCode();
 			}
-			num = num ^ this.queried.GetHashCode();
-			return num;
+			hash = hash ^ this.queried.GetHashCode();
+			return hash;
 		}
 		
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
