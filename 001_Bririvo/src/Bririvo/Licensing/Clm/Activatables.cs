@@ -9,9 +9,7 @@ namespace Bririvo.Licensing.Clm
 	{
 		public override object Clone()
 		{
-			object result;
-			result = this.SuperClone<Activatables>();
-			return result;
+			return this.SuperClone<Activatables>();
 		}
 		
 		public Activatable FindFirstActivatable(string activationId)

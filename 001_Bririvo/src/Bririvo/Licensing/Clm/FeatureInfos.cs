@@ -9,9 +9,7 @@ namespace Bririvo.Licensing.Clm
 	{
 		public override object Clone()
 		{
-			object result;
-			result = this.SuperClone<FeatureInfos>();
-			return result;
+			return this.SuperClone<FeatureInfos>();
 		}
 	}
 }

@@ -20,11 +20,7 @@ namespace Bririvo.Licensing.Clm
 		/// </remarks>
 		public override object Clone()
 		{
-			object result = null;
-
-			result = this.SuperClone<LicenseServerLogs>();
-
-			return result;
+			return this.SuperClone<LicenseServerLogs>();
 		}
 	}
 
