@@ -130,11 +130,10 @@ namespace Bririvo.Licensing.Clm {
     [XmlIgnore]
     public bool ProxyAuthentication {
       get {
-        string[] p = null;
-        string s = null;
-        p = null;
-        s = string.IsNullOrEmpty(proxy) ? proxyEncrypted : proxy;
-        return string.IsNullOrEmpty(s) ? false : (p = s.Split(new char[]{ ';' })) != null && p.Length >= 4;
+        string[] parts = null;
+        string setting = null;
+        setting = string.IsNullOrEmpty(proxy) ? proxyEncrypted : proxy;
+        return string.IsNullOrEmpty(setting) ? false : (parts = setting.Split(new char[]{ ';' })) != null && parts.Length >= 4;
       }
     }
 
@@ -252,15 +251,13 @@ namespace Bririvo.Licensing.Clm {
 
     public void DecryptServiceCredential() {
       if(!string.IsNullOrEmpty(serviceCredentialEncrypted)) {
-        string s = StringProtector.Decrypt(serviceCredentialEncrypted);
-        serviceCredential = s;
+        serviceCredential = StringProtector.Decrypt(serviceCredentialEncrypted);
       }
     }
 
     public void EncryptServiceCredential() {
       if(!string.IsNullOrEmpty(serviceCredential)) {
-        string s = StringProtector.Encrypt(serviceCredential);
-        serviceCredentialEncrypted = s;
+        serviceCredentialEncrypted = StringProtector.Encrypt(serviceCredential);
       }
       else {
         serviceCredentialEncrypted = null;
@@ -268,14 +265,14 @@ namespace Bririvo.Licensing.Clm {
     }
 
     public void DecryptProxyCredential() {
-      string[] v = null;
+      string[] parts = null;
       StringBuilder sb = null;
       if(!string.IsNullOrEmpty(proxyEncrypted)) {
-        if((v = proxyEncrypted.Split(new char[]{ ';' })) != null && v.Length >= 4) {
-          v[3] = StringProtector.Decrypt(v[3]);
+        if((parts = proxyEncrypted.Split(new char[]{ ';' })) != null && parts.Length >= 4) {
+          parts[3] = StringProtector.Decrypt(parts[3]);
           sb = new StringBuilder();
-          foreach(string s in v) {
-            sb.Append(s);
+          foreach(string part in parts) {
+            sb.Append(part);
             sb.Append(";");
           }
           sb.Remove(sb.Length - 1, 1);
@@ -285,15 +282,15 @@ namespace Bririvo.Licensing.Clm {
     }
 
     public void EncryptProxyCredential() {
-      string[] v = null;
+      string[] parts = null;
       StringBuilder sb = null;
       proxyEncrypted = null;
       if(!string.IsNullOrEmpty(proxy)) {
-        if((v = proxy.Split(new char[]{ ';' })) != null && v.Length >= 4) {
-          v[3] = StringProtector.Encrypt(v[3]);
+        if((parts = proxy.Split(new char[]{ ';' })) != null && parts.Length >= 4) {
+          parts[3] = StringProtector.Encrypt(parts[3]);
           sb = new StringBuilder();
-          foreach(string s in v) {
-            sb.Append(s);
+          foreach(string part in parts) {
+            sb.Append(part);
             sb.Append(";");
           }
           sb.Remove(sb.Length - 1, 1);
@@ -378,250 +375,250 @@ namespace Bririvo.Licensing.Clm {
     }
 
     public object Clone() {
-      Conf o = null;
-      o = new Conf();
+      Conf clone = null;
+      clone = new Conf();
       {
         string appProduct = this.appProduct;
-        o.appProduct = appProduct;
+        clone.appProduct = appProduct;
       }
       {
         string appVersion = this.appVersion;
-        o.appVersion = appVersion;
+        clone.appVersion = appVersion;
       }
       {
         DateTime? appBuildDate = this.appBuildDate;
-        o.AppBuildDate = appBuildDate;
+        clone.AppBuildDate = appBuildDate;
       }
       {
         string appLanguage = this.appLanguage;
-        o.appLanguage = appLanguage;
+        clone.appLanguage = appLanguage;
       }
       {
         string appSupportFeature = this.appSupportFeature;
-        o.appSupportFeature = appSupportFeature;
+        clone.appSupportFeature = appSupportFeature;
       }
       {
         bool skipSupportFeatureVerificaton = this.skipSupportFeatureVerificaton;
-        o.skipSupportFeatureVerificaton = skipSupportFeatureVerificaton;
+        clone.skipSupportFeatureVerificaton = skipSupportFeatureVerificaton;
       }
       {
         string urlFNOServices = this.urlFNOServices;
-        o.urlFNOServices = urlFNOServices;
+        clone.urlFNOServices = urlFNOServices;
       }
       {
         string urlSAPServices = this.urlSAPServices;
-        o.urlSAPServices = urlSAPServices;
+        clone.urlSAPServices = urlSAPServices;
       }
       {
         string urlSpecDongleMigration = this.urlSpecDongleMigration;
-        o.urlSpecDongleMigration = urlSpecDongleMigration;
+        clone.urlSpecDongleMigration = urlSpecDongleMigration;
       }
       {
         string serviceCredential = this.serviceCredential;
-        o.serviceCredential = serviceCredential;
+        clone.serviceCredential = serviceCredential;
       }
       {
         string serviceCredentialEncrypted = this.serviceCredentialEncrypted;
-        o.serviceCredentialEncrypted = serviceCredentialEncrypted;
+        clone.serviceCredentialEncrypted = serviceCredentialEncrypted;
       }
       {
         int requestTimeout = this.requestTimeout;
-        o.requestTimeout = requestTimeout;
+        clone.requestTimeout = requestTimeout;
       }
       {
         string proxy = this.proxy;
-        o.proxy = proxy;
+        clone.proxy = proxy;
       }
       {
         string proxyEncrypted = this.proxyEncrypted;
-        o.proxyEncrypted = proxyEncrypted;
+        clone.proxyEncrypted = proxyEncrypted;
       }
       if(this.defaultJob != null) {
         ConfJob j = (ConfJob) this.defaultJob.Clone();
-        o.defaultJob = j;
+        clone.defaultJob = j;
       }
       if(this.gracefulHandling != null) {
         ConfGracefulHandling g = (ConfGracefulHandling) this.gracefulHandling.Clone();
-        o.gracefulHandling = g;
+        clone.gracefulHandling = g;
       }
       {
         ushort defaultBorrowingNumberOfDays = this.defaultBorrowingNumberOfDays;
-        o.defaultBorrowingNumberOfDays = defaultBorrowingNumberOfDays;
+        clone.defaultBorrowingNumberOfDays = defaultBorrowingNumberOfDays;
       }
       {
         ClmOperation vmPermittedOperations = this.vmPermittedOperations;
-        o.vmPermittedOperations = vmPermittedOperations;
+        clone.vmPermittedOperations = vmPermittedOperations;
       }
       {
         string regKeyProductDescriptions = this.regKeyProductDescriptions;
-        o.regKeyProductDescriptions = regKeyProductDescriptions;
+        clone.regKeyProductDescriptions = regKeyProductDescriptions;
       }
       if(this.heartbeatVerifyActivations != null) {
         ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyActivations.Clone();
-        o.heartbeatVerifyActivations = h1;
+        clone.heartbeatVerifyActivations = h1;
       }
       if(this.heartbeatVerifyPendingFeatures != null) {
         ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyPendingFeatures.Clone();
-        o.heartbeatVerifyPendingFeatures = h1;
+        clone.heartbeatVerifyPendingFeatures = h1;
       }
       if(this.systemTimeSynchronization != null) {
         ConfSystemTimeSynchronization c2 = (ConfSystemTimeSynchronization) this.systemTimeSynchronization.Clone();
-        o.systemTimeSynchronization = c2;
+        clone.systemTimeSynchronization = c2;
       }
       if(this.heartbeatVerifyGracePeriod != null) {
         ConfHeartbeat h1 = (ConfHeartbeat) this.heartbeatVerifyGracePeriod.Clone();
-        o.heartbeatVerifyGracePeriod = h1;
+        clone.heartbeatVerifyGracePeriod = h1;
       }
       {
         string loggingPath = this.loggingPath;
-        o.loggingPath = loggingPath;
+        clone.loggingPath = loggingPath;
       }
-      return o;
+      return clone;
     }
 
     public static int Compare(Conf objA, Conf objB) {
-      int i = 0;
+      int result = 0;
       if(object.ReferenceEquals(objA, null)) {
         if(object.ReferenceEquals(objB, null)) {
-          i = 0;
+          result = 0;
         }
         else {
-          i = -1;
+          result = -1;
         }
       }
       else {
         if(object.ReferenceEquals(objB, null)) {
-          i = 1;
+          result = 1;
         }
         else {
-          i = objA.CompareTo(objB);
+          result = objA.CompareTo(objB);
         }
       }
-      return i;
+      return result;
     }
 
     public int CompareTo(Conf other) {
-      int i = 0;
+      int result = 0;
       if(object.ReferenceEquals(other, null)) {
         throw new ArgumentNullException("other");
       }
       {
         string s1 = other.appProduct;
-        i = string.Compare(appProduct, s1, StringComparison.Ordinal);
-        if(i == 0) {
+        result = string.Compare(appProduct, s1, StringComparison.Ordinal);
+        if(result == 0) {
           string s2 = other.appVersion;
-          i = string.Compare(appVersion, s2, StringComparison.Ordinal);
-          if(i == 0) {
+          result = string.Compare(appVersion, s2, StringComparison.Ordinal);
+          if(result == 0) {
             {
               if(!appBuildDate.HasValue && !other.appBuildDate.HasValue) {
-                i = 0;
+                result = 0;
               }
               else if(!appBuildDate.HasValue) {
-                i = -1;
+                result = -1;
               }
               else if(!other.appBuildDate.HasValue) {
-                i = 1;
+                result = 1;
               }
               else {
-                i = System.DateTime.Compare(appBuildDate.Value, other.appBuildDate.Value);
+                result = System.DateTime.Compare(appBuildDate.Value, other.appBuildDate.Value);
               }
             }
-            if(i == 0) {
+            if(result == 0) {
               string s5, s4;
               bool b1, b2;
               s4 = other.appLanguage;
-              i = string.Compare(appLanguage, s4, StringComparison.Ordinal);
-              if(i == 0) {
+              result = string.Compare(appLanguage, s4, StringComparison.Ordinal);
+              if(result == 0) {
                 s5 = other.appSupportFeature;
-                i = string.Compare(appSupportFeature, s5, StringComparison.Ordinal);
-                if(i == 0) {
+                result = string.Compare(appSupportFeature, s5, StringComparison.Ordinal);
+                if(result == 0) {
                   b2 = this.skipSupportFeatureVerificaton;
                   b1 = b2;
                   b2 = other.skipSupportFeatureVerificaton;
-                  i = b1.CompareTo(b2);
-                  if(i == 0) {
+                  result = b1.CompareTo(b2);
+                  if(result == 0) {
                     string s7, s8, s9, s10, s11, s6, s12;
                     s7 = other.urlFNOServices;
-                    i = string.Compare(urlFNOServices, s7, StringComparison.Ordinal);
-                    if(i == 0) {
+                    result = string.Compare(urlFNOServices, s7, StringComparison.Ordinal);
+                    if(result == 0) {
                       s8 = other.urlSAPServices;
-                      i = string.Compare(urlSAPServices, s8, StringComparison.Ordinal);
-                      if(i == 0) {
+                      result = string.Compare(urlSAPServices, s8, StringComparison.Ordinal);
+                      if(result == 0) {
                         s9 = other.urlSpecDongleMigration;
-                        i = string.Compare(urlSpecDongleMigration, s9, StringComparison.Ordinal);
-                        if(i == 0) {
+                        result = string.Compare(urlSpecDongleMigration, s9, StringComparison.Ordinal);
+                        if(result == 0) {
                           s10 = other.serviceCredential;
-                          i = string.Compare(serviceCredential, s10, StringComparison.Ordinal);
-                          if(i == 0) {
+                          result = string.Compare(serviceCredential, s10, StringComparison.Ordinal);
+                          if(result == 0) {
                             s11 = other.serviceCredentialEncrypted;
-                            i = string.Compare(serviceCredentialEncrypted, s11, StringComparison.Ordinal);
-                            if(i == 0) {
+                            result = string.Compare(serviceCredentialEncrypted, s11, StringComparison.Ordinal);
+                            if(result == 0) {
                               int i1 = requestTimeout;
                               int i2;
                               i2 = other.requestTimeout;
-                              i = i1 - i2;
-                              if(i == 0) {
+                              result = i1 - i2;
+                              if(result == 0) {
                                 s6 = other.proxy;
-                                i = string.Compare(proxy, s6, StringComparison.Ordinal);
-                                if(i == 0) {
+                                result = string.Compare(proxy, s6, StringComparison.Ordinal);
+                                if(result == 0) {
                                   string s13;
                                   s13 = other.proxyEncrypted;
-                                  i = string.Compare(proxyEncrypted, s13, StringComparison.Ordinal);
-                                  if(i == 0) {
+                                  result = string.Compare(proxyEncrypted, s13, StringComparison.Ordinal);
+                                  if(result == 0) {
                                     {
                                       ConfJob j1;
                                       j1 = other.defaultJob;
-                                      i = ConfJob.Compare(defaultJob, j1);
+                                      result = ConfJob.Compare(defaultJob, j1);
                                     }
-                                    if(i == 0) {
+                                    if(result == 0) {
                                       {
                                         ConfGracefulHandling g1;
                                         g1 = other.gracefulHandling;
-                                        i = ConfGracefulHandling.Compare(gracefulHandling, g1);
+                                        result = ConfGracefulHandling.Compare(gracefulHandling, g1);
                                       }
-                                      if(i == 0) {
+                                      if(result == 0) {
                                         {
                                           ushort u1, u2;
                                           u2 = other.defaultBorrowingNumberOfDays;
                                           u1 = defaultBorrowingNumberOfDays;
-                                          i = u1 - u2;
-                                          if(i == 0) {
+                                          result = u1 - u2;
+                                          if(result == 0) {
                                             {
                                               ClmOperation o1, o2;
                                               o2 = other.vmPermittedOperations;
                                               o1 = vmPermittedOperations;
-                                              i = (int) o1 - (int) o2;
-                                              if(i == 0) {
+                                              result = (int) o1 - (int) o2;
+                                              if(result == 0) {
                                                 s12 = other.regKeyProductDescriptions;
-                                                i = string.Compare(regKeyProductDescriptions, s12, StringComparison.Ordinal);
-                                                if(i == 0) {
+                                                result = string.Compare(regKeyProductDescriptions, s12, StringComparison.Ordinal);
+                                                if(result == 0) {
                                                   {
                                                     ConfHeartbeat h1;
                                                     h1 = other.heartbeatVerifyActivations;
-                                                    i = ConfHeartbeat.Compare(heartbeatVerifyActivations, h1);
+                                                    result = ConfHeartbeat.Compare(heartbeatVerifyActivations, h1);
                                                   }
-                                                  if(i == 0) {
+                                                  if(result == 0) {
                                                     {
                                                       ConfHeartbeat h1;
                                                       h1 = other.heartbeatVerifyPendingFeatures;
-                                                      i = ConfHeartbeat.Compare(heartbeatVerifyPendingFeatures, h1);
+                                                      result = ConfHeartbeat.Compare(heartbeatVerifyPendingFeatures, h1);
                                                     }
-                                                    if(i == 0) {
+                                                    if(result == 0) {
                                                       {
                                                         ConfSystemTimeSynchronization c1;
                                                         c1 = other.systemTimeSynchronization;
-                                                        i = ConfSystemTimeSynchronization.Compare(systemTimeSynchronization, c1);
+                                                        result = ConfSystemTimeSynchronization.Compare(systemTimeSynchronization, c1);
                                                       }
-                                                      if(i == 0) {
+                                                      if(result == 0) {
                                                         {
                                                           ConfHeartbeat h1;
                                                           h1 = other.heartbeatVerifyGracePeriod;
-                                                          i = ConfHeartbeat.Compare(heartbeatVerifyGracePeriod, h1);
+                                                          result = ConfHeartbeat.Compare(heartbeatVerifyGracePeriod, h1);
                                                         }
-                                                        if(i == 0) {
+                                                        if(result == 0) {
                                                           string s;
                                                           s = other.loggingPath;
-                                                          i = string.Compare(loggingPath, s, StringComparison.Ordinal);
+                                                          result = string.Compare(loggingPath, s, StringComparison.Ordinal);
                                                         }
                                                       }
                                                     }
@@ -648,7 +645,7 @@ namespace Bririvo.Licensing.Clm {
           }
         }
       }
-      return i;
+      return result;
     }
 
     public sealed override bool Equals(object obj) {
@@ -656,150 +653,98 @@ namespace Bririvo.Licensing.Clm {
     }
   
     public sealed override int GetHashCode() {
-      int i = 0;
+      int hash = 0;
       if(appProduct != null) {
-        string s;
-        s = appProduct;
-        i ^= s.GetHashCode();
+        hash ^= appProduct.GetHashCode();
       }
       if(appVersion != null) {
-        string s;
-        s = appVersion;
-        i ^= s.GetHashCode();
+        hash ^= appVersion.GetHashCode();
       }
       if(appBuildDate != null) {
-        System.DateTime dt;
-        dt = appBuildDate.Value;
-        i ^= dt.GetHashCode();
+        hash ^= appBuildDate.Value.GetHashCode();
       }
       if(appLanguage != null) {
-        string s;
-        s = appLanguage;
-        i ^= s.GetHashCode();
+        hash ^= appLanguage.GetHashCode();
       }
       if(appSupportFeature != null) {
-        string s;
-        s = appSupportFeature;
-        i ^= s.GetHashCode();
+        hash ^= appSupportFeature.GetHashCode();
       }
-      {
-        bool b2;
-        b2 = this.skipSupportFeatureVerificaton;
-        i ^= b2.GetHashCode();
-      }
+      hash ^= this.skipSupportFeatureVerificaton.GetHashCode();
       if(urlFNOServices != null) {
-        string s;
-        s = urlFNOServices;
-        i ^= s.GetHashCode();
+        hash ^= urlFNOServices.GetHashCode();
       }
       if(urlSAPServices != null) {
-        string s;
-        s = urlSAPServices;
-        i ^= s.GetHashCode();
+        hash ^= urlSAPServices.GetHashCode();
       }
       if(urlSpecDongleMigration != null) {
-        string s;
-        s = urlSpecDongleMigration;
-        i ^= s.GetHashCode();
+        hash ^= urlSpecDongleMigration.GetHashCode();
       }
       if(serviceCredential != null) {
-        string s;
-        s = serviceCredential;
-        i ^= s.GetHashCode();
+        hash ^= serviceCredential.GetHashCode();
       }
       if(serviceCredentialEncrypted != null) {
-        string s;
-        s = serviceCredentialEncrypted;
-        i ^= s.GetHashCode();
+        hash ^= serviceCredentialEncrypted.GetHashCode();
       }
-      {
-        int i2;
-        i2 = requestTimeout;
-        i ^= i2.GetHashCode();
-      }
+      hash ^= requestTimeout.GetHashCode();
       if(proxy != null) {
-        string s;
-        s = proxy;
-        i ^= s.GetHashCode();
+        hash ^= proxy.GetHashCode();
       }
       if(proxyEncrypted != null) {
-        string s;
-        s = proxyEncrypted;
-        i ^= s.GetHashCode();
+        hash ^= proxyEncrypted.GetHashCode();
       }
       if(defaultJob != null) {
-        ConfJob j;
-        j = defaultJob;
-        i ^= j.GetHashCode();
+        hash ^= defaultJob.GetHashCode();
       }
-      {
-        ushort i2;
-        i2 = defaultBorrowingNumberOfDays;
-        i ^= i2.GetHashCode();
-      }
-      {
-        ClmOperation i2;
-        i2 = vmPermittedOperations;
-        i ^= i2.GetHashCode();
-      }
+      hash ^= defaultBorrowingNumberOfDays.GetHashCode();
+      hash ^= vmPermittedOperations.GetHashCode();
       if(regKeyProductDescriptions != null) {
-        string s;
-        s = regKeyProductDescriptions;
-        i ^= s.GetHashCode();
+        hash ^= regKeyProductDescriptions.GetHashCode();
       }
       if(heartbeatVerifyActivations != null) {
-        ConfHeartbeat h1;
-        h1 = heartbeatVerifyActivations;
-        i ^= h1.GetHashCode();
+        hash ^= heartbeatVerifyActivations.GetHashCode();
       }
       if(heartbeatVerifyPendingFeatures != null) {
-        ConfHeartbeat h1;
-        h1 = heartbeatVerifyPendingFeatures;
-        i ^= h1.GetHashCode();
+        hash ^= heartbeatVerifyPendingFeatures.GetHashCode();
       }
       if(heartbeatVerifyGracePeriod != null) {
-        ConfHeartbeat h1;
-        h1 = heartbeatVerifyGracePeriod;
-        i ^= h1.GetHashCode();
+        hash ^= heartbeatVerifyGracePeriod.GetHashCode();
       }
       if(loggingPath != null) {
-        string s;
-        s = loggingPath;
-        i ^= s.GetHashCode();
+        hash ^= loggingPath.GetHashCode();
       }
-      return i;
+      return hash;
     }
 
     public static bool operator ==(Conf o1, Conf o2) {
-      bool b;
+      bool result;
       if(object.ReferenceEquals(o1, o2)) {
-        b = true;
+        result = true;
       }
       else {
         if(object.ReferenceEquals(o1, null) || object.ReferenceEquals(o2, null)) {
-          b = false;
+          result = false;
         }
         else {
-          b = o1.Equals(o2);
+          result = o1.Equals(o2);
         }
       }
-      return b;
+      return result;
     }
 
     public static bool operator !=(Conf o1, Conf o2) {
-      bool b;
+      bool result;
       if(object.ReferenceEquals(o1, o2)) {
-        b = false;
+        result = false;
       }
       else {
         if(object.ReferenceEquals(o1, null) || object.ReferenceEquals(o2, null)) {
-          b = true;
+          result = true;
         }
         else {
-          b = !o1.Equals(o2);
+          result = !o1.Equals(o2);
         }
       }
-      return b;
+      return result;
     }
 
     public static bool operator <(Conf o1, Conf o2) {
