@@ -37,10 +37,10 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		EnsureInitializedLocked();
 		NativeConf* ptr = ClmToNative.ConvertConf(conf);
-		int num = Module1.a(ptr, skipSupportFeatureVerificaton ? 1 : 0);
+		int num = Module1.clmUpdateConf(ptr, skipSupportFeatureVerificaton ? 1 : 0);
 		if (ptr != null)
 		{
-			Module1.b((void*)ptr, 1920u);
+			Module1.FreeBlock((void*)ptr, 1920u);
 			ptr = null;
 		}
 		if (num < 0)
@@ -92,7 +92,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
 		EnsureInitializedLocked();
-		int num = Module1.g(ptr);
+		int num = Module1.clmIsNodeLocked(ptr);
 		if (num == 0)
 		{
 			return true;
@@ -109,7 +109,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
 		EnsureInitializedLocked();
-		int num = Module1.d(ptr);
+		int num = Module1.clmIsFloat(ptr);
 		if (num == 0)
 		{
 			return true;
@@ -141,7 +141,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public bool IsServerTrustedStorage()
 	{
 		EnsureInitializedLocked();
-		int num = Module1.n();
+		int num = Module1.clmIsServerTrustedStorage();
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmIsServerTrustedStorage");
@@ -153,7 +153,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public bool IsVirtualMachine()
 	{
 		EnsureInitializedLocked();
-		int num = Module1.r();
+		int num = Module1.clmIsVirtualMachine();
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmIsVirtualMachine");
@@ -164,7 +164,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public int ExecLicenseServer(ClmLicenseServerCommand cmd)
 	{
 		EnsureInitializedLocked();
-		int num = Module1.a(ClmToNative.ConvertLicenseServerCommand(cmd));
+		int num = Module1.clmExecLicenseServer(ClmToNative.ConvertLicenseServerCommand(cmd));
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmExecLicenseServer");
@@ -358,10 +358,10 @@ internal sealed partial class ClmLocal : IClmLocal
 	private static unsafe void InitializeNative(Conf conf)
 	{
 		NativeConf* ptr = ClmToNative.ConvertConf(conf);
-		int num = Module1.a(ptr);
+		int num = Module1.clmInitialize(ptr);
 		if (ptr != null)
 		{
-			Module1.b((void*)ptr, 1920u);
+			Module1.FreeBlock((void*)ptr, 1920u);
 			ptr = null;
 		}
 		if (num < 0)

@@ -222,7 +222,7 @@ internal sealed partial class ClientSession : IDisposable
 				TokenSlot probe = *(TokenSlot*)_tokenSlot;
 				for (int i = 0; i < 64; ++i)
 				{
-					if (_tokenSlot != null && Module1.a(&probe) == cid.SecurityToken)
+					if (_tokenSlot != null && Module1.NextSecurityToken(&probe) == cid.SecurityToken)
 					{
 						*(TokenSlot*)_tokenSlot = probe;
 						cid.SecurityToken = 0;

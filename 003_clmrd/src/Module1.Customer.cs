@@ -17,7 +17,7 @@ internal partial class Module1
 	private static readonly IntPtr[] companyFoldersAnsi = new IntPtr[3];
 
 	// the brand: the setting's mode, or the default brand when it is absent or unknown
-	internal static int bx()
+	internal static int CustomerMode()
 	{
 		ClmCustomerDetect.CLM_CUSTOMER_MODE mode;
 		string value = Environment.GetEnvironmentVariable(CustomerModeVariable);
@@ -29,14 +29,14 @@ internal partial class Module1
 	}
 
 	// the brand's company name
-	internal static unsafe sbyte* bv() => CompanyAnsi(companyNamesAnsi, companyNames);
+	internal static unsafe sbyte* CompanyNameAnsi() => CompanyAnsi(companyNamesAnsi, companyNames);
 
 	// the brand's company folder
-	internal static unsafe sbyte* bw() => CompanyAnsi(companyFoldersAnsi, companyFolders);
+	internal static unsafe sbyte* CompanyFolderAnsi() => CompanyAnsi(companyFoldersAnsi, companyFolders);
 
 	private static unsafe sbyte* CompanyAnsi(IntPtr[] ansi, string[] values)
 	{
-		int mode = bx();
+		int mode = CustomerMode();
 		lock (ansi)
 		{
 			if (ansi[mode] == IntPtr.Zero)

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	// the next security token of a generator (xorshift32: a non-zero state never turns 0)
-	internal static unsafe int a(TokenSlot* slot)
+	internal static unsafe int NextSecurityToken(TokenSlot* slot)
 	{
 		uint x = slot->State != 0 ? slot->State : 0x9E3779B9u;
 		x ^= x << 13;

@@ -8,7 +8,7 @@ internal partial class Module1
 {
 	// clmInitialize: verifies the support feature (unless the conf skips it), then (re)starts libclm with the
 	// conf: a new default job from Conf.DefaultJob, no handles, the heartbeat timers, no grace period used.
-	internal static unsafe int a(NativeConf* conf)
+	internal static unsafe int clmInitialize(NativeConf* conf)
 	{
 		Conf managed = ClmToManaged.ConvertConf(conf);
 		if (managed == null)
@@ -41,7 +41,7 @@ internal partial class Module1
 
 	// clmUpdateConf: verifies the support feature (unless skipped), then runs with the conf; a changed
 	// Conf.DefaultJob reinitializes the default job, and the heartbeat timers restart with the new settings.
-	internal static unsafe int a(NativeConf* conf, int skipSupportFeatureVerification)
+	internal static unsafe int clmUpdateConf(NativeConf* conf, int skipSupportFeatureVerification)
 	{
 		Conf managed = ClmToManaged.ConvertConf(conf);
 		if (managed == null)
@@ -82,7 +82,7 @@ internal partial class Module1
 	}
 
 	// frees what the converters allocated
-	internal static unsafe void b(void* p, uint size) => ClmNative.Free(p);
+	internal static unsafe void FreeBlock(void* p, uint size) => ClmNative.Free(p);
 
 	// clmPeekCheckout: 0 when the engine would grant quantity licences of the feature, 1 when it has none
 	internal static unsafe int a(void* feature, int quantity)
@@ -108,7 +108,7 @@ internal partial class Module1
 	}
 
 	// clmIsNodeLocked: 0 when the checked-out licence is node-locked, 1 when not
-	internal static unsafe int g(void* pendingFeature)
+	internal static unsafe int clmIsNodeLocked(void* pendingFeature)
 	{
 		lock (clmLock)
 		{
@@ -122,7 +122,7 @@ internal partial class Module1
 	}
 
 	// clmIsFloat: 0 when the checked-out licence is a floating one, 1 when not
-	internal static unsafe int d(void* pendingFeature)
+	internal static unsafe int clmIsFloat(void* pendingFeature)
 	{
 		lock (clmLock)
 		{
@@ -149,13 +149,13 @@ internal partial class Module1
 	}
 
 	// clmIsServerTrustedStorage
-	internal static int n() => o();
+	internal static int clmIsServerTrustedStorage() => ServerTrustedStorageMode();
 
 	// clmIsVirtualMachine: 0 on a virtual machine, 1 when not
-	internal static int r() => LicensingEngine.IsVirtualMachine() ? 0 : 1;
+	internal static int clmIsVirtualMachine() => LicensingEngine.IsVirtualMachine() ? 0 : 1;
 
 	// clmExecLicenseServer: the engine's answer to a command to the local licence-server service
-	internal static int a(NativeLicenseServerCommand cmd)
+	internal static int clmExecLicenseServer(NativeLicenseServerCommand cmd)
 	{
 		int status = LicensingEngine.ExecLicenseServer((int)cmd);
 		return status < 0 ? FailEngine(status) : status;
@@ -249,7 +249,7 @@ internal partial class Module1
 	internal static string QueryErrorText(int hr) => hr == lastErrorHr && lastErrorText != null ? lastErrorText : string.Format("0x{0:X8}", hr);
 
 	// clmrd's server-trusted-storage mode: 0 when the licence server keeps the trusted storage
-	internal static int o() => LicensingEngine.ServerTrustedStorage ? 0 : 1;
+	internal static int ServerTrustedStorageMode() => LicensingEngine.ServerTrustedStorage ? 0 : 1;
 
 	internal static void Sleep(uint milliseconds) => System.Threading.Thread.Sleep((int)milliseconds);
 

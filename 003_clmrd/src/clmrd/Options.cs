@@ -97,7 +97,7 @@ namespace clmrd
 			{
 				if (urlServicePort == 0)
 				{
-					urlServicePort = Module1.o() == 0 ?
+					urlServicePort = Module1.ServerTrustedStorageMode() == 0 ?
 						(Environment.Is64BitProcess ? 19705 : 19703) :
 						(Environment.Is64BitProcess ? 19704 : 19702);
 				}
@@ -252,7 +252,7 @@ namespace clmrd
 		internal void ResetToDefaults()
 		{
 			urlServiceHostName = null;
-			urlServicePort = Module1.o() == 0 ?
+			urlServicePort = Module1.ServerTrustedStorageMode() == 0 ?
 				(Environment.Is64BitProcess ? 19705 : 19703) :
 				(Environment.Is64BitProcess ? 19704 : 19702);
 			urlServicePath = "/" + "clmrd/services";

@@ -23,7 +23,7 @@ internal sealed partial class WorkerService : System.ServiceProcess.ServiceBase
 			String result;
 			result = null;
 			result = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-			if (Module1.o() == 0)
+			if (Module1.ServerTrustedStorageMode() == 0)
 			{
 				result = result + "svr";
 			}

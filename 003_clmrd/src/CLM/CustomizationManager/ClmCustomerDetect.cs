@@ -16,7 +16,7 @@ namespace CLM.CustomizationManager
 
 		public ClmCustomerDetect()
 		{
-			m_mode = (CLM_CUSTOMER_MODE)Module1.bx();
+			m_mode = (CLM_CUSTOMER_MODE)Module1.CustomerMode();
 		}
 
 		private void EnsureCleanup()
@@ -47,13 +47,13 @@ namespace CLM.CustomizationManager
 
 		public unsafe string GetCompanyFolder()
 		{
-			string rv = new String(Module1.bw());
+			string rv = new String(Module1.CompanyFolderAnsi());
 			return rv;
 		}
 
 		public unsafe string GetCompanyName()
 		{
-			string rv = new String(Module1.bv());
+			string rv = new String(Module1.CompanyNameAnsi());
 			return rv;
 		}
 

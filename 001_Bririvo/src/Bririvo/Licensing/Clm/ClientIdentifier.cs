@@ -65,7 +65,7 @@ namespace Bririvo.Licensing.Clm
 			{
 				throw new InvalidOperationException("PRNG has not been initialized");
 			}
-			SecurityToken = Module1.a(prng);
+			SecurityToken = Module1.NextSecurityToken(prng);
 		}
 
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
