@@ -25,7 +25,7 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	private List<IntPtr> nativeHandles;
 
-	private unsafe il* nativeState;
+	private unsafe SignalCallbackHolder* nativeState;
 
 	private static object syncRoot = new object();
 

@@ -77,7 +77,7 @@ internal partial class Module1
 			{
 				num = 0U;
 			}
-			b(target, ptr, num);
+			AssignAnsi(target, ptr, num);
 			Marshal.FreeHGlobal(hglobal);
 			result = 0;
 		}
@@ -226,7 +226,7 @@ internal partial class Module1
 		int result;
 		if (flag)
 		{
-			result = a(response.responseData, append, first, second);
+			result = SortFulfillments(response.responseData, append, first, second);
 		}
 		else
 		{
@@ -237,37 +237,37 @@ internal partial class Module1
 
 	internal static unsafe int QueryB(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
 	{
-		return a(url, credentials, timeout, proxy, query, fr.a.b, null, result, errorText);
+		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.b, null, result, errorText);
 	}
 
-	internal static unsafe int QueryStoreB(fs* store, sbyte* text, fp* result, a7* errorText)
+	internal static unsafe int QueryStoreB(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
 	{
-		return a(store, qq, text, true, result, errorText);
+		return ReadStoredAnswer(store, entitlementDescriptor, text, true, result, errorText);
 	}
 
-	internal static unsafe int QueryBToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fs* store, a7* errorText)
+	internal static unsafe int QueryBToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
 	{
-		return a(url, credentials, timeout, proxy, query, fr.a.b, store, qq, errorText);
+		return RunBackOfficeQueryToStore(url, credentials, timeout, proxy, query, fr.a.b, store, entitlementDescriptor, errorText);
 	}
 
 	internal static unsafe int QueryA(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
 	{
-		return a(url, credentials, timeout, proxy, query, fr.a.a, null, result, errorText);
+		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.a, null, result, errorText);
 	}
 
 	internal static unsafe int QueryC(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fo* records, fp* result, a7* errorText)
 	{
-		return a(url, credentials, timeout, proxy, query, fr.a.c, records, result, errorText);
+		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.c, records, result, errorText);
 	}
 
-	internal static unsafe int QueryStoreA(fs* store, sbyte* text, fp* result, a7* errorText)
+	internal static unsafe int QueryStoreA(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
 	{
-		return a(store, qs, text, true, result, errorText);
+		return ReadStoredAnswer(store, activatablesDescriptor, text, true, result, errorText);
 	}
 
-	internal static unsafe int QueryAToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fs* store, a7* errorText)
+	internal static unsafe int QueryAToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
 	{
-		return a(url, credentials, timeout, proxy, query, fr.a.a, store, qs, errorText);
+		return RunBackOfficeQueryToStore(url, credentials, timeout, proxy, query, fr.a.a, store, activatablesDescriptor, errorText);
 	}
 
 	internal static int HResultFromWin32(uint error)
@@ -363,14 +363,14 @@ internal partial class Module1
 		}
 		else
 		{
-			g6 reader = new g6(new string(name));
+			RegistryValueReader reader = new RegistryValueReader(new string(name));
 			if (reader == null)
 			{
 				result = -2147024882;
 			}
 			else
 			{
-				result = reader.a(key, target);
+				result = reader.Read(key, target);
 			}
 		}
 		return result;

@@ -28,7 +28,7 @@ internal partial class Module1
 	private const int FnoBatchSize = 100;
 
 	// back-office queries behind QueryA/B/C
-	internal static unsafe int a(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fr.a kind, fo* records, fp* result, a7* errorText)
+	internal static unsafe int RunBackOfficeQuery(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fr.a kind, fo* records, fp* result, a7* errorText)
 	{
 		if (kind == fr.a.c)
 		{
@@ -40,7 +40,7 @@ internal partial class Module1
 	}
 
 	// a query of kind a or b whose answer goes to the store (under the descriptor and the query)
-	internal static unsafe int a(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fr.a kind, fs* store, fr.a descriptor, a7* errorText)
+	internal static unsafe int RunBackOfficeQueryToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fr.a kind, AnswerStore* store, fr.a descriptor, a7* errorText)
 	{
 		object answer;
 		int hr = Ask(url, credentials, timeout, proxy, PtrToString(query), kind, out answer, errorText);
@@ -48,7 +48,7 @@ internal partial class Module1
 	}
 
 	// the answer kept in the store for the descriptor and the query text
-	internal static unsafe int a(fs* store, fr.a descriptor, sbyte* text, bool append, fp* result, a7* errorText)
+	internal static unsafe int ReadStoredAnswer(AnswerStore* store, fr.a descriptor, sbyte* text, bool append, fp* result, a7* errorText)
 	{
 		object answer;
 		int hr = LoadAnswer(store, descriptor, PtrToString(text), out answer);
@@ -56,7 +56,7 @@ internal partial class Module1
 	}
 
 	// ProcessFulfillmentResponse's work: the fulfillments the back office holds active go to first, the others to second.
-	internal static unsafe int a(LS.fulfillmentDataType[] responseData, bool append, fp* first, fp* second)
+	internal static unsafe int SortFulfillments(LS.fulfillmentDataType[] responseData, bool append, fp* first, fp* second)
 	{
 		if (!append)
 		{
@@ -318,7 +318,7 @@ internal partial class Module1
 
 	// QueryA/B/C and QueryAToStore/QueryBToStore with the running configuration: Conf.UrlFNOServices,
 	// ServiceCredential, RequestTimeout and Proxy. A failure's text becomes libclm's error text.
-	private static unsafe int RunQuery(fr.a kind, string query, fo* records, fp* result, fs* store)
+	private static unsafe int RunQuery(fr.a kind, string query, fo* records, fp* result, AnswerStore* store)
 	{
 		Conf conf = CurrentConf();
 		if (conf == null)
@@ -628,7 +628,7 @@ internal partial class Module1
 	}
 
 	// The store: answers kept in the offline file as <Answer Kind="a|b" Key="query">serialised answer</Answer>.
-	private static unsafe int StoreAnswer(fs* store, fr.a descriptor, string key, object answer)
+	private static unsafe int StoreAnswer(AnswerStore* store, fr.a descriptor, string key, object answer)
 	{
 		string path = PtrToString(store->Path);
 		XmlDocument file;
@@ -657,7 +657,7 @@ internal partial class Module1
 		return WriteOfflineFile(path, file);
 	}
 
-	private static unsafe int LoadAnswer(fs* store, fr.a descriptor, string key, out object answer)
+	private static unsafe int LoadAnswer(AnswerStore* store, fr.a descriptor, string key, out object answer)
 	{
 		answer = null;
 		XmlDocument file;

@@ -123,7 +123,7 @@ internal partial class Module1
 			return hr;
 		}
 		string eid = file.DocumentElement.GetAttribute("EntitlementId");
-		fs store = default(fs);
+		AnswerStore store = default(AnswerStore);
 		store.Path = offlineFilename;
 		hr = RunQuery(fr.a.a, eid, null, null, &store);
 		if (hr >= 0)
@@ -263,7 +263,7 @@ internal partial class Module1
 		{
 			return Fail(E_INVALIDARG, "entitlement id or offline file missing");
 		}
-		fs store = default(fs);
+		AnswerStore store = default(AnswerStore);
 		store.Path = offlineFilename;
 		fp items = default(fp);
 		a7 error = default(a7);

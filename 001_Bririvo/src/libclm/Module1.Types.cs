@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 // Helper types of the native licensing layer (libclm), written in C#.
 
-// A native ANSI string buffer (the role of std::string): what b(a7*, sbyte*, uint) assigns, a7Text reads.
+// A native ANSI string buffer (the role of std::string): what AssignAnsi assigns, a7Text reads.
 internal unsafe struct a7
 {
 	public sbyte* Text;
@@ -17,7 +17,7 @@ internal struct TokenSlot
 }
 
 // The native holder of the managed signal callback of ClmLocal.
-internal struct il
+internal struct SignalCallbackHolder
 {
 	public IntPtr Callback;
 }
@@ -41,7 +41,7 @@ internal unsafe struct fp
 }
 
 // A store that keeps a query's answer in a file.
-internal unsafe struct fs
+internal unsafe struct AnswerStore
 {
 	public sbyte* Path;
 }
@@ -55,12 +55,12 @@ internal unsafe struct fo
 
 internal partial class Module1
 {
-	private static readonly fr.a qq = fr.a.b;
+	private static readonly fr.a entitlementDescriptor = fr.a.b;
 
-	private static readonly fr.a qs = fr.a.a;
+	private static readonly fr.a activatablesDescriptor = fr.a.a;
 
 	// Assigns count bytes of text to the native string target.
-	internal static unsafe void b(a7* target, sbyte* text, uint count)
+	internal static unsafe void AssignAnsi(a7* target, sbyte* text, uint count)
 	{
 		if (target->Text != null)
 		{
