@@ -133,7 +133,7 @@ internal partial class Module1
 		object obj = null;
 		FieldInfo field = null;
 		Assembly assembly = null;
-		if (!mk)
+		if (!unsafeHeaderParsingEnabled)
 		{
 			assembly = Assembly.GetAssembly(typeof(SettingsSection));
 			bool flag = assembly != null;
@@ -152,13 +152,13 @@ internal partial class Module1
 						if (flag4)
 						{
 							field.SetValue(obj, true);
-							mk = true;
+							unsafeHeaderParsingEnabled = true;
 						}
 					}
 				}
 			}
 		}
-		return mk;
+		return unsafeHeaderParsingEnabled;
 	}
 
 	internal static unsafe WebProxy ParseProxySpec(sbyte* spec)
@@ -235,37 +235,37 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int QueryB(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
+	internal static unsafe int QueryBackOfficeEntitlement(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
 	{
 		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.b, null, result, errorText);
 	}
 
-	internal static unsafe int QueryStoreB(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
+	internal static unsafe int ReadStoredEntitlement(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
 	{
 		return ReadStoredAnswer(store, entitlementDescriptor, text, true, result, errorText);
 	}
 
-	internal static unsafe int QueryBToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
+	internal static unsafe int StoreBackOfficeEntitlement(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
 	{
 		return RunBackOfficeQueryToStore(url, credentials, timeout, proxy, query, fr.a.b, store, entitlementDescriptor, errorText);
 	}
 
-	internal static unsafe int QueryA(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
+	internal static unsafe int QueryBackOfficeActivatables(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fp* result, a7* errorText)
 	{
 		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.a, null, result, errorText);
 	}
 
-	internal static unsafe int QueryC(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fo* records, fp* result, a7* errorText)
+	internal static unsafe int QueryBackOfficeFulfillments(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fo* records, fp* result, a7* errorText)
 	{
 		return RunBackOfficeQuery(url, credentials, timeout, proxy, query, fr.a.c, records, result, errorText);
 	}
 
-	internal static unsafe int QueryStoreA(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
+	internal static unsafe int ReadStoredActivatables(AnswerStore* store, sbyte* text, fp* result, a7* errorText)
 	{
 		return ReadStoredAnswer(store, activatablesDescriptor, text, true, result, errorText);
 	}
 
-	internal static unsafe int QueryAToStore(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
+	internal static unsafe int StoreBackOfficeActivatables(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, AnswerStore* store, a7* errorText)
 	{
 		return RunBackOfficeQueryToStore(url, credentials, timeout, proxy, query, fr.a.a, store, activatablesDescriptor, errorText);
 	}
@@ -376,5 +376,5 @@ internal partial class Module1
 		return result;
 	}
 
-	private static bool mk;
+	private static bool unsafeHeaderParsingEnabled;
 }

@@ -27,7 +27,7 @@ internal partial class Module1
 
 	private const int FnoBatchSize = 100;
 
-	// back-office queries behind QueryA/B/C
+	// back-office queries behind QueryBackOfficeActivatables, QueryBackOfficeEntitlement and QueryBackOfficeFulfillments
 	internal static unsafe int RunBackOfficeQuery(sbyte* url, sbyte* credentials, int timeout, sbyte* proxy, sbyte* query, fr.a kind, fo* records, fp* result, a7* errorText)
 	{
 		if (kind == fr.a.c)
@@ -316,7 +316,7 @@ internal partial class Module1
 		}
 	}
 
-	// QueryA/B/C and QueryAToStore/QueryBToStore with the running configuration: Conf.UrlFNOServices,
+	// QueryBackOffice*, StoreBackOfficeActivatables and StoreBackOfficeEntitlement with the running configuration: Conf.UrlFNOServices,
 	// ServiceCredential, RequestTimeout and Proxy. A failure's text becomes libclm's error text.
 	private static unsafe int RunQuery(fr.a kind, string query, fo* records, fp* result, AnswerStore* store)
 	{
@@ -333,19 +333,19 @@ internal partial class Module1
 		int hr;
 		if (store != null)
 		{
-			hr = kind == fr.a.a ? QueryAToStore(url, credentials, conf.RequestTimeout, proxy, text, store, &error) : QueryBToStore(url, credentials, conf.RequestTimeout, proxy, text, store, &error);
+			hr = kind == fr.a.a ? StoreBackOfficeActivatables(url, credentials, conf.RequestTimeout, proxy, text, store, &error) : StoreBackOfficeEntitlement(url, credentials, conf.RequestTimeout, proxy, text, store, &error);
 		}
 		else if (kind == fr.a.a)
 		{
-			hr = QueryA(url, credentials, conf.RequestTimeout, proxy, text, result, &error);
+			hr = QueryBackOfficeActivatables(url, credentials, conf.RequestTimeout, proxy, text, result, &error);
 		}
 		else if (kind == fr.a.b)
 		{
-			hr = QueryB(url, credentials, conf.RequestTimeout, proxy, text, result, &error);
+			hr = QueryBackOfficeEntitlement(url, credentials, conf.RequestTimeout, proxy, text, result, &error);
 		}
 		else
 		{
-			hr = QueryC(url, credentials, conf.RequestTimeout, proxy, text, records, result, &error);
+			hr = QueryBackOfficeFulfillments(url, credentials, conf.RequestTimeout, proxy, text, records, result, &error);
 		}
 		ClmNative.Free(url);
 		ClmNative.Free(credentials);

@@ -267,7 +267,7 @@ internal partial class Module1
 		store.Path = offlineFilename;
 		fp items = default(fp);
 		a7 error = default(a7);
-		int hr = activatables ? QueryStoreA(&store, entitlementId, &items, &error) : QueryStoreB(&store, entitlementId, &items, &error);
+		int hr = activatables ? ReadStoredActivatables(&store, entitlementId, &items, &error) : ReadStoredEntitlement(&store, entitlementId, &items, &error);
 		a7Free(&error);
 		if (hr >= 0)
 		{
