@@ -26,9 +26,8 @@ internal partial class Module1
 
 	internal static string FormatLikePattern(string pattern)
 	{
-		bool flag = pattern != null;
 		string result;
-		if (flag)
+		if (pattern != null)
 		{
 			result = string.Format("'{0}'", pattern.Replace("_", "\\_").Replace("%", "\\%").Replace("*", "%").Replace("?", "_").Trim());
 		}
@@ -41,43 +40,41 @@ internal partial class Module1
 
 	internal static int RunInstallUtil()
 	{
-		string[] array = null;
-		array = Environment.GetCommandLineArgs();
-		string[] array2 = new string[array.Length - 1];
+		string[] args = Environment.GetCommandLineArgs();
+		string[] installArgs = new string[args.Length - 1];
 		Assembly assembly = Assembly.GetExecutingAssembly();
-		array2[array2.Length - 1] = assembly.Location.StartsWith("/") ? assembly.CodeBase : assembly.Location;
-		Array.Copy(array, 2, array2, 0, array2.Length - 1);
+		installArgs[installArgs.Length - 1] = assembly.Location.StartsWith("/") ? assembly.CodeBase : assembly.Location;
+		Array.Copy(args, 2, installArgs, 0, installArgs.Length - 1);
 		AppDomain appDomain = AppDomain.CreateDomain("execDom");
 		Type type = typeof(object);
 		string str = type.Assembly.Location;
 		StringBuilder stringBuilder = new StringBuilder(str.Substring(0, str.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
 		stringBuilder.Append(System.IO.Path.DirectorySeparatorChar + "installutil.exe");
-		return appDomain.ExecuteAssembly(stringBuilder.ToString(), array2);
+		return appDomain.ExecuteAssembly(stringBuilder.ToString(), installArgs);
 	}
 
 	internal static unsafe int WriteStringAnsi(string value, a7* target)
 	{
-		bool flag = value != null;
 		int result;
-		if (flag)
+		if (value != null)
 		{
 			IntPtr hglobal = Marshal.StringToHGlobalAnsi(value);
-			sbyte* ptr = (sbyte*)hglobal.ToPointer();
-			uint num;
-			if (*ptr != 0)
+			sbyte* text = (sbyte*)hglobal.ToPointer();
+			uint length;
+			if (*text != 0)
 			{
-				sbyte* ptr2 = ptr;
-				while (*ptr2 != 0)
+				sbyte* end = text;
+				while (*end != 0)
 				{
-					ptr2++;
+					end++;
 				}
-				num = (uint)(ptr2 - ptr);
+				length = (uint)(end - text);
 			}
 			else
 			{
-				num = 0U;
+				length = 0U;
 			}
-			AssignAnsi(target, ptr, num);
+			AssignAnsi(target, text, length);
 			Marshal.FreeHGlobal(hglobal);
 			result = 0;
 		}
@@ -90,9 +87,8 @@ internal partial class Module1
 
 	internal static unsafe string PtrToString(sbyte* text)
 	{
-		bool flag = text != null;
 		string result;
-		if (flag)
+		if (text != null)
 		{
 			result = new string(text);
 		}
@@ -109,49 +105,43 @@ internal partial class Module1
 		try
 		{
 			property = typeof(Exception).GetProperty("HResult", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.GetProperty);
-			bool flag = property != null;
-			if (flag)
+			if (property != null)
 			{
-				int num2 = (int)property.GetValue(exception, null);
-				bool flag2 = num2 < 0;
-				if (flag2)
+				int hr = (int)property.GetValue(exception, null);
+				if (hr < 0)
 				{
-					return num2;
+					return hr;
 				}
 			}
 		}
 		catch (Exception)
 		{
 		}
-		return -2147418113;
+		return E_UNEXPECTED;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool EnableUnsafeHeaderParsing()
 	{
 		Type type = null;
-		object obj = null;
+		object section = null;
 		FieldInfo field = null;
 		Assembly assembly = null;
 		if (!unsafeHeaderParsingEnabled)
 		{
 			assembly = Assembly.GetAssembly(typeof(SettingsSection));
-			bool flag = assembly != null;
-			if (flag)
+			if (assembly != null)
 			{
 				type = assembly.GetType("System.Net.Configuration.SettingsSectionInternal");
-				bool flag2 = type != null;
-				if (flag2)
+				if (type != null)
 				{
-					obj = type.InvokeMember("Section", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.GetProperty, null, null, new object[0]);
-					bool flag3 = obj != null;
-					if (flag3)
+					section = type.InvokeMember("Section", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.GetProperty, null, null, new object[0]);
+					if (section != null)
 					{
 						field = type.GetField("useUnsafeHeaderParsing", BindingFlags.Instance | BindingFlags.NonPublic);
-						bool flag4 = field != null;
-						if (flag4)
+						if (field != null)
 						{
-							field.SetValue(obj, true);
+							field.SetValue(section, true);
 							unsafeHeaderParsingEnabled = true;
 						}
 					}
@@ -164,13 +154,12 @@ internal partial class Module1
 	internal static unsafe WebProxy ParseProxySpec(sbyte* spec)
 	{
 		string text = null;
-		string[] array = null;
+		string[] parts = null;
 		Uri uri = null;
 		WebProxy webProxy = null;
 		CredentialCache credentialCache = null;
 		NetworkCredential networkCredential = null;
-		bool flag = spec != null && *spec != 0;
-		if (flag)
+		if (spec != null && *spec != 0)
 		{
 			text = new string(spec);
 			char[] trimChars = new char[]
@@ -182,27 +171,24 @@ internal partial class Module1
 			{
 				';'
 			};
-			array = text.Split(separators);
-			bool flag2 = array.Length >= 2;
-			if (flag2)
+			parts = text.Split(separators);
+			if (parts.Length >= 2)
 			{
-				uri = new Uri(string.Format("http://{0}:{1}", array[0], array[1]));
+				uri = new Uri(string.Format("http://{0}:{1}", parts[0], parts[1]));
 				webProxy = new WebProxy(uri, true);
-				bool flag3 = array.Length >= 3;
-				if (flag3)
+				if (parts.Length >= 3)
 				{
 					credentialCache = new CredentialCache();
 					string password;
-					bool flag4 = array.Length >= 4;
-					if (flag4)
+					if (parts.Length >= 4)
 					{
-						password = array[3];
+						password = parts[3];
 					}
 					else
 					{
 						password = "";
 					}
-					networkCredential = new NetworkCredential(array[2], password);
+					networkCredential = new NetworkCredential(parts[2], password);
 					credentialCache.Add(uri, "Basic", networkCredential);
 					credentialCache.Add(uri, "Digest", networkCredential);
 					webProxy.UseDefaultCredentials = false;
@@ -222,15 +208,14 @@ internal partial class Module1
 
 	internal static unsafe int ProcessFulfillmentResponse(clm_win32.services.flexnet.LicenseService.getFulfillmentsQueryResponseType response, [MarshalAs(UnmanagedType.U1)] bool append, fp* first, fp* second)
 	{
-		bool flag = response.responseData != null && response.responseData.Length > 0;
 		int result;
-		if (flag)
+		if (response.responseData != null && response.responseData.Length > 0)
 		{
 			result = SortFulfillments(response.responseData, append, first, second);
 		}
 		else
 		{
-			result = -1878983661;
+			result = StatusFulfillmentNotFound;
 		}
 		return result;
 	}
@@ -288,11 +273,10 @@ internal partial class Module1
 	{
 		string credentialText = null;
 		string[] parts = null;
-		bool flag = url == null || *url == 0;
 		int result;
-		if (flag)
+		if (url == null || *url == 0)
 		{
-			result = -2147024809;
+			result = E_INVALIDARG;
 		}
 		else
 		{
@@ -306,8 +290,7 @@ internal partial class Module1
 				address = null;
 			}
 			service = new ZFNOCLMService(address, timeout);
-			bool flag3 = service == null;
-			if (flag3)
+			if (service == null)
 			{
 				result = -2147024882;
 			}
@@ -328,23 +311,21 @@ internal partial class Module1
 					':'
 				};
 				parts = credentialText == null ? null : credentialText.Split(separator);
-				flag = (parts == null || parts.Length != 2 || string.IsNullOrEmpty(parts[0]) || string.IsNullOrEmpty(parts[1]));
-				if (flag)
+				if (parts == null || parts.Length != 2 || string.IsNullOrEmpty(parts[0]) || string.IsNullOrEmpty(parts[1]))
 				{
-					result = -2147024809;
+					result = E_INVALIDARG;
 				}
 				else
 				{
-					((WebClientProtocol)service).Credentials = new NetworkCredential(parts[0], parts[1]);
+					service.Credentials = new NetworkCredential(parts[0], parts[1]);
 					parts[1] = null;
 					parts[0] = null;
 					parts = null;
 					credentialText = null;
-					((WebClientProtocol)service).PreAuthenticate = true;
-					bool flag5 = proxy != null && *proxy != 0;
-					if (flag5)
+					service.PreAuthenticate = true;
+					if (proxy != null && *proxy != 0)
 					{
-						((HttpWebClientProtocol)service).Proxy = ParseProxySpec(proxy);
+						service.Proxy = ParseProxySpec(proxy);
 					}
 					result = 0;
 				}
@@ -355,11 +336,10 @@ internal partial class Module1
 
 	internal static unsafe int ReadValue(sbyte* name, uint key, a7* target)
 	{
-		bool flag = name == null || *name == 0;
 		int result;
-		if (flag)
+		if (name == null || *name == 0)
 		{
-			result = -2147024809;
+			result = E_INVALIDARG;
 		}
 		else
 		{
