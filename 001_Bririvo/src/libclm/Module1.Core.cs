@@ -487,30 +487,30 @@ internal partial class Module1
 			m.BorrowedInUse += license.BorrowedInUse;
 			m.Users = m.Users == null ? license.Users : license.Users == null ? m.Users : ConcatUsers(m.Users, license.Users);
 		}
-		NativeFeatureInfo* array = (NativeFeatureInfo*)ClmNative.Allocate((uint)(merged.Count * sizeof(NativeFeatureInfo)));
+		NativeFeatureInfo* entries = (NativeFeatureInfo*)ClmNative.Allocate((uint)(merged.Count * sizeof(NativeFeatureInfo)));
 		for (int i = 0; i < merged.Count; i++)
 		{
 			FeatureLicense m = merged[i];
-			array[i].FeatureName = AllocString(m.Name);
-			array[i].FeatureVersion = AllocString(m.Version);
-			array[i].ExpirationDate = ClmToNative.ConvertDateTime(m.Expiration);
-			array[i].Count = m.Count;
-			array[i].TotalLicensesInUse = m.InUse;
-			array[i].FloatLicensesInUse = m.FloatInUse;
-			array[i].BorrowedLicensesInUse = m.BorrowedInUse;
+			entries[i].FeatureName = AllocString(m.Name);
+			entries[i].FeatureVersion = AllocString(m.Version);
+			entries[i].ExpirationDate = ClmToNative.ConvertDateTime(m.Expiration);
+			entries[i].Count = m.Count;
+			entries[i].TotalLicensesInUse = m.InUse;
+			entries[i].FloatLicensesInUse = m.FloatInUse;
+			entries[i].BorrowedLicensesInUse = m.BorrowedInUse;
 			if (skipUsers == 0 && m.Users != null)
 			{
-				array[i].Users = (NativeUser*)ClmNative.Allocate((uint)(m.Users.Length * sizeof(NativeUser)));
-				array[i].UserCount = (uint)m.Users.Length;
+				entries[i].Users = (NativeUser*)ClmNative.Allocate((uint)(m.Users.Length * sizeof(NativeUser)));
+				entries[i].UserCount = (uint)m.Users.Length;
 				for (int j = 0; j < m.Users.Length; j++)
 				{
-					array[i].Users[j].Name = AllocString(m.Users[j].Name);
-					array[i].Users[j].Node = AllocString(m.Users[j].Node);
-					array[i].Users[j].LicensesInUse = m.Users[j].LicensesInUse;
+					entries[i].Users[j].Name = AllocString(m.Users[j].Name);
+					entries[i].Users[j].Node = AllocString(m.Users[j].Node);
+					entries[i].Users[j].LicensesInUse = m.Users[j].LicensesInUse;
 				}
 			}
 		}
-		*infos = array;
+		*infos = entries;
 		*count = (uint)merged.Count;
 		return 0;
 	}

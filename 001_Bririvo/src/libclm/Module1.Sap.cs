@@ -40,7 +40,7 @@ internal partial class Module1
 		Uri services;
 		if (!Uri.TryCreate(conf.UrlFNOServices, UriKind.Absolute, out services))
 		{
-			return Fail(-2147024809, "Conf.UrlFNOServices is not a URL");
+			return Fail(E_INVALIDARG, "Conf.UrlFNOServices is not a URL");
 		}
 		string path = services.AbsolutePath.TrimEnd('/');
 		int last = path.LastIndexOf('/');
