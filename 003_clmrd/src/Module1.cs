@@ -47,8 +47,8 @@ internal partial class Module1
 		Array.Copy(args, 2, installArgs, 0, installArgs.Length - 1);
 		AppDomain appDomain = AppDomain.CreateDomain("execDom");
 		Type type = typeof(object);
-		string str = type.Assembly.Location;
-		StringBuilder stringBuilder = new StringBuilder(str.Substring(0, str.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
+		string frameworkLibrary = type.Assembly.Location;
+		StringBuilder stringBuilder = new StringBuilder(frameworkLibrary.Substring(0, frameworkLibrary.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
 		stringBuilder.Append(System.IO.Path.DirectorySeparatorChar + "installutil.exe");
 		return appDomain.ExecuteAssembly(stringBuilder.ToString(), installArgs);
 	}
