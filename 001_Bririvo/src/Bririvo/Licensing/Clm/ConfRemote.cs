@@ -27,8 +27,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				String v_retVal = m_urlServiceScheme;
-				return v_retVal;
+				return m_urlServiceScheme;
 			} /* get */
 			set
 			{
@@ -45,8 +44,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				String v_retVal = m_urlServiceHostName;
-				return v_retVal;
+				return m_urlServiceHostName;
 			} /* get */
 			set
 			{
@@ -63,8 +61,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Int32 v_retVal = m_urlServicePort;
-				return v_retVal;
+				return m_urlServicePort;
 			} /* get */
 			set
 			{
@@ -81,8 +78,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				String v_retVal = m_urlServicePath;
-				return v_retVal;
+				return m_urlServicePath;
 			} /* get */
 			set
 			{
@@ -131,8 +127,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				String v_retVal = "soap.tcp://";
-				return v_retVal;
+				return "soap.tcp://";
 			} /* get */
 		} /* DefaultUrlServiceScheme */
 
@@ -144,8 +139,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Int32 v_retVal = 19702;
-				return v_retVal;
+				return 19702;
 			} /* get */
 		} /* DefaultUrlServicePort */
 
@@ -157,8 +151,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Int32 v_retVal = 19704;
-				return v_retVal;
+				return 19704;
 			} /* get */
 		} /* DefaultUrlServicePort64 */
 
@@ -170,8 +163,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Int32 v_retVal = 19703;
-				return v_retVal;
+				return 19703;
 			} /* get */
 		} /* DefaultUrlServicePortServerTrustedStorage */
 
@@ -183,8 +175,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Int32 v_retVal = 19705;
-				return v_retVal;
+				return 19705;
 			} /* get */
 		} /* DefaultUrlServicePortServerTrustedStorage64 */
 
@@ -196,8 +187,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				String v_retVal = "clmrd/services";
-				return v_retVal;
+				return "clmrd/services";
 			} /* get */
 		} /* DefaultUrlServicePath */
 
