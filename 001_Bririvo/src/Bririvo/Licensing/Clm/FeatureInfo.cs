@@ -29,9 +29,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.featureName;
-				return result;
+				return this.featureName;
 					
 			}
 			set
@@ -47,9 +45,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				string result;
-				result = this.featureVersion;
-				return result;
+				return this.featureVersion;
 					
 			}
 			set
@@ -65,9 +61,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				DateTime? result;
-				result = this.expirationDate;
-				return result;
+				return this.expirationDate;
 					
 			}
 			set
@@ -83,9 +77,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.count;
-				return result;
+				return this.count;
 					
 			}
 			set
@@ -101,9 +93,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.totalLicensesInUse;
-				return result;
+				return this.totalLicensesInUse;
 					
 			}
 			set
@@ -119,9 +109,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.floatLicensesInUse;
-				return result;
+				return this.floatLicensesInUse;
 					
 			}
 			set
@@ -137,9 +125,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				int result;
-				result = this.borrowedLicensesInUse;
-				return result;
+				return this.borrowedLicensesInUse;
 					
 			}
 			set
@@ -155,9 +141,7 @@ namespace Bririvo.Licensing.Clm
 		{
 			get
 			{
-				Users result;
-				result = this.users;
-				return result;
+				return this.users;
 					
 			}
 			set
@@ -280,33 +264,31 @@ namespace Bririvo.Licensing.Clm
 		
 		public override int GetHashCode()
 		{
-			int result;
-			int num;
-			num = 0;
+			int hash;
+			hash = 0;
 			if (this.featureName != null)
 			{
-				num = num ^ this.featureName.GetHashCode();
+				hash = hash ^ this.featureName.GetHashCode();
 			}
 			if (this.featureVersion != null)
 			{
-				num = num ^ this.featureVersion.GetHashCode();
+				hash = hash ^ this.featureVersion.GetHashCode();
 			}
 			if (this.expirationDate.HasValue)
 			{
-				num = num ^ this.expirationDate.Value.GetHashCode();
+				hash = hash ^ this.expirationDate.Value.GetHashCode();
 			}
-			num = num ^ this.count.GetHashCode();
-			num = num ^ this.totalLicensesInUse.GetHashCode();
-			num = num ^ this.floatLicensesInUse.GetHashCode();
-			num = num ^ this.borrowedLicensesInUse.GetHashCode();
+			hash = hash ^ this.count.GetHashCode();
+			hash = hash ^ this.totalLicensesInUse.GetHashCode();
+			hash = hash ^ this.floatLicensesInUse.GetHashCode();
+			hash = hash ^ this.borrowedLicensesInUse.GetHashCode();
 			if ((this.users != null))
 			{
 				Users users;
 				users = this.users;
-				num = num ^ ((CloneableList<User>)users).GetHashCode();
+				hash = hash ^ ((CloneableList<User>)users).GetHashCode();
 			}
-			result = num;
-			return result;
+			return hash;
 		}
 		
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
