@@ -47,12 +47,9 @@ namespace Bririvo.Licensing.Clm
             User clone;
 
             clone = new User();
-            object _licensesInUse = (int)this.licensesInUse;
-            clone.licensesInUse = (int)_licensesInUse;
-            object _nNode = (string)this.nNode;
-            clone.nNode = (string)_nNode;
-            object _name = (string)this.name;
-            clone.name = (string)_name;
+            clone.licensesInUse = this.licensesInUse;
+            clone.nNode = this.nNode;
+            clone.name = this.name;
 
             return clone;
         }
@@ -86,7 +83,6 @@ namespace Bririvo.Licensing.Clm
         // other must not be null!
         public virtual int CompareTo(User other)
         {
-            int result;
             int compare;
 
             if (object.ReferenceEquals(other, null))
@@ -112,9 +108,7 @@ namespace Bririvo.Licensing.Clm
             compare = this.licensesInUse
              - other.licensesInUse;
 
-            result = compare;
-
-            return result;
+            return compare;
         }
 
         public override bool Equals(Object obj)
@@ -192,10 +186,7 @@ namespace Bririvo.Licensing.Clm
     {
         public override object Clone()
         {
-            object newClass;
-
-            newClass = SuperClone<Users>();
-            return newClass;
+            return SuperClone<Users>();
         }
     }
 }
