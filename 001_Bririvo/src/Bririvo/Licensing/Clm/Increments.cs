@@ -93,22 +93,14 @@ namespace Bririvo.Licensing.Clm
             Increment clone;
 
             clone = new Increment();
-            object _featureName = (string)this.featureName;
-            clone.featureName = (string)_featureName;
-            object _featureVersion = (string)this.featureVersion;
-            clone.featureVersion = (string)_featureVersion;
-            object _count = (int)this.count;
-            clone.count = (int)_count;
-            object _expirationDate = (DateTime?)this.expirationDate;
-            clone.expirationDate = (DateTime?)_expirationDate;
-            object _issued = (DateTime?)this.issued;
-            clone.issued = (DateTime?)_issued;
-            object _start = (DateTime?)this.start;
-            clone.start = (DateTime?)_start;
-            object _notice = (string)this.notice;
-            clone.notice = (string)_notice;
-            object _queried = (DateTime)this.queried;
-            clone.queried = (DateTime)_queried;
+            clone.featureName = this.featureName;
+            clone.featureVersion = this.featureVersion;
+            clone.count = this.count;
+            clone.expirationDate = this.expirationDate;
+            clone.issued = this.issued;
+            clone.start = this.start;
+            clone.notice = this.notice;
+            clone.queried = this.queried;
 
             return clone;
         }
@@ -351,10 +343,7 @@ namespace Bririvo.Licensing.Clm
     {
         public override object Clone()
         {
-            object newClass;
-
-            newClass = SuperClone<Increments>();
-            return newClass;
+            return SuperClone<Increments>();
         }
     }
 }
