@@ -82,32 +82,30 @@ namespace Bririvo.Licensing.Clm
 		/// </remarks>
 		public virtual object Clone()
 		{
-			object result = null;
-			LicenseServerLog objClone = null;
+			LicenseServerLog clone = null;
 
-			objClone = new LicenseServerLog();
+			clone = new LicenseServerLog();
 
-			objClone.Id = this.Id;
-			objClone.LogEntryKind = this.LogEntryKind;
-			objClone.Timestamp = this.Timestamp;
-			objClone.ClientPid = this.ClientPid;
-			objClone.SParam = this.SParam;
+			clone.Id = this.Id;
+			clone.LogEntryKind = this.LogEntryKind;
+			clone.Timestamp = this.Timestamp;
+			clone.ClientPid = this.ClientPid;
+			clone.SParam = this.SParam;
 			
 			if (this.User != null)
 			{
-                objClone.User = (User)this.User.Clone();
+                clone.User = (User)this.User.Clone();
 			}
 			if (this.Feature != null)
 			{
-                objClone.Feature = (Increment)this.Feature.Clone();
+                clone.Feature = (Increment)this.Feature.Clone();
 			}
-			objClone.ActivationId = this.ActivationId;
-			objClone.EntitlementId = this.EntitlementId;
-			objClone.ErrorCode = this.ErrorCode;
-			objClone.ErrorDescription = this.ErrorDescription;
+			clone.ActivationId = this.ActivationId;
+			clone.EntitlementId = this.EntitlementId;
+			clone.ErrorCode = this.ErrorCode;
+			clone.ErrorDescription = this.ErrorDescription;
 
-            result = objClone;
-			return result;
+			return clone;
 		}
 
 		public static int Compare(LicenseServerLog objA, LicenseServerLog objB)
@@ -150,10 +148,10 @@ namespace Bririvo.Licensing.Clm
 				throw new ArgumentNullException("other");
 			}
 
-			long num0 = this.Id - other.Id;
-			if (num0 != 0)
+			long idDifference = this.Id - other.Id;
+			if (idDifference != 0)
 			{
-				result = (num0 > 0L ? 1 : -1);
+				result = (idDifference > 0L ? 1 : -1);
 			}
 			else if ((compareResult = (int)this.LogEntryKind - (int)other.LogEntryKind) != 0)
 			{
