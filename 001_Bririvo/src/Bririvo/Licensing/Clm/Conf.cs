@@ -503,11 +503,11 @@ namespace Bririvo.Licensing.Clm {
         throw new ArgumentNullException("other");
       }
       {
-        string s1 = other.appProduct;
-        result = string.Compare(appProduct, s1, StringComparison.Ordinal);
+        string otherAppProduct = other.appProduct;
+        result = string.Compare(appProduct, otherAppProduct, StringComparison.Ordinal);
         if(result == 0) {
-          string s2 = other.appVersion;
-          result = string.Compare(appVersion, s2, StringComparison.Ordinal);
+          string otherAppVersion = other.appVersion;
+          result = string.Compare(appVersion, otherAppVersion, StringComparison.Ordinal);
           if(result == 0) {
             {
               if(!appBuildDate.HasValue && !other.appBuildDate.HasValue) {
@@ -524,57 +524,57 @@ namespace Bririvo.Licensing.Clm {
               }
             }
             if(result == 0) {
-              string s5, s4;
+              string otherAppSupportFeature, otherAppLanguage;
               bool b1, b2;
-              s4 = other.appLanguage;
-              result = string.Compare(appLanguage, s4, StringComparison.Ordinal);
+              otherAppLanguage = other.appLanguage;
+              result = string.Compare(appLanguage, otherAppLanguage, StringComparison.Ordinal);
               if(result == 0) {
-                s5 = other.appSupportFeature;
-                result = string.Compare(appSupportFeature, s5, StringComparison.Ordinal);
+                otherAppSupportFeature = other.appSupportFeature;
+                result = string.Compare(appSupportFeature, otherAppSupportFeature, StringComparison.Ordinal);
                 if(result == 0) {
                   b2 = this.skipSupportFeatureVerificaton;
                   b1 = b2;
                   b2 = other.skipSupportFeatureVerificaton;
                   result = b1.CompareTo(b2);
                   if(result == 0) {
-                    string s7, s8, s9, s10, s11, s6, s12;
-                    s7 = other.urlFNOServices;
-                    result = string.Compare(urlFNOServices, s7, StringComparison.Ordinal);
+                    string otherUrlFNOServices, otherUrlSAPServices, otherUrlSpecDongleMigration, otherServiceCredential, otherServiceCredentialEncrypted, otherProxy, otherRegKeyProductDescriptions;
+                    otherUrlFNOServices = other.urlFNOServices;
+                    result = string.Compare(urlFNOServices, otherUrlFNOServices, StringComparison.Ordinal);
                     if(result == 0) {
-                      s8 = other.urlSAPServices;
-                      result = string.Compare(urlSAPServices, s8, StringComparison.Ordinal);
+                      otherUrlSAPServices = other.urlSAPServices;
+                      result = string.Compare(urlSAPServices, otherUrlSAPServices, StringComparison.Ordinal);
                       if(result == 0) {
-                        s9 = other.urlSpecDongleMigration;
-                        result = string.Compare(urlSpecDongleMigration, s9, StringComparison.Ordinal);
+                        otherUrlSpecDongleMigration = other.urlSpecDongleMigration;
+                        result = string.Compare(urlSpecDongleMigration, otherUrlSpecDongleMigration, StringComparison.Ordinal);
                         if(result == 0) {
-                          s10 = other.serviceCredential;
-                          result = string.Compare(serviceCredential, s10, StringComparison.Ordinal);
+                          otherServiceCredential = other.serviceCredential;
+                          result = string.Compare(serviceCredential, otherServiceCredential, StringComparison.Ordinal);
                           if(result == 0) {
-                            s11 = other.serviceCredentialEncrypted;
-                            result = string.Compare(serviceCredentialEncrypted, s11, StringComparison.Ordinal);
+                            otherServiceCredentialEncrypted = other.serviceCredentialEncrypted;
+                            result = string.Compare(serviceCredentialEncrypted, otherServiceCredentialEncrypted, StringComparison.Ordinal);
                             if(result == 0) {
                               int i1 = requestTimeout;
                               int i2;
                               i2 = other.requestTimeout;
                               result = i1 - i2;
                               if(result == 0) {
-                                s6 = other.proxy;
-                                result = string.Compare(proxy, s6, StringComparison.Ordinal);
+                                otherProxy = other.proxy;
+                                result = string.Compare(proxy, otherProxy, StringComparison.Ordinal);
                                 if(result == 0) {
-                                  string s13;
-                                  s13 = other.proxyEncrypted;
-                                  result = string.Compare(proxyEncrypted, s13, StringComparison.Ordinal);
+                                  string otherProxyEncrypted;
+                                  otherProxyEncrypted = other.proxyEncrypted;
+                                  result = string.Compare(proxyEncrypted, otherProxyEncrypted, StringComparison.Ordinal);
                                   if(result == 0) {
                                     {
-                                      ConfJob j1;
-                                      j1 = other.defaultJob;
-                                      result = ConfJob.Compare(defaultJob, j1);
+                                      ConfJob otherDefaultJob;
+                                      otherDefaultJob = other.defaultJob;
+                                      result = ConfJob.Compare(defaultJob, otherDefaultJob);
                                     }
                                     if(result == 0) {
                                       {
-                                        ConfGracefulHandling g1;
-                                        g1 = other.gracefulHandling;
-                                        result = ConfGracefulHandling.Compare(gracefulHandling, g1);
+                                        ConfGracefulHandling otherGracefulHandling;
+                                        otherGracefulHandling = other.gracefulHandling;
+                                        result = ConfGracefulHandling.Compare(gracefulHandling, otherGracefulHandling);
                                       }
                                       if(result == 0) {
                                         {
@@ -589,31 +589,31 @@ namespace Bririvo.Licensing.Clm {
                                               o1 = vmPermittedOperations;
                                               result = (int) o1 - (int) o2;
                                               if(result == 0) {
-                                                s12 = other.regKeyProductDescriptions;
-                                                result = string.Compare(regKeyProductDescriptions, s12, StringComparison.Ordinal);
+                                                otherRegKeyProductDescriptions = other.regKeyProductDescriptions;
+                                                result = string.Compare(regKeyProductDescriptions, otherRegKeyProductDescriptions, StringComparison.Ordinal);
                                                 if(result == 0) {
                                                   {
-                                                    ConfHeartbeat h1;
-                                                    h1 = other.heartbeatVerifyActivations;
-                                                    result = ConfHeartbeat.Compare(heartbeatVerifyActivations, h1);
+                                                    ConfHeartbeat otherHeartbeat;
+                                                    otherHeartbeat = other.heartbeatVerifyActivations;
+                                                    result = ConfHeartbeat.Compare(heartbeatVerifyActivations, otherHeartbeat);
                                                   }
                                                   if(result == 0) {
                                                     {
-                                                      ConfHeartbeat h1;
-                                                      h1 = other.heartbeatVerifyPendingFeatures;
-                                                      result = ConfHeartbeat.Compare(heartbeatVerifyPendingFeatures, h1);
+                                                      ConfHeartbeat otherHeartbeat;
+                                                      otherHeartbeat = other.heartbeatVerifyPendingFeatures;
+                                                      result = ConfHeartbeat.Compare(heartbeatVerifyPendingFeatures, otherHeartbeat);
                                                     }
                                                     if(result == 0) {
                                                       {
-                                                        ConfSystemTimeSynchronization c1;
-                                                        c1 = other.systemTimeSynchronization;
-                                                        result = ConfSystemTimeSynchronization.Compare(systemTimeSynchronization, c1);
+                                                        ConfSystemTimeSynchronization otherSystemTimeSynchronization;
+                                                        otherSystemTimeSynchronization = other.systemTimeSynchronization;
+                                                        result = ConfSystemTimeSynchronization.Compare(systemTimeSynchronization, otherSystemTimeSynchronization);
                                                       }
                                                       if(result == 0) {
                                                         {
-                                                          ConfHeartbeat h1;
-                                                          h1 = other.heartbeatVerifyGracePeriod;
-                                                          result = ConfHeartbeat.Compare(heartbeatVerifyGracePeriod, h1);
+                                                          ConfHeartbeat otherHeartbeat;
+                                                          otherHeartbeat = other.heartbeatVerifyGracePeriod;
+                                                          result = ConfHeartbeat.Compare(heartbeatVerifyGracePeriod, otherHeartbeat);
                                                         }
                                                         if(result == 0) {
                                                           string s;
