@@ -191,17 +191,17 @@ internal sealed partial class ClmLocal
 		}
 	}
 
-	private unsafe FeatureInfos a(IClmHandle feature, bool distinctFeatureVersions, bool skipUsers)
+	private unsafe FeatureInfos QueryNativeFeatureInfos(IClmHandle feature, bool distinctFeatureVersions, bool skipUsers)
 	{
-		return a(ClmHandle.GetFeaturePointer(feature), distinctFeatureVersions, skipUsers, "clmQueryFeatureInfo");
+		return QueryNativeFeatureInfos(ClmHandle.GetFeaturePointer(feature), distinctFeatureVersions, skipUsers, "clmQueryFeatureInfo");
 	}
 
-	private unsafe FeatureInfos a(bool distinctFeatureVersions, bool skipUsers)
+	private unsafe FeatureInfos QueryNativeFeatureInfos(bool distinctFeatureVersions, bool skipUsers)
 	{
-		return a(null, distinctFeatureVersions, skipUsers, "clmQueryFeatureInfos");
+		return QueryNativeFeatureInfos(null, distinctFeatureVersions, skipUsers, "clmQueryFeatureInfos");
 	}
 
-	private unsafe FeatureInfos a(void* feature, bool distinctFeatureVersions, bool skipUsers, string methodeName)
+	private unsafe FeatureInfos QueryNativeFeatureInfos(void* feature, bool distinctFeatureVersions, bool skipUsers, string methodeName)
 	{
 		EnsureInitializedLocked();
 		NativeFeatureInfo* infos = null;

@@ -40,7 +40,7 @@ internal sealed partial class ClmLocal : IClmLocal
 		int num = Module1.clmUpdateConf(ptr, skipSupportFeatureVerificaton ? 1 : 0);
 		if (ptr != null)
 		{
-			Module1.FreeBlock((void*)ptr, 1920u);
+			Module1.FreeBlock(ptr, 1920u);
 			ptr = null;
 		}
 		if (num < 0)
@@ -58,12 +58,12 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	public FeatureInfos QueryFeatureInfo(IClmHandle feature, [MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
 	{
-		return a(feature, distinctFeatureVersions, skipUsers: false);
+		return QueryNativeFeatureInfos(feature, distinctFeatureVersions, skipUsers: false);
 	}
 
 	public FeatureInfos QueryFeatureInfoWithoutUsers(IClmHandle feature, [MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
 	{
-		return a(feature, distinctFeatureVersions, skipUsers: true);
+		return QueryNativeFeatureInfos(feature, distinctFeatureVersions, skipUsers: true);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -258,10 +258,10 @@ internal sealed partial class ClmLocal : IClmLocal
 		if ((options & ClmVerifyInternetConnectionOptions.HttpRequest) == ClmVerifyInternetConnectionOptions.HttpRequest)
 		{
 			HttpStatusCode httpStatusCode = HttpStatusCode.BadRequest;
-			string array = conf.UrlFNOServices.TrimEnd(new char[3] { ' ', '\\', '/' });
+			string servicesUrl = conf.UrlFNOServices.TrimEnd(new char[3] { ' ', '\\', '/' });
 			try
 			{
-				httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(array + "?wsdl"), conf.Proxy, 20000);
+				httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(servicesUrl + "?wsdl"), conf.Proxy, 20000);
 			}
 			catch
 			{
@@ -270,7 +270,7 @@ internal sealed partial class ClmLocal : IClmLocal
 			{
 				try
 				{
-					httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(array + "/EntitlementOrderService"), conf.Proxy, 20000);
+					httpStatusCode = HttpStatusProbe.GetStatusCode(new Uri(servicesUrl + "/EntitlementOrderService"), conf.Proxy, 20000);
 					if (httpStatusCode != HttpStatusCode.OK)
 					{
 						throw new ClmHttpStatusException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "CheckAvailability failed, statusCode={0}", httpStatusCode), httpStatusCode);
@@ -292,41 +292,41 @@ internal sealed partial class ClmLocal : IClmLocal
 		}
 		try
 		{
-			int num = (int)ReadRegistryValue(RegistryHive.CurrentUser, "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", "ProxyEnable");
-			string text = (string)ReadRegistryValue(RegistryHive.CurrentUser, "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", "ProxyServer");
-			string[] text2 = null;
-			string text3 = null;
+			int proxyEnable = (int)ReadRegistryValue(RegistryHive.CurrentUser, "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", "ProxyEnable");
+			string proxyServer = (string)ReadRegistryValue(RegistryHive.CurrentUser, "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", "ProxyServer");
+			string[] proxyParts = null;
+			string proxy = null;
 			if (!string.IsNullOrEmpty(conf.Proxy))
 			{
-				text3 = conf.Proxy.Trim(';');
-				text2 = text3.Split(';');
-				if (text2 == null || text2.Length < 2)
+				proxy = conf.Proxy.Trim(';');
+				proxyParts = proxy.Split(';');
+				if (proxyParts == null || proxyParts.Length < 2)
 				{
 					throw new ClmInvalidProxySettingsException("VerifyInternetConnection", "Invalid proxy details.");
 				}
-				text3 = string.Format(CultureInfo.InvariantCulture, "{0}:{1}", text2[0], text2[1]);
+				proxy = string.Format(CultureInfo.InvariantCulture, "{0}:{1}", proxyParts[0], proxyParts[1]);
 			}
-			if (num != 0)
+			if (proxyEnable != 0)
 			{
-				if (!string.IsNullOrEmpty(text3))
+				if (!string.IsNullOrEmpty(proxy))
 				{
-					if (!text3.Equals(text, StringComparison.OrdinalIgnoreCase))
+					if (!proxy.Equals(proxyServer, StringComparison.OrdinalIgnoreCase))
 					{
-						throw new ClmProxySettingsMismatchException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy details ({0}) differ from the internet connection settings ({1}).", text3, text), text3, text);
+						throw new ClmProxySettingsMismatchException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy details ({0}) differ from the internet connection settings ({1}).", proxy, proxyServer), proxy, proxyServer);
 					}
-					if (text2 != null && text2.Length <= 2)
+					if (proxyParts != null && proxyParts.Length <= 2)
 					{
-						throw new ClmProxyRequiresAuthenticationException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy server ({0}) may require authentication.", text), text);
+						throw new ClmProxyRequiresAuthenticationException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy server ({0}) may require authentication.", proxyServer), proxyServer);
 					}
 				}
 				else
 				{
-					throw new ClmMissingProxySettingsException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "No proxy details have been specified, maybe use those from the internet connection settings ({0}).", text), text);
+					throw new ClmMissingProxySettingsException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "No proxy details have been specified, maybe use those from the internet connection settings ({0}).", proxyServer), proxyServer);
 				}
 			}
-			else if (!string.IsNullOrEmpty(text3))
+			else if (!string.IsNullOrEmpty(proxy))
 			{
-				throw new ClmObsoleteProxySettingsException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy has been disabled in the internet connection settings, the specified proxy settings ({0}) might be invalid.", text3), text3);
+				throw new ClmObsoleteProxySettingsException("VerifyInternetConnection", string.Format(CultureInfo.InvariantCulture, "Proxy has been disabled in the internet connection settings, the specified proxy settings ({0}) might be invalid.", proxy), proxy);
 			}
 		}
 		catch (ClmException)
@@ -341,12 +341,12 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	public FeatureInfos QueryFeatureInfos([MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
 	{
-		return a(distinctFeatureVersions, skipUsers: false);
+		return QueryNativeFeatureInfos(distinctFeatureVersions, skipUsers: false);
 	}
 
 	public FeatureInfos QueryFeatureInfosWithoutUsers([MarshalAs(UnmanagedType.U1)] bool distinctFeatureVersions)
 	{
-		return a(distinctFeatureVersions, skipUsers: true);
+		return QueryNativeFeatureInfos(distinctFeatureVersions, skipUsers: true);
 	}
 
 	internal void OnSignal(ClmSignalKind clmSignalKind)
@@ -361,7 +361,7 @@ internal sealed partial class ClmLocal : IClmLocal
 		int num = Module1.clmInitialize(ptr);
 		if (ptr != null)
 		{
-			Module1.FreeBlock((void*)ptr, 1920u);
+			Module1.FreeBlock(ptr, 1920u);
 			ptr = null;
 		}
 		if (num < 0)

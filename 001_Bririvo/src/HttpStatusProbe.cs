@@ -83,9 +83,9 @@ internal sealed class HttpStatusProbe
         if (parts.Length >= 3)
         {
             CredentialCache credentialCache = new CredentialCache();
-            string text2 = ((parts.Length >= 4) ? parts[3] : string.Empty);
+            string password = ((parts.Length >= 4) ? parts[3] : string.Empty);
             NetworkCredential cred_;
-            cred_ = new NetworkCredential(parts[2], text2);
+            cred_ = new NetworkCredential(parts[2], password);
             credentialCache.Add(uri, "Basic", cred_);
             credentialCache.Add(uri, "Digest", cred_);
             webpxy.UseDefaultCredentials = false;

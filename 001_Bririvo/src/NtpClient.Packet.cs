@@ -21,35 +21,6 @@ using clm_win32.services.flexnet.ActivationService;
 using Bririvo.Licensing.Clm;
 using System.Management;
 
-internal class GlobalLock
-{
-    private static object syncRoot = null;
-
-    public GlobalLock()
-    {
-    }
-
-    public static object Get()
-    {
-        if (syncRoot == null)
-        {
-            System.Threading.Interlocked.CompareExchange(ref syncRoot, new object(), null);
-        }
-        return syncRoot;
-    }
-}
-
-internal sealed class ServiceLog
-{
-    private static bool initialized;
-    private static EventLog eventLog = null;
-    private static string sourceName = null;
-
-    private ServiceLog()
-    {
-    }
-}
-
 internal sealed partial class NtpClient
 {
     private const int E_FAIL = unchecked((int)0x80004005);
@@ -199,5 +170,3 @@ internal sealed partial class NtpClient
         Unknown = 5,
     }
 }
-
-internal delegate object[] InvokeMethodHandler(string methodName, object[] parameters, ref object state);

@@ -1,0 +1,1 @@
+internal delegate object[] InvokeMethodHandler(string methodName, object[] parameters, ref object state);
