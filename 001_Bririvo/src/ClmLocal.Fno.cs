@@ -27,13 +27,13 @@ internal sealed partial class ClmLocal
 	public unsafe void ReturnActivated(string product, string entitlementId, string fulfillmentId, ClmReason reason)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(product);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr3 = Marshal.StringToHGlobalAnsi(fulfillmentId);
-		int num = Module1.ReturnActivated((sbyte*)ptr, (sbyte*)ptr2, (sbyte*)ptr3, ClmToNative.ConvertReason(reason));
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
-		Marshal.FreeHGlobal(ptr3);
+		IntPtr nativeProduct = Marshal.StringToHGlobalAnsi(product);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeFulfillmentId = Marshal.StringToHGlobalAnsi(fulfillmentId);
+		int num = Module1.ReturnActivated((sbyte*)nativeProduct, (sbyte*)nativeEntitlementId, (sbyte*)nativeFulfillmentId, ClmToNative.ConvertReason(reason));
+		Marshal.FreeHGlobal(nativeProduct);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeFulfillmentId);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmReturnActivated");
@@ -43,15 +43,15 @@ internal sealed partial class ClmLocal
 	public unsafe Entitlements Borrow(string entitlementId, string activationId, string localLicenseServerHosts, DateTime? expirationDate)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(activationId);
-		IntPtr ptr3 = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeActivationId = Marshal.StringToHGlobalAnsi(activationId);
+		IntPtr nativeLocalLicenseServerHosts = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.Borrow((sbyte*)ptr, (sbyte*)ptr2, (sbyte*)ptr3, ClmToNative.ConvertDateTime(expirationDate), &fulfillments, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
-		Marshal.FreeHGlobal(ptr3);
+		int num = Module1.Borrow((sbyte*)nativeEntitlementId, (sbyte*)nativeActivationId, (sbyte*)nativeLocalLicenseServerHosts, ClmToNative.ConvertDateTime(expirationDate), &fulfillments, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeActivationId);
+		Marshal.FreeHGlobal(nativeLocalLicenseServerHosts);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmBorrow");
@@ -62,13 +62,13 @@ internal sealed partial class ClmLocal
 	public unsafe Entitlements BorrowFeatures(IClmHandle[] features, string localLicenseServerHosts, DateTime? expirationDate)
 	{
 		EnsureInitializedLocked();
-		void** ptr = ClmToNative.ConvertHandles(features);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
+		void** nativeFeatures = ClmToNative.ConvertHandles(features);
+		IntPtr nativeLocalLicenseServerHosts = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.BorrowFeatures(ptr, features == null ? 0u : (uint)features.Length, (sbyte*)ptr2, ClmToNative.ConvertDateTime(expirationDate), &fulfillments, &count);
-		ClmNative.Free(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		int num = Module1.BorrowFeatures(nativeFeatures, features == null ? 0u : (uint)features.Length, (sbyte*)nativeLocalLicenseServerHosts, ClmToNative.ConvertDateTime(expirationDate), &fulfillments, &count);
+		ClmNative.Free(nativeFeatures);
+		Marshal.FreeHGlobal(nativeLocalLicenseServerHosts);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmBorrowFeatures");
@@ -79,15 +79,15 @@ internal sealed partial class ClmLocal
 	public unsafe void ReturnBorrowed(string product, string entitlementId, string fulfillmentId, string localLicenseServerHosts)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(product);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr3 = Marshal.StringToHGlobalAnsi(fulfillmentId);
-		IntPtr ptr4 = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
-		int num = Module1.ReturnBorrowed((sbyte*)ptr, (sbyte*)ptr2, (sbyte*)ptr3, (sbyte*)ptr4);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
-		Marshal.FreeHGlobal(ptr3);
-		Marshal.FreeHGlobal(ptr4);
+		IntPtr nativeProduct = Marshal.StringToHGlobalAnsi(product);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeFulfillmentId = Marshal.StringToHGlobalAnsi(fulfillmentId);
+		IntPtr nativeLocalLicenseServerHosts = Marshal.StringToHGlobalAnsi(localLicenseServerHosts);
+		int num = Module1.ReturnBorrowed((sbyte*)nativeProduct, (sbyte*)nativeEntitlementId, (sbyte*)nativeFulfillmentId, (sbyte*)nativeLocalLicenseServerHosts);
+		Marshal.FreeHGlobal(nativeProduct);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeFulfillmentId);
+		Marshal.FreeHGlobal(nativeLocalLicenseServerHosts);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmReturnBorrowed");
@@ -97,11 +97,11 @@ internal sealed partial class ClmLocal
 	public unsafe void PrepareOfflineActivation(string entitlementId, string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(offlineFilename);
-		int num = Module1.PrepareOfflineActivation((sbyte*)ptr, (sbyte*)ptr2);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
+		int num = Module1.PrepareOfflineActivation((sbyte*)nativeEntitlementId, (sbyte*)nativeOfflineFilename);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmPrepareOfflineActivation");
@@ -111,11 +111,11 @@ internal sealed partial class ClmLocal
 	public unsafe void CreateOfflineActivationRequest(string entitlementId, ClmReason reason, string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(offlineFilename);
-		int num = Module1.CreateOfflineActivationRequest((sbyte*)ptr, ClmToNative.ConvertReason(reason), (sbyte*)ptr2);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
+		int num = Module1.CreateOfflineActivationRequest((sbyte*)nativeEntitlementId, ClmToNative.ConvertReason(reason), (sbyte*)nativeOfflineFilename);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmCreateOfflineActivationRequest");
@@ -125,11 +125,11 @@ internal sealed partial class ClmLocal
 	public unsafe void CreateOfflineReturnActivatedRequest(string entitlementId, ClmReason reason, string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(offlineFilename);
-		int num = Module1.CreateOfflineReturnActivatedRequest((sbyte*)ptr, ClmToNative.ConvertReason(reason), (sbyte*)ptr2);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
+		int num = Module1.CreateOfflineReturnActivatedRequest((sbyte*)nativeEntitlementId, ClmToNative.ConvertReason(reason), (sbyte*)nativeOfflineFilename);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmCreateOfflineReturnActivatedRequest");
@@ -139,9 +139,9 @@ internal sealed partial class ClmLocal
 	public unsafe void QueryOfflineActivationResponse(string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(offlineFilename);
-		int num = Module1.QueryOfflineActivationResponse((sbyte*)ptr);
-		Marshal.FreeHGlobal(ptr);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
+		int num = Module1.QueryOfflineActivationResponse((sbyte*)nativeOfflineFilename);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmQueryOfflineActivationResponse");
@@ -151,11 +151,11 @@ internal sealed partial class ClmLocal
 	public unsafe Entitlements ProcessOfflineActivationResponse(string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(offlineFilename);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.ProcessOfflineActivationResponse((sbyte*)ptr, &fulfillments, &count);
-		Marshal.FreeHGlobal(ptr);
+		int num = Module1.ProcessOfflineActivationResponse((sbyte*)nativeOfflineFilename, &fulfillments, &count);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmProcessOfflineActivationResponse");
@@ -166,10 +166,10 @@ internal sealed partial class ClmLocal
 	public unsafe ClmLicenseTransferFileState QueryOfflineActivationState(string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(offlineFilename);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
 		NativeLicenseTransferFileState state = NativeLicenseTransferFileState.Unknown;
-		int num = Module1.QueryOfflineActivationState((sbyte*)ptr, &state);
-		Marshal.FreeHGlobal(ptr);
+		int num = Module1.QueryOfflineActivationState((sbyte*)nativeOfflineFilename, &state);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmQueryOfflineActivationState");
@@ -180,13 +180,13 @@ internal sealed partial class ClmLocal
 	public unsafe Activatables ReadOfflineActivatables(string entitlementId, string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(offlineFilename);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
 		NativeActivatable* activatables = null;
 		uint count = 0;
-		int num = Module1.ReadOfflineActivatables((sbyte*)ptr, (sbyte*)ptr2, &activatables, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		int num = Module1.ReadOfflineActivatables((sbyte*)nativeEntitlementId, (sbyte*)nativeOfflineFilename, &activatables, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmReadOfflineActivatables");
@@ -197,13 +197,13 @@ internal sealed partial class ClmLocal
 	public unsafe Activatables ReadOfflineEntitlement(string entitlementId, string offlineFilename)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(offlineFilename);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeOfflineFilename = Marshal.StringToHGlobalAnsi(offlineFilename);
 		NativeActivatable* activatables = null;
 		uint count = 0;
-		int num = Module1.ReadOfflineEntitlement((sbyte*)ptr, (sbyte*)ptr2, &activatables, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		int num = Module1.ReadOfflineEntitlement((sbyte*)nativeEntitlementId, (sbyte*)nativeOfflineFilename, &activatables, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeOfflineFilename);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmReadOfflineEntitlement");
@@ -214,11 +214,11 @@ internal sealed partial class ClmLocal
 	public unsafe Entitlements ActivateASR(string asrFile)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(asrFile);
+		IntPtr nativeAsrFile = Marshal.StringToHGlobalAnsi(asrFile);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.ActivateASR((sbyte*)ptr, &fulfillments, &count);
-		Marshal.FreeHGlobal(ptr);
+		int num = Module1.ActivateASR((sbyte*)nativeAsrFile, &fulfillments, &count);
+		Marshal.FreeHGlobal(nativeAsrFile);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmActivateASR");
@@ -229,9 +229,9 @@ internal sealed partial class ClmLocal
 	public unsafe void ResetASR(string asrFile)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(asrFile);
-		int num = Module1.ResetASR((sbyte*)ptr);
-		Marshal.FreeHGlobal(ptr);
+		IntPtr nativeAsrFile = Marshal.StringToHGlobalAnsi(asrFile);
+		int num = Module1.ResetASR((sbyte*)nativeAsrFile);
+		Marshal.FreeHGlobal(nativeAsrFile);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmResetASR");
@@ -241,13 +241,13 @@ internal sealed partial class ClmLocal
 	public unsafe Activatables QueryActivatables(string entitlementId, string activationId)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(activationId);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeActivationId = Marshal.StringToHGlobalAnsi(activationId);
 		NativeActivatable* activatables = null;
 		uint count = 0;
-		int num = Module1.QueryActivatables((sbyte*)ptr, (sbyte*)ptr2, &activatables, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		int num = Module1.QueryActivatables((sbyte*)nativeEntitlementId, (sbyte*)nativeActivationId, &activatables, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeActivationId);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmQueryActivatables");
@@ -258,11 +258,11 @@ internal sealed partial class ClmLocal
 	public unsafe Activatables QueryEntitlement(string entitlementId)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
 		NativeActivatable* activatables = null;
 		uint count = 0;
-		int num = Module1.QueryEntitlement((sbyte*)ptr, &activatables, &count);
-		Marshal.FreeHGlobal(ptr);
+		int num = Module1.QueryEntitlement((sbyte*)nativeEntitlementId, &activatables, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmQueryEntitlement");
@@ -273,19 +273,19 @@ internal sealed partial class ClmLocal
 	public unsafe Entitlements QueryEntitlements(string product, string entitlementId, string activationId, string fulfillmentId, ClmFulfillmentKind[] types, bool validOnly)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(product);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr3 = Marshal.StringToHGlobalAnsi(activationId);
-		IntPtr ptr4 = Marshal.StringToHGlobalAnsi(fulfillmentId);
-		NativeFulfillmentKind* ptr5 = ClmToNative.ConvertFulfillmentKinds(types);
+		IntPtr nativeProduct = Marshal.StringToHGlobalAnsi(product);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeActivationId = Marshal.StringToHGlobalAnsi(activationId);
+		IntPtr nativeFulfillmentId = Marshal.StringToHGlobalAnsi(fulfillmentId);
+		NativeFulfillmentKind* nativeTypes = ClmToNative.ConvertFulfillmentKinds(types);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.QueryEntitlements((sbyte*)ptr, (sbyte*)ptr2, (sbyte*)ptr3, (sbyte*)ptr4, ptr5, types == null ? 0u : (uint)types.Length, validOnly ? 1 : 0, &fulfillments, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
-		Marshal.FreeHGlobal(ptr3);
-		Marshal.FreeHGlobal(ptr4);
-		ClmNative.Free(ptr5);
+		int num = Module1.QueryEntitlements((sbyte*)nativeProduct, (sbyte*)nativeEntitlementId, (sbyte*)nativeActivationId, (sbyte*)nativeFulfillmentId, nativeTypes, types == null ? 0u : (uint)types.Length, validOnly ? 1 : 0, &fulfillments, &count);
+		Marshal.FreeHGlobal(nativeProduct);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeActivationId);
+		Marshal.FreeHGlobal(nativeFulfillmentId);
+		ClmNative.Free(nativeTypes);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmQueryEntitlements");
@@ -360,13 +360,13 @@ internal sealed partial class ClmLocal
 	private unsafe Entitlements Activate(string entitlementId, string activationId, NativeReason reason, string methodName)
 	{
 		EnsureInitializedLocked();
-		IntPtr ptr = Marshal.StringToHGlobalAnsi(entitlementId);
-		IntPtr ptr2 = Marshal.StringToHGlobalAnsi(activationId);
+		IntPtr nativeEntitlementId = Marshal.StringToHGlobalAnsi(entitlementId);
+		IntPtr nativeActivationId = Marshal.StringToHGlobalAnsi(activationId);
 		NativeFulfillment* fulfillments = null;
 		uint count = 0;
-		int num = Module1.Activate((sbyte*)ptr, (sbyte*)ptr2, reason, &fulfillments, &count);
-		Marshal.FreeHGlobal(ptr);
-		Marshal.FreeHGlobal(ptr2);
+		int num = Module1.Activate((sbyte*)nativeEntitlementId, (sbyte*)nativeActivationId, reason, &fulfillments, &count);
+		Marshal.FreeHGlobal(nativeEntitlementId);
+		Marshal.FreeHGlobal(nativeActivationId);
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, methodName);

@@ -36,12 +36,12 @@ internal sealed partial class ClmLocal : IClmLocal
 	public unsafe void UpdateConf(Conf conf, [MarshalAs(UnmanagedType.U1)] bool skipSupportFeatureVerificaton)
 	{
 		EnsureInitializedLocked();
-		NativeConf* ptr = ClmToNative.ConvertConf(conf);
-		int num = Module1.clmUpdateConf(ptr, skipSupportFeatureVerificaton ? 1 : 0);
-		if (ptr != null)
+		NativeConf* nativeConf = ClmToNative.ConvertConf(conf);
+		int num = Module1.clmUpdateConf(nativeConf, skipSupportFeatureVerificaton ? 1 : 0);
+		if (nativeConf != null)
 		{
-			Module1.FreeBlock(ptr, 1920u);
-			ptr = null;
+			Module1.FreeBlock(nativeConf, 1920u);
+			nativeConf = null;
 		}
 		if (num < 0)
 		{
@@ -357,12 +357,12 @@ internal sealed partial class ClmLocal : IClmLocal
 
 	private static unsafe void InitializeNative(Conf conf)
 	{
-		NativeConf* ptr = ClmToNative.ConvertConf(conf);
-		int num = Module1.clmInitialize(ptr);
-		if (ptr != null)
+		NativeConf* nativeConf = ClmToNative.ConvertConf(conf);
+		int num = Module1.clmInitialize(nativeConf);
+		if (nativeConf != null)
 		{
-			Module1.FreeBlock(ptr, 1920u);
-			ptr = null;
+			Module1.FreeBlock(nativeConf, 1920u);
+			nativeConf = null;
 		}
 		if (num < 0)
 		{
