@@ -37,7 +37,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		EnsureInitializedLocked();
 		NativeConf* nativeConf = ClmToNative.ConvertConf(conf);
-		int num = Module1.clmUpdateConf(nativeConf, skipSupportFeatureVerificaton ? 1 : 0);
+		int num = Module1.UpdateConf(nativeConf, skipSupportFeatureVerificaton ? 1 : 0);
 		if (nativeConf != null)
 		{
 			Module1.FreeBlock(nativeConf, 1920u);
@@ -92,7 +92,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
 		EnsureInitializedLocked();
-		int num = Module1.clmIsNodeLocked(ptr);
+		int num = Module1.IsNodeLocked(ptr);
 		if (num == 0)
 		{
 			return true;
@@ -109,7 +109,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	{
 		void* ptr = ClmHandle.GetPendingFeaturePointer(pendingFeature);
 		EnsureInitializedLocked();
-		int num = Module1.clmIsFloat(ptr);
+		int num = Module1.IsFloat(ptr);
 		if (num == 0)
 		{
 			return true;
@@ -141,7 +141,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public bool IsServerTrustedStorage()
 	{
 		EnsureInitializedLocked();
-		int num = Module1.clmIsServerTrustedStorage();
+		int num = Module1.IsServerTrustedStorage();
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmIsServerTrustedStorage");
@@ -153,7 +153,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public bool IsVirtualMachine()
 	{
 		EnsureInitializedLocked();
-		int num = Module1.clmIsVirtualMachine();
+		int num = Module1.IsVirtualMachine();
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmIsVirtualMachine");
@@ -164,7 +164,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	public int ExecLicenseServer(ClmLicenseServerCommand cmd)
 	{
 		EnsureInitializedLocked();
-		int num = Module1.clmExecLicenseServer(ClmToNative.ConvertLicenseServerCommand(cmd));
+		int num = Module1.ExecLicenseServer(ClmToNative.ConvertLicenseServerCommand(cmd));
 		if (num < 0)
 		{
 			throw ClmException.CreateException(num, "clmExecLicenseServer");
@@ -358,7 +358,7 @@ internal sealed partial class ClmLocal : IClmLocal
 	private static unsafe void InitializeNative(Conf conf)
 	{
 		NativeConf* nativeConf = ClmToNative.ConvertConf(conf);
-		int num = Module1.clmInitialize(nativeConf);
+		int num = Module1.Initialize(nativeConf);
 		if (nativeConf != null)
 		{
 			Module1.FreeBlock(nativeConf, 1920u);

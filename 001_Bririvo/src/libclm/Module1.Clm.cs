@@ -8,7 +8,7 @@ internal partial class Module1
 {
 	// clmInitialize: verifies the support feature (unless the conf skips it), then (re)starts libclm with the
 	// conf: a new default job from Conf.DefaultJob, no handles, the heartbeat timers, no grace period used.
-	internal static unsafe int clmInitialize(NativeConf* conf)
+	internal static unsafe int Initialize(NativeConf* conf)
 	{
 		Conf managed = ClmToManaged.ConvertConf(conf);
 		if (managed == null)
@@ -41,7 +41,7 @@ internal partial class Module1
 
 	// clmUpdateConf: verifies the support feature (unless skipped), then runs with the conf; a changed
 	// Conf.DefaultJob reinitializes the default job, and the heartbeat timers restart with the new settings.
-	internal static unsafe int clmUpdateConf(NativeConf* conf, int skipSupportFeatureVerification)
+	internal static unsafe int UpdateConf(NativeConf* conf, int skipSupportFeatureVerification)
 	{
 		Conf managed = ClmToManaged.ConvertConf(conf);
 		if (managed == null)
@@ -108,7 +108,7 @@ internal partial class Module1
 	}
 
 	// clmIsNodeLocked: 0 when the checked-out licence is node-locked, 1 when not
-	internal static unsafe int clmIsNodeLocked(void* pendingFeature)
+	internal static unsafe int IsNodeLocked(void* pendingFeature)
 	{
 		lock (clmLock)
 		{
@@ -122,7 +122,7 @@ internal partial class Module1
 	}
 
 	// clmIsFloat: 0 when the checked-out licence is a floating one, 1 when not
-	internal static unsafe int clmIsFloat(void* pendingFeature)
+	internal static unsafe int IsFloat(void* pendingFeature)
 	{
 		lock (clmLock)
 		{
@@ -149,13 +149,13 @@ internal partial class Module1
 	}
 
 	// clmIsServerTrustedStorage
-	internal static int clmIsServerTrustedStorage() => ServerTrustedStorageMode();
+	internal static int IsServerTrustedStorage() => ServerTrustedStorageMode();
 
 	// clmIsVirtualMachine: 0 on a virtual machine, 1 when not
-	internal static int clmIsVirtualMachine() => LicensingEngine.IsVirtualMachine() ? 0 : 1;
+	internal static int IsVirtualMachine() => LicensingEngine.IsVirtualMachine() ? 0 : 1;
 
 	// clmExecLicenseServer: the engine's answer to a command to the local licence-server service
-	internal static int clmExecLicenseServer(NativeLicenseServerCommand cmd)
+	internal static int ExecLicenseServer(NativeLicenseServerCommand cmd)
 	{
 		int status = LicensingEngine.ExecLicenseServer((int)cmd);
 		return status < 0 ? FailEngine(status) : status;
